@@ -1,0 +1,53 @@
+using System;
+using nsoftware.core;
+using nsoftware.core.j2cs;
+
+namespace nsoftware.BribeNexSSH {
+	/// <summary>
+	/// Raised when an upload finishes; check ErrorCode before treating RemoteFile as written.
+	/// </summary>
+	public class SshplexUploadCompleteEventArgs : System.EventArgs {
+		internal string Charset;
+		
+		#region Fields
+		/// <summary>
+		/// Ties this completion to its own request among transfers running at the same time.
+		/// </summary>
+		public string OperationId 
+		{
+			get { return _OperationId; }
+		}
+		internal string _OperationId;
+		
+		public int ErrorCode 
+		{
+			get { return _ErrorCode; }
+		}
+		internal int _ErrorCode;
+		
+		public string ErrorDescription 
+		{
+			get { return _ErrorDescription; }
+		}
+		internal string _ErrorDescription;
+		
+		public string LocalFile 
+		{
+			get { return _LocalFile; }
+		}
+		internal string _LocalFile;
+		
+		public string RemoteFile 
+		{
+			get { return _RemoteFile; }
+		}
+		internal string _RemoteFile;
+		
+		public string RemotePath 
+		{
+			get { return _RemotePath; }
+		}
+		internal string _RemotePath;
+		#endregion
+	}
+}

@@ -1,0 +1,12 @@
+namespace nsoftware.core
+{
+	/// <summary>
+	/// Empty placeholder type with only a default constructor.
+	/// </summary>
+	public class AboutTypeEditor
+	{
+		public AboutTypeEditor()
+		{
+		}
+	}
+}
