@@ -42,8 +42,8 @@ namespace WelvoNor
 			// misspellings included, falls through to Amazon S3.
 			if (ConnectorType.Equals("GoogleStorage"))
 			{
-				// Without a refresh token, login is interactive.
-				siteParams.StorageAuthMode = string.IsNullOrEmpty(RefreshToken) ? StorageLoginMode.Interactive : StorageLoginMode.RefreshToken;
+				// Without a refresh token, the access keys are used.
+				siteParams.StorageAuthMode = string.IsNullOrEmpty(RefreshToken) ? StorageLoginMode.AccessKey : StorageLoginMode.OAuth;
 				ConnectorGoogleStorage connector = new ConnectorGoogleStorage(siteParams, userParams, null, string.Empty);
 
 				if (connector.Connect())

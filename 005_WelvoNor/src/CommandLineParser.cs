@@ -84,12 +84,14 @@ namespace WelvoNor
 		{
 			string key = string.Empty;
 			this.siteName = null;
+			// Each parse starts afresh, so options of an earlier line do not stick.
+			_dict.Clear();
+			_commandLine = string.Empty;
 			_argList = args;
 			// values need not map to a parameter.
 			foreach (string arg in args)
 			{
-				// Builds a comma-separated copy of the arguments; it is never reset, so parsing
-				// twice appends.
+				// Builds a comma-separated copy of the arguments.
 				if (!string.IsNullOrEmpty(_commandLine))
 					_commandLine += ", ";
 				_commandLine += arg;

@@ -61,7 +61,7 @@ namespace WelvoNor
 
 		public void OnRemoteFileAction(ConnectorAction action)
 		{
-			if (action.Type == ConnectorActionType.FileModified || action.Type == ConnectorActionType.FileDeleted)
+			if (action.Type == ConnectorActionType.FileUploaded || action.Type == ConnectorActionType.FileDeleted)
 			{
 				Log.Info($"Remote file action {action.Type} occured for '{action.RemoteFileInfo.FileSpec}' check in file");
 				// Removing the entry releases the lock through OnObjectRemoved, because the server

@@ -71,7 +71,7 @@ namespace WelvoNor
 
             logger = new Logger(logFile, subsystem, userParams.LogArchiveOnStartup);
             logger.Level = (Logger.LogLevel)userParams.LoggingLevel;
-            logger.LogToFile = userParams.LoggingEnable;
+            logger.LogFileOutput = userParams.LoggingEnable;
             // Job messages go through the Volume subsystem, so they are written only if that
             // subsystem is enabled.
             Log = new LoggerInstance(logger, Logger.SubSystem.Volume);

@@ -34,7 +34,7 @@ namespace WelvoNor
         public int FileTransferWindowShowFilesLargerThanUnit { get; set; } = 1;
         public int FileTransferWindowShowFilesLargerThanSize { get; set; } = 5;
         public bool ProxyAutoDetect { get; set; } = false;
-        public int ProxyType { get; set; } = 0;
+        public nsoftware.ZenleRix.FirewallTypes ProxyType { get; set; } = 0;
         public string ProxyPort { get; set; }
         public string ProxyHost { get; set; }
         public string ProxyUserName { get; set; }

@@ -20,6 +20,7 @@ namespace WelvoNor
 		/// </summary>
 		[JsonIgnoreAttribute] public bool Success => ErrorCode == 0;
 		[JsonIgnoreAttribute] public bool Failure => !Success;
+		[JsonIgnoreAttribute] public bool IsSuccess => Success;
 		
 		protected WDResult(WDErrorCode errorCode, string error)
         {

@@ -58,9 +58,8 @@ namespace WelvoNor
             {
                 Console.Write("\nWebDriveCLI: ");
                 var line = Console.ReadLine();
-                // ExecuteCommand always returns true as shown, so the loop ends only through
-                // "quit" setting _done.
-                if (!ExecuteCommand(line))
+                // The loop ends through "quit" setting _done, or at the end of the input.
+                if (line == null || !ExecuteCommand(line))
                     return;
             }
         }

@@ -1,4 +1,3 @@
-using nsoftware.BribeNex;
 using Newtonsoft.Json;
 using NLog;
 using NLog.Targets;

@@ -326,13 +326,13 @@ namespace WebDrive.API
 
                 // FtpEncryptMethod
                 var encryMethod = GetInt(rkConnection, "FtpEncryptMethod");
-                // Odd methods 1 to 7 map to required SSL and even methods 2 to 8 to explicit SSL.
-                // 0 and any other value stay automatic.
-                FtpSSLMode sslMode = FtpSSLMode.FtpSslAutomatic;
+                // Odd methods 1 to 7 map to required (implicit) SSL and even methods 2 to 8 to explicit SSL.
+                // 0 and any other value use no SSL.
+                FtpSSLMode sslMode = FtpSSLMode.sslNone;
                 if (encryMethod == 1 || encryMethod == 3 || encryMethod == 5 || encryMethod == 7)
-                    sslMode = FtpSSLMode.FtpSslReqd;
+                    sslMode = FtpSSLMode.sslImplicit;
                 else if (encryMethod == 2 || encryMethod == 4 || encryMethod == 6 || encryMethod == 8)
-                    sslMode = FtpSSLMode.FtpSslExplicit;
+                    sslMode = FtpSSLMode.sslExplicit;
                 spNew.FtpSSLMode = sslMode;
 
                 // FtpAccount

@@ -171,9 +171,9 @@ namespace WelvoNor.CacheSystem
 #pragma warning disable CS0612
             CacheInfo.DownloadedTime = Utility.GetCurrentTime();
 #pragma warning restore CS0612
-            CacheInfo.ChangeState(CacheInfo.State.Downloading, success);
+            CacheInfo.ChangeState(CacheState.Downloading, success);
             CacheInfo.UpdateLastValidateTime();
-            if (success) CacheInfo.ClearStateFlags(CacheInfo.State.Stale);
+            if (success) CacheInfo.ClearStateFlags(CacheState.Stale);
             EventDownloadComplete.Set();
         }
 
@@ -295,7 +295,7 @@ namespace WelvoNor.CacheSystem
                         // it.
                         writer.FlushItems();
                         // This perform a "change detection", i.e. it gets file info on the folder/directory to find out if it has changed on the server.
-                        if (connector.siteParams.CacheParams.Directory.ValidateMode == DirectoryValidateMode.Modified && !connector.siteParams.CacheParams.ServerChangeListEnable && !this.CacheInfo.FileInfo.IsSharedWithMe)
+                        if (connector.siteParams.CacheParams.Directory.ValidateMode == ValidationMode.Compare && !connector.siteParams.CacheParams.ServerChangeListEnable && !this.CacheInfo.FileInfo.IsSharedWithMe)
                         {
                             cacheInfo.SetupConnector(connector);
                             if(connector.FileGetInfo())
@@ -331,7 +331,7 @@ namespace WelvoNor.CacheSystem
 #pragma warning disable CS0612
                             CacheInfo.DownloadedTime = Utility.GetCurrentTime();
 #pragma warning restore CS0612
-                            CacheInfo.ClearStateFlags(CacheInfo.State.Stale);
+                            CacheInfo.ClearStateFlags(CacheState.Stale);
                         }
                         finally
                         {
@@ -401,7 +401,7 @@ namespace WelvoNor.CacheSystem
                                 writer.FlushItems();
                                 if (!AddCacheFilesToListing(writer)) return false;
                                 // This perform a "change detection", i.e. it gets file info on the folder/directory to find out if it has changed on the server.
-                                if (connector.siteParams.CacheParams.Directory.ValidateMode == DirectoryValidateMode.Modified && !connector.siteParams.CacheParams.ServerChangeListEnable && !this.CacheInfo.FileInfo.IsSharedWithMe)
+                                if (connector.siteParams.CacheParams.Directory.ValidateMode == ValidationMode.Compare && !connector.siteParams.CacheParams.ServerChangeListEnable && !this.CacheInfo.FileInfo.IsSharedWithMe)
                                 {
                                     cacheInfo.SetupConnector(connector);
                                     if (connector.FileGetInfo())

@@ -8,6 +8,10 @@ namespace WelvoNor.CacheSystem
     {
         public const int Valid = 1;
         public const int Stale = 2;
+        /// <summary>Neither valid nor stale.</summary>
+        public const int Invalid = 0;
+        /// <summary>Set while a directory listing is being downloaded.</summary>
+        public const int Downloading = 4;
     }
 
 }

@@ -1,4 +1,3 @@
-using Tellevik;
 using WelvoNor.Connectors;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Security.Cryptography.X509Certificates;
-using Tellevik;
 using Newtonsoft.Json;
 using System.Web;
 using System.Threading;
