@@ -46,7 +46,7 @@ namespace WelvoNor
         private string  SiteId;
         private string  SiteName;
         private long    MountTime;
-        private string  MountPath;
+        public string   MountPath { get; private set; }
         Microsoft.Data.Sqlite.SqliteConnection _connection;
 
         private object myLock = new object();
@@ -92,6 +92,13 @@ namespace WelvoNor
             sql = "CREATE TABLE IF NOT EXISTS TransferInfo (SiteId TEXT, SiteName TEXT, FileName TEXT, FolderName TEXT,Metadata TEXT, TimeStamp INTEGER, Key TEXT UNIQUE ON CONFLICT REPLACE);";
             // Key is unique with REPLACE on conflict, so inserting the same site and file again
             // overwrites the row instead of adding one.
+            using (var cmd = new Microsoft.Data.Sqlite.SqliteCommand(sql, _connection))
+            {
+                cmd.ExecuteNonQuery();
+            }
+
+            // -- initialize job status table, one row per job
+            sql = "CREATE TABLE IF NOT EXISTS JobStatus (JobId TEXT UNIQUE ON CONFLICT REPLACE, Metadata TEXT, TimeStamp INTEGER);";
             using (var cmd = new Microsoft.Data.Sqlite.SqliteCommand(sql, _connection))
             {
                 cmd.ExecuteNonQuery();
@@ -177,6 +184,62 @@ namespace WelvoNor
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// True when the site's volume is mounted; MountPath then holds its mount path.
+        /// </summary>
+        public bool IsMounted(string siteId)
+        {
+            try
+            {
+                lock (myLock)
+                {
+                    using (var cmd = _connection.CreateCommand())
+                    {
+                        cmd.CommandText = "SELECT MountPath FROM VolumeStatus WHERE Id=$Id AND MountStatus=$MountStatus;";
+                        cmd.Parameters.AddWithValue("$Id", siteId);
+                        cmd.Parameters.AddWithValue("$MountStatus", MountStatusMounted);
+                        using (var reader = cmd.ExecuteReader())
+                        {
+                            if (!reader.Read()) return false;
+                            MountPath = reader.IsDBNull(0) ? null : reader.GetString(0);
+                            return true;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.Error("Failed reading volume status database.", ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Stores a transfer job's status as JSON, one row per job.
+        /// </summary>
+        public bool UpdateJobStatus(JobStatus jobStatus)
+        {
+            try
+            {
+                lock (myLock)
+                {
+                    using (var cmd = _connection.CreateCommand())
+                    {
+                        cmd.CommandText = "INSERT INTO JobStatus(JobId,Metadata,TimeStamp) VALUES($JobId,$Metadata,$TimeStamp);";
+                        cmd.Parameters.AddWithValue("$JobId", jobStatus.JobId);
+                        cmd.Parameters.AddWithValue("$Metadata", JsonConvert.SerializeObject(jobStatus, Formatting.Indented));
+                        cmd.Parameters.AddWithValue("$TimeStamp", DateTime.UtcNow.ToFileTime());
+                        return cmd.ExecuteNonQuery() == 1;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.Error("Failed to update job status database", ex);
+                return false;
+            }
         }
 
         public bool FileTransferUpdate(TransferEventArgs transferInfo)

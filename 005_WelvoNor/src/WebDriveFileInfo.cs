@@ -29,6 +29,7 @@ namespace WelvoNor
         public bool IsReadOnly { get { return (FileAttributes & FileAttributes.ReadOnly) != 0; } }
         public bool IsSharedWithMe { get { return (Flags & ConnectorFileFlags.IsSharedWithMe) != 0; } }
         public bool IsGoogleDoc { get { return (Flags & ConnectorFileFlags.IsGoogleDoc) != 0; } }
+        public DateTime LastModifiedTimeLocal { get { return LastModifiedTime.ToLocalTime(); } }
 
         public WebDriveFileInfo() { }
 

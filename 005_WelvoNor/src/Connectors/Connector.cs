@@ -305,7 +305,7 @@ namespace WelvoNor.Connectors
 
         public FileStream OpenFileStream( string fileSpec )
         {
-            FileStream fs = new FileStream( fileSpec, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read | FileShare.Write | FileShare.Delete );
+            FileStream fs = new FileStream( fileSpec, FileMode.Create, FileAccess.ReadWrite, FileShare.Read | FileShare.Write | FileShare.Delete );
             return fs;
         }
 

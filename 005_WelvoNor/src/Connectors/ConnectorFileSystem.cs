@@ -101,6 +101,8 @@ namespace WelvoNor.Connectors
         public override bool FileDownload(DownloadDataCallback OnDownloadData)
         {
             using (Stream sourceStream = File.OpenRead(GetLocalFileSpec()))
+            // With no callback, the data goes to LocalFile as with the other connectors.
+            using (Stream localStream = OnDownloadData == null ? OpenFileStream(LocalFile) : null)
             {
                 long position = 0;
                 // Data is handed over in 64 KiB chunks, with position giving each chunk's offset
@@ -109,7 +111,8 @@ namespace WelvoNor.Connectors
                 int readCount;
                 while ((readCount = sourceStream.Read(buffer, 0, buffer.Length)) > 0)
                 {
-                    OnDownloadData(position, buffer, readCount);
+                    if (localStream != null) localStream.Write(buffer, 0, readCount);
+                    else OnDownloadData(position, buffer, readCount);
                     position += readCount;
                 }
             }

@@ -34,6 +34,11 @@ namespace WelvoNor.Connectors
         public long BytesTransferred { get; set; }
         public int PercentDone { get; set; }
         public int TransferSpeed { get; set; }
+
+        public TransferEventArgs Clone()
+        {
+            return (TransferEventArgs)MemberwiseClone();
+        }
     }
 
     /// <summary>
