@@ -9,6 +9,8 @@ using System.IO;
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
+using System.Text.Encodings.Web;
+using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
@@ -51,6 +53,8 @@ namespace CloudApi
             app.Run();
         }
 
+        static readonly JsonSerializerOptions relaxed = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+
         public static async Task<JsonNode> ReadJson(HttpContext ctx)
         {
             string body = await new StreamReader(ctx.Request.Body, Encoding.UTF8).ReadToEndAsync();
@@ -61,7 +65,7 @@ namespace CloudApi
         {
             ctx.Response.StatusCode = status;
             ctx.Response.ContentType = "application/json";
-            return ctx.Response.WriteAsync(body == null ? "null" : body.ToJsonString());
+            return ctx.Response.WriteAsync(body == null ? "null" : body.ToJsonString(relaxed));
         }
 
         public static string Str(JsonNode node, string name)
