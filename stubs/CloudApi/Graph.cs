@@ -55,6 +55,9 @@ namespace CloudApi
 
         static Task NotFound(HttpContext ctx) { return Error(ctx, 404, "itemNotFound", "The resource could not be found."); }
 
+        /// <summary>The root site answers to "root", its full id, and its id less the host name (as the connector sends it).</summary>
+        static bool IsSite(string id) { return id == "root" || id == SiteId || id == SiteId.Substring(SiteId.IndexOf(',') + 1); }
+
         static IEnumerable<string> Libraries() { return drives.Keys.Where(k => k != Personal).OrderBy(k => k); }
 
         static JsonObject Drive(string id)
@@ -135,7 +138,7 @@ namespace CloudApi
                 if (p == "me/drives" || p == "drives") { await Program.Json(ctx, 200, List(new JsonNode[] { Drive(Personal) })); return; }
                 if (p == "me/drive/sharedWithMe") { await Program.Json(ctx, 200, List(new JsonNode[0])); return; }
                 if (p == "sites") { await Program.Json(ctx, 200, List(new JsonNode[] { Site() })); return; }
-                if (seg[0] == "sites" && seg.Length >= 2 && (seg[1] == "root" || seg[1] == SiteId))
+                if (seg[0] == "sites" && seg.Length >= 2 && IsSite(seg[1]))
                 {
                     if (seg.Length == 2) { await Program.Json(ctx, 200, Site()); return; }
                     if (seg.Length == 3 && seg[2] == "sites") { await Program.Json(ctx, 200, List(new JsonNode[0])); return; }
@@ -146,7 +149,7 @@ namespace CloudApi
             string driveId, prefix;
             if (p.StartsWith("me/drive")) { driveId = Personal; prefix = "me/drive"; }
             else if (seg[0] == "drives" && seg.Length >= 2) { driveId = seg[1]; prefix = "drives/" + seg[1]; }
-            else if (seg[0] == "sites" && seg.Length >= 3 && (seg[1] == "root" || seg[1] == SiteId) && seg[2] == "drive") { driveId = Libraries().FirstOrDefault(); prefix = string.Join("/", seg, 0, 3); }
+            else if (seg[0] == "sites" && seg.Length >= 3 && IsSite(seg[1]) && seg[2] == "drive") { driveId = Libraries().FirstOrDefault(); prefix = string.Join("/", seg, 0, 3); }
             else { await Error(ctx, 400, "invalidRequest", "Unsupported request: " + method + " " + p); return; }
             if (driveId == null || !drives.ContainsKey(driveId)) { await NotFound(ctx); return; }
             string r = p.Substring(prefix.Length).TrimStart('/');
