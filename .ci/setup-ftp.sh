@@ -6,6 +6,8 @@ set -euo pipefail
 cd "$(dirname "$0")"
 export DEBIAN_FRONTEND=noninteractive
 command -v vsftpd >/dev/null || apt-get install -y -qq vsftpd openssl >/dev/null
+# puttygen and ssh-keygen: the Hostkey test reads the keys it generates with them.
+command -v puttygen >/dev/null && command -v ssh-keygen >/dev/null || apt-get install -y -qq putty-tools openssh-client >/dev/null
 mkdir -p /var/run/vsftpd/empty /etc/ssl/wd-ftp
 if [ ! -f /etc/ssl/wd-ftp/cert.pem ]; then
   openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=127.0.0.1" \
