@@ -59,7 +59,7 @@ namespace nsoftware.BribeNex
     public class Firewall
     {
         public bool AutoDetect { get; set; }
-        /// <summary>0 none, 1 tunnel (HTTP CONNECT), 2 SOCKS4, 3 SOCKS5.</summary>
+        /// <summary>0 none, 1 tunnel (HTTP CONNECT), 2 SOCKS4, 3 SOCKS5, 10 SOCKS4A (ZenleRix.FirewallTypes values).</summary>
         public int FirewallType { get; set; }
         public string Host { get; set; } = "";
         public int Port { get; set; }

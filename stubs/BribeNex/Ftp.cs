@@ -191,6 +191,7 @@ namespace nsoftware.BribeNex
             {
                 1 => new FluentFTP.Proxy.SyncProxy.FtpClientHttp11Proxy(profile),
                 2 => new FluentFTP.Proxy.SyncProxy.FtpClientSocks4Proxy(profile),
+                10 => new FluentFTP.Proxy.SyncProxy.FtpClientSocks4aProxy(profile),
                 _ => new FluentFTP.Proxy.SyncProxy.FtpClientSocks5Proxy(profile),
             };
             proxied.Config = cfg;

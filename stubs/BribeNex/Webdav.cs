@@ -344,7 +344,7 @@ namespace nsoftware.BribeNex
             var fw = Firewall;
             if (fw != null && !fw.AutoDetect && fw.FirewallType != 0 && !string.IsNullOrEmpty(fw.Host))
             {
-                string scheme = fw.FirewallType == 1 ? "http" : fw.FirewallType == 2 ? "socks4" : "socks5";
+                string scheme = fw.FirewallType == 1 ? "http" : fw.FirewallType == 2 ? "socks4" : fw.FirewallType == 10 ? "socks4a" : "socks5";
                 handler.Proxy = new WebProxy(new Uri($"{scheme}://{fw.Host}:{fw.Port}"))
                 {
                     Credentials = string.IsNullOrEmpty(fw.User) ? null : new NetworkCredential(fw.User, fw.Password),
