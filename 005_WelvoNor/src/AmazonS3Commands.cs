@@ -4,11 +4,6 @@ using WelvoNor.Connectors;
 
 namespace WelvoNor
 {
-	public class BucketListResponse
-	{
-		public List<BucketInfo> Buckets {get; set;}
-	}
-
 	public class AmazonS3Commands
 	{
 		public string AccessKey { get; set; }

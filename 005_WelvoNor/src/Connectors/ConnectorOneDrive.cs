@@ -15,29 +15,10 @@ using ZalneTec;
 
 namespace WelvoNor.Connectors
 {
-    public class ConnectorOneDrive : Connector
+    public partial class ConnectorOneDrive : Connector
     {
         nsoftware.ZenleRix.Oauth oauth;
         nsoftware.ZenleRix.Onedrive client;
-
-        public class SiteListResponse
-        {
-            public List<SubSiteInfo> Sites { get; set; }
-
-            public SiteListResponse()
-            {
-            }
-        }
-
-        public class SubSiteInfo
-        {
-            public string SiteName { get; set; }
-            public string Id { get; set; }
-
-            public SubSiteInfo()
-            {
-            }
-        }
 
         private enum ListMode
         {

@@ -1,4 +1,5 @@
-using Newtonsoft.Json;
+using System.IO;
+using Newtonsoft.Json.Linq;
 using WelvoNor;
 using Xunit;
 
@@ -9,20 +10,31 @@ namespace Backend.Tests.App
         [Fact]
         public void SecretsAreWrittenEncryptedAndLoadBack()
         {
-            var settings = new JsonSerializerSettings { ContractResolver = new EncryptedStringPropertyResolver() };
-            var user = new UserParams { ProxyPassWord = "s3cret", ProxyUserName = "bob" };
+            string fileSpec = Path.Combine(Path.GetTempPath(), "profile-" + Path.GetRandomFileName(), "site.json");
+            try
+            {
+                var site = new SiteParams { SiteName = "site", ConnectorName = "FileSystem", ServerUrl = "/srv", PassWord = "s3cret" };
+                Assert.True(Utility.SaveSiteParams(site, fileSpec));
 
-            string json = JsonConvert.SerializeObject(user, settings);
-            var stored = Newtonsoft.Json.Linq.JObject.Parse(json);
-            Assert.StartsWith("v1:", (string)stored["ProxyPassWord"]);
-            Assert.DoesNotContain("s3cret", json);
-            Assert.Equal("bob", (string)stored["ProxyUserName"]);
+                string json = File.ReadAllText(fileSpec);
+                var stored = JObject.Parse(json);
+                Assert.StartsWith("v1:", (string)stored["PassWord"]);
+                Assert.DoesNotContain("s3cret", json);
+                Assert.Equal("/srv", (string)stored["ServerUrl"]);
 
-            Assert.Equal("s3cret", JsonConvert.DeserializeObject<UserParams>(json, settings).ProxyPassWord);
+                var loaded = Utility.LoadSiteParams(fileSpec);
+                Assert.Equal("s3cret", loaded.PassWord);
+                Assert.Equal(fileSpec, loaded.FileSpec);
 
-            // A value written by hand in plain text loads unchanged.
-            stored["ProxyPassWord"] = "plain";
-            Assert.Equal("plain", JsonConvert.DeserializeObject<UserParams>(stored.ToString(), settings).ProxyPassWord);
+                // A value written by hand in plain text loads unchanged.
+                stored["PassWord"] = "plain";
+                File.WriteAllText(fileSpec, stored.ToString());
+                Assert.Equal("plain", Utility.LoadSiteParams(fileSpec).PassWord);
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(fileSpec), true);
+            }
         }
     }
 }
