@@ -6,6 +6,8 @@ using System.IO;
 using System.Threading.Tasks;
 using nsoftware.core;
 using nsoftware.core.j2cs;
+using iph200a = nsoftware.core.iph200a;
+using iph200b = nsoftware.core.iph200b;
 
 namespace nsoftware.BribeNexSSH {
   public class Sftp : Component, ISftpEvents, ISSHEvents {

@@ -1,5 +1,6 @@
 using System;
 using nsoftware.core;
+using j2cs = nsoftware.core.j2cs;
 
 namespace nsoftware.BribeNexSSH {
 	/// <summary>

@@ -603,7 +603,7 @@ namespace nsoftware.core
 			{
 				if (setting.c())
 				{
-					return iph200ko.a(ignoreEntries, ",");
+					return string.Join(",", ignoreEntries);
 				}
 				ignoreEntries = iph200ko.a(setting.e(), ",", true, false);
 			}

@@ -305,7 +305,7 @@ namespace nsoftware.core {
 				}
 			}
 			if (result.a() == 0) {
-				String message = "There were no known " + kind + " algorithms in algorithm list \"" + iph200ko.a(preferred, ",") + "\". Please use one of the following algorithms: \"" + iph200ko.a(supported, ",") + "\".";
+				String message = "There were no known " + kind + " algorithms in algorithm list \"" + String.Join(",", preferred) + "\". Please use one of the following algorithms: \"" + String.Join(",", supported) + "\".";
 				throw new iph200kq(1005, message);
 			}
 			return (String[]) result.ToArray(typeof(String));
