@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using nsoftware.BribeNexSSH;
+using Xunit;
+
+namespace Backend.Tests.Ssh {
+	/// <summary>
+	/// The Sftp component against the local OpenSSH server that .ci/setup-sshd.sh starts on
+	/// 127.0.0.1:2222 (user wdtest, password wdtest-pass, authorized key /tmp/wdtest_ed25519).
+	/// </summary>
+	public class SftpTests {
+		const string Host = "127.0.0.1";
+		const int Port = 2222;
+		const string KeyFile = "/tmp/wdtest_ed25519";
+
+		static Sftp Client(bool acceptAny = true) {
+			Sftp s = new Sftp();
+			s.SSHHost = Host;
+			s.SSHPort = Port;
+			s.SSHUser = "wdtest";
+			s.SSHPassword = "wdtest-pass";
+			s.Timeout = 20;
+			if (acceptAny) s.OnSSHServerAuthentication += (o, e) => e.Accept = true;
+			return s;
+		}
+
+		[Fact]
+		public void PasswordLoginListsDirectory() {
+			using (Sftp s = Client()) {
+				s.SSHLogon(Host, Port);
+				Assert.True(s.Connected);
+				string dir = "/home/wdtest/list-" + Guid.NewGuid().ToString("N");
+				s.MakeDirectory(dir);
+				s.MakeDirectory(dir + "/sub");
+				s.RemotePath = dir;
+				List<string> names = new List<string>();
+				s.OnDirList += (o, e) => names.Add(e.FileName);
+				s.RemoteFile = "";
+				s.ListDirectory();
+				Assert.Contains("sub", names);
+				s.RemoveDirectory(dir + "/sub");
+				s.RemoveDirectory(dir);
+				s.SSHLogoff();
+				Assert.False(s.Connected);
+			}
+		}
+	}
+}
