@@ -27,6 +27,8 @@ namespace nsoftware.core {
 		/// <summary>Sending is held back (no, never in this client).</summary>
 		protected internal bool b2;
 		private bool connectedFlag;
+		/// <summary>Time of the last packet sent or received, or of the start of the operation.</summary>
+		protected DateTime lastActivity = DateTime.UtcNow;
 
 		public iph200f7(object owner, object lockObject) : base(owner, lockObject) {
 			@is();
@@ -173,6 +175,7 @@ namespace nsoftware.core {
 		/// <summary>Clears the interrupt flag at the start of an operation.</summary>
 		public void du() {
 			interrupted = false;
+			lastActivity = DateTime.UtcNow;
 		}
 
 		/// <summary>Marks the end of an operation.</summary>

@@ -466,6 +466,7 @@ namespace nsoftware.core {
 				}
 				send.sequence++;
 				send.bytes += p.Length;
+				lastActivity = DateTime.UtcNow;
 			}
 			if (kexDone && b3 && send.bytes > rekeyBytes) {
 				send.bytes = 0;
@@ -523,6 +524,7 @@ namespace nsoftware.core {
 			}
 			receive.sequence++;
 			receive.bytes += p.Length;
+			lastActivity = DateTime.UtcNow;
 			int padding = p[4];
 			iph200fy packet = new iph200fy(p, 0, p.Length - padding);
 			packet.t = 5;
@@ -535,6 +537,13 @@ namespace nsoftware.core {
 			if (interrupted) {
 				interrupted = false;
 				throw new iph200kq(1040, "Interrupted.");
+			}
+			if (net == null) return;
+			if (tcp.Available == 0 && !tcp.Client.Poll(100000, System.Net.Sockets.SelectMode.SelectRead)) {
+				if (eb() > 0 && (DateTime.UtcNow - lastActivity).TotalSeconds > eb()) {
+					throw new iph200kq(301, "Timeout.");
+				}
+				return;
 			}
 			iph200fy packet;
 			try {

@@ -26,6 +26,42 @@ namespace Backend.Tests.Ssh {
 		}
 
 		[Fact]
+		public void UploadRenameAttributesAndDelete() {
+			using (Sftp s = Client()) {
+				s.SSHLogon(Host, Port);
+				s.RemotePath = "/home/wdtest";
+				string name = "f-" + Guid.NewGuid().ToString("N") + ".bin";
+				byte[] data = new byte[100000];
+				new Random(1).NextBytes(data);
+				string local = Path.Combine(Path.GetTempPath(), name);
+				File.WriteAllBytes(local, data);
+				long progress = 0;
+				s.OnTransfer += (o, e) => progress = e.BytesTransferred;
+				s.LocalFile = local;
+				s.RemoteFile = name;
+				s.Upload();
+				Assert.Equal(data.Length, progress);
+				Assert.Equal(data.Length, s.FileAttributes.Size);
+
+				s.RenameFile(name + ".2");
+				s.RemoteFile = name + ".2";
+				SFTPFileAttributes attrs = s.FileAttributes;
+				attrs.Flags = 8;
+				attrs.ModifiedTime = 1000000000000L;
+				attrs.AccessTime = 1000000000000L;
+				s.UpdateFileAttributes();
+				s.RemoteFile = name + ".2";
+				Assert.Equal(1000000000000L, s.FileAttributes.ModifiedTime);
+
+				s.DeleteFile(name + ".2");
+				s.RemoteFile = name + ".2";
+				BribeNexSSHSftpException ex = Assert.Throws<BribeNexSSHSftpException>(() => s.DeleteFile(name + ".2"));
+				Assert.NotEqual(-1, ex.Code);
+				File.Delete(local);
+			}
+		}
+
+		[Fact]
 		public void PasswordLoginListsDirectory() {
 			using (Sftp s = Client()) {
 				s.SSHLogon(Host, Port);
