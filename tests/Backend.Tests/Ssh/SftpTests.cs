@@ -62,6 +62,26 @@ namespace Backend.Tests.Ssh {
 		}
 
 		[Fact]
+		public void KeyLoginAndHostKeyByFingerprint() {
+			string fingerprint = null;
+			using (Sftp s = Client()) {
+				s.OnSSHServerAuthentication += (o, e) => fingerprint = e.Fingerprint;
+				s.SSHLogon(Host, Port);
+			}
+			using (Sftp s = Client(false)) {
+				s.SSHPassword = "";
+				s.Config("SSHAcceptServerHostKeyFingerPrint=" + fingerprint);
+				s.SSHAuthMode = SftpSSHAuthModes.amPublicKey;
+				s.SSHCert = new Certificate(CertStoreTypes.cstAuto, KeyFile, "", "*");
+				s.SSHLogon(Host, Port);
+				Assert.True(s.Connected);
+			}
+			using (Sftp s = Client(false)) {
+				Assert.Throws<BribeNexSSHSftpException>(() => s.SSHLogon(Host, Port));
+			}
+		}
+
+		[Fact]
 		public void PasswordLoginListsDirectory() {
 			using (Sftp s = Client()) {
 				s.SSHLogon(Host, Port);
