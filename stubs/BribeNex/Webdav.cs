@@ -405,10 +405,12 @@ namespace nsoftware.BribeNex
         /// <summary>Request body read from the upload stream, raising OnTransfer as it goes.</summary>
         class ProgressContent : HttpContent
         {
-            readonly Webdav dav; readonly Stream src;
-            public ProgressContent(Webdav dav, Stream src) { this.dav = dav; this.src = src; }
+            readonly Webdav dav; readonly Stream src; readonly long start;
+            public ProgressContent(Webdav dav, Stream src) { this.dav = dav; this.src = src; start = src.CanSeek ? src.Position : 0; }
+            /// <summary>Sent again from the same start when an authentication challenge makes the handler resend.</summary>
             protected override void SerializeToStream(Stream stream, System.Net.TransportContext context, CancellationToken token)
             {
+                if (src.CanSeek) src.Position = start;
                 dav.Copy(src, stream, TryComputeLength(out long l) ? l : null, 0);
             }
             protected override System.Threading.Tasks.Task SerializeToStreamAsync(Stream stream, System.Net.TransportContext context)
@@ -418,7 +420,7 @@ namespace nsoftware.BribeNex
             }
             protected override bool TryComputeLength(out long length)
             {
-                length = src.CanSeek ? src.Length - src.Position : -1;
+                length = src.CanSeek ? src.Length - start : -1;
                 return src.CanSeek;
             }
         }
