@@ -387,12 +387,21 @@ namespace nsoftware.BribeNex
             Execute("RNTO " + Resolve(newName));
         }
 
-        /// <summary>MDTM of RemoteFile (yyyyMMddHHmmss), or "" when the server refuses (see LastReply).</summary>
+        /// <summary>
+        /// MDTM of RemoteFile as yyyy-MM-ddTHH:mm:ss (UTC), as list entries give it, or "" when
+        /// the server refuses (see LastReply).
+        /// </summary>
         public string FileTime
         {
             get
             {
-                try { return Execute("MDTM " + Resolve(RemoteFile)).Message.Trim(); }
+                try
+                {
+                    string v = Execute("MDTM " + Resolve(RemoteFile)).Message.Trim();
+                    return DateTime.TryParseExact(v.Length > 14 ? v.Substring(0, 14) : v, "yyyyMMddHHmmss",
+                        System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime t)
+                        ? t.ToString("yyyy-MM-ddTHH:mm:ss") : v;
+                }
                 catch (BribeNexFtpException ex)
                 {
                     OnError?.Invoke(this, new FtpErrorEventArgs { ErrorCode = ex.Code, Description = ex.Message });
