@@ -1297,7 +1297,7 @@ namespace nsoftware.ZenleRix {
       }
       set {
         try {
-          ((HttpConnection)this.obj).Proxy = value != null ? value.Unwrap() : null;
+          ((SecureConnection)this.obj).Proxy = value != null ? value.Unwrap() : null;
         }
         catch(CoreException e) {
           throw new ZenleRixAmazons3Exception(e);

@@ -150,7 +150,7 @@ namespace nsoftware.ZenleRix {
 					return o;
 				}
 				else {
-					return new S3Object((nsoftware.core.S3ObjectEntity) o);
+					return new S3Object((nsoftware.core.ics200ou) o);
 				}
 			}
 

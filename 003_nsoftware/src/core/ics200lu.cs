@@ -1,11 +1,11 @@
 namespace nsoftware.core {
    using System;
-   internal partial class ics200lu : ICloneable {
+   internal class QueryParamEntity : ICloneable {
       private ics200d0 name   = new ics200d0();
       private ics200d0 value   = new ics200d0();
-      public ics200lu() {
+      public QueryParamEntity() {
       }
-      public ics200lu(string nameText, string valueText) {
+      public QueryParamEntity(string nameText, string valueText) {
          name.e(nameText);
          value.e(valueText);
       }
@@ -48,7 +48,7 @@ namespace nsoftware.core {
       /// Orders by name first; the values are compared only when the names tie, and with the same
       /// comparer that mode picked for the names.
       /// </summary>
-      internal int CompareTo(ics200lu other, bool mode) {
+      internal int CompareTo(QueryParamEntity other, bool mode) {
          return Compare(name.a(),value.a(),other.name.a(),other.value.a(),mode);
       }
       static internal int Compare(string firstName, string firstValue, string secondName, string secondValue, bool mode) {

@@ -5,7 +5,7 @@ namespace nsoftware.core
   /// Storage provider that refuses settings it does not support and forwards fragment and part-list
   /// progress to the host's event interface.
   /// </summary>
-  internal class ics200om : ics200or<ics200os, ics200ou, ics200ov>
+  internal partial class ics200om : ics200or<ics200os, ics200ou, ics200ov>
   {
     private IIbmstorageEvents mEvents;
 

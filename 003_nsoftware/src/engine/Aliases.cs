@@ -2,10 +2,7 @@
 // types are aliases of the obfuscated ones.
 global using CoreException = nsoftware.core.ics200ee;
 global using IcsError = nsoftware.core.ics200ee;
-global using InternalException = nsoftware.core.ics200ee;
-global using WrapDelegate = nsoftware.core.ics200d2;
 global using IcsWrap = nsoftware.core.ics200d2;
-global using WrappingEnumerator = nsoftware.core.ics200d3;
 global using IcsEnumerator = nsoftware.core.ics200d3;
 global using FirewallInfo = nsoftware.core.ics200em;
 global using ProxyInfo = nsoftware.core.ics200ey;
@@ -16,7 +13,6 @@ global using LicenseValidator = nsoftware.core.ics200b;
 global using LicenseCheckException = nsoftware.core.ics200a;
 global using JArrayList = nsoftware.core.j2cs.ics200c;
 global using IcsArrayList = nsoftware.core.j2cs.ics200c;
-global using ObjectVector = nsoftware.core.j2cs.ics200c;
 global using TextCodec = nsoftware.core.j2cs.ics200k;
 global using CharsetCodec = nsoftware.core.j2cs.ics200k;
 global using CharsetConverter = nsoftware.core.j2cs.ics200k;
@@ -26,3 +22,6 @@ global using StreamWrapper = nsoftware.core.j2cs.ics200m;
 global using Stream_Input = nsoftware.core.j2cs.ics200m;
 global using NodeInfo = nsoftware.core.ics200b;
 global using IPWUtils = nsoftware.core.ics200b;
+global using SecureConnection = nsoftware.core.ics200ep;
+global using S3BaseCore = nsoftware.core.ics200or<nsoftware.core.ics200os, nsoftware.core.ics200ou, nsoftware.core.ics200ov>;
+global using CoreComponent = nsoftware.core.ics200d9;

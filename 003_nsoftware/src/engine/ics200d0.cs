@@ -24,6 +24,8 @@ namespace nsoftware.core
 
 		// append
 		public void d(string value) { sb.Append(value); }
+		public void b(string value) { sb.Append(value); }
+		public void c(string value) { e(value); }
 		public void d(char value) { sb.Append(value); }
 		public void d(string value, int length) { sb.Append(value, 0, Math.Min(length, value == null ? 0 : value.Length)); }
 		public void d(string value, bool unused) { sb.Append(value); }
@@ -44,6 +46,7 @@ namespace nsoftware.core
 		// bytes
 		public byte[] b() { return Encoding.UTF8.GetBytes(sb.ToString()); }
 		public void b(byte[] data) { e(data == null ? "" : Encoding.UTF8.GetString(data)); }
+		public void c(byte[] data) { b(data); }
 		public void b(byte[] data, int length) { e(Encoding.UTF8.GetString(data, 0, length)); }
 
 		// substrings
@@ -106,5 +109,8 @@ namespace nsoftware.core
 			}
 			return result.ToString();
 		}
-	}
+		}
+
+	/// <summary>Text buffer used for request bodies.</summary>
+	internal class ics200ln : ics200d0 { }
 }

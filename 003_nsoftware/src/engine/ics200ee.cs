@@ -26,15 +26,11 @@ namespace nsoftware.core
 		public static ics200ee d(Exception ex) { return ex as ics200ee ?? new ics200ee(ex); }
 	}
 
-	/// <summary>Debugger/designer description hook implemented by the wrapper types.</summary>
-	public interface ISelfDescriptor
-	{
-		string[] GetDescriptiveProps();
-		bool GetShouldSerialize();
-	}
-
 	/// <summary>Wraps an inner engine object into its public type (used by the list classes).</summary>
 	internal delegate object ics200d2(object inner);
+
+	/// <summary>The same wrapping callback under the name the list classes use.</summary>
+	internal delegate object WrapDelegate(object inner);
 
 	/// <summary>Enumerator over an inner list that hands out wrapped items.</summary>
 	internal class ics200d3 : System.Collections.IEnumerator
@@ -46,6 +42,18 @@ namespace nsoftware.core
 		public bool MoveNext() { return inner.MoveNext(); }
 		public void Reset() { inner.Reset(); }
 		public void Dispose() { }
+	}
+
+	/// <summary>The wrapping enumerator under the name the list classes use.</summary>
+	internal class WrappingEnumerator : ics200d3
+	{
+		public WrappingEnumerator(System.Collections.IEnumerator inner, WrapDelegate wrap) : base(inner, wrap == null ? null : new ics200d2(wrap)) { }
+	}
+
+	/// <summary>The engine's error under the name some wrappers catch.</summary>
+	internal class InternalException : ics200ee
+	{
+		public InternalException(int code, string message) : base(code, message) { }
 	}
 
 	/// <summary>

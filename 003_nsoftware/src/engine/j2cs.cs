@@ -4,9 +4,11 @@ using System.Text;
 
 namespace nsoftware.core
 {
-	/// <summary>Header or query pair: a() name, b() value (the rest is in core/ics200lu.cs).</summary>
-	internal partial class ics200lu
+	/// <summary>Header or query pair (QueryParamEntity in core/ics200lu.cs): a() name, b() value.</summary>
+	internal class ics200lu : QueryParamEntity
 	{
+		public ics200lu() { }
+		public ics200lu(string name, string value) : base(name, value) { }
 		public string a() { return GetName(); }
 		public string b() { return GetValue(); }
 		public void b(string text) { SetValue(text); }
@@ -34,6 +36,7 @@ namespace nsoftware.core
 		public int b(string value) { return items.IndexOf(value); }
 		public void b(int index) { items.RemoveAt(index); }
 		public string d(int index) { return items[index]; }
+		public int c(int index) { int v; int.TryParse(items[index], out v); return v; }
 	}
 
 	/// <summary>Growable byte buffer: b() copy, c() raw array, e() length, d() clear.</summary>
@@ -92,6 +95,9 @@ namespace nsoftware.core.j2cs
 		public void a(int size) { while (Count > size) RemoveAt(Count - 1); while (Count < size) Add(null); }
 		public void a(object item, int index) { Insert(index, item); }
 	}
+
+	/// <summary>The vector under the name the list classes use.</summary>
+	internal class ObjectVector : ics200c { }
 
 	/// <summary>System helpers: array copy and the clock.</summary>
 	internal static class ics200a
