@@ -1,0 +1,20 @@
+// Descriptive names the JSON-service wrappers use for engine types.
+global using DropboxSharedLinkCore = nsoftware.core.ics200n4;
+global using WrapEnumerator = nsoftware.core.WrappingEnumerator;
+global using CoreList = nsoftware.core.j2cs.ics200c;
+
+namespace nsoftware.core
+{
+	/// <summary>Text buffer edits the JSON-service cores make beyond ics200d0's own.</summary>
+	internal static class TextBufferEdits
+	{
+		/// <summary>Sets the text from UTF-8 bytes.</summary>
+		public static void c(this ics200d0 text, byte[] data) { text.b(data); }
+	}
+
+	/// <summary>Node id reported by Config("NodeID").</summary>
+	internal static class ics200ek
+	{
+		public static string a() { return ics200b.GetNodeId(); }
+	}
+}
