@@ -11,4 +11,11 @@ namespace nsoftware.ZenleRix
 	public enum DropboxSearchKinds { dskActive = 0 }
 	public enum DropboxSharedLinkVisibilities { lvPublic = 0 }
 	public enum CSAuthMechanisms { camNone = 0 }
+	public enum GDriveChangeTypes { ctFile = 0 }
+	public enum GDrivePermissionModOps { moNone = 0 }
+	public enum GDrivePermissionRoles { prReader = 0 }
+	public enum GDrivePermissionTypes { ptUser = 0 }
+	public enum GDriveResourceTypes { gdrtFile = 0 }
+	public enum GoogledriveEncryptionAlgorithms { eaAES = 0 }
+	public enum GoogledriveListResourcesScopes { lrsUser = 0 }
 }

@@ -1,6 +1,8 @@
 // Descriptive names the JSON-service wrappers use for engine types.
 global using DropboxSharedLinkCore = nsoftware.core.ics200n4;
 global using WrapEnumerator = nsoftware.core.WrappingEnumerator;
+global using GDriveAccountCore = nsoftware.core.ics200n5;
+global using GDriveChangeCore = nsoftware.core.ics200n6;
 global using CoreList = nsoftware.core.j2cs.ics200c;
 
 namespace nsoftware.core
