@@ -59,7 +59,7 @@ namespace Backend.Tests.CloudJson
 			Dropbox dropbox = new Dropbox();
 			dropbox.Authorization = "Bearer not-a-token";
 			ZenleRixDropboxException ex = Assert.Throws<ZenleRixDropboxException>(() => dropbox.ListResources("/"));
-			Assert.True(ex.Code == 603 || ex.Code == 600);
+			Assert.Equal(603, ex.Code);
 		}
 	}
 }
