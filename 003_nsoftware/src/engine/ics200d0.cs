@@ -45,8 +45,8 @@ namespace nsoftware.core
 
 		// bytes
 		public byte[] b() { return Encoding.UTF8.GetBytes(sb.ToString()); }
-		public void b(byte[] data) { e(data == null ? "" : Encoding.UTF8.GetString(data)); }
-		public void c(byte[] data) { b(data); }
+		public void b(byte[] data) { if (data != null) sb.Append(Encoding.UTF8.GetString(data)); }
+		public void c(byte[] data) { c(); b(data); }
 		public void b(byte[] data, int length) { e(Encoding.UTF8.GetString(data, 0, length)); }
 
 		// substrings

@@ -399,7 +399,7 @@ namespace nsoftware.core
 					hg(text);
 					throw new ics200ee(151, statusLine);
 				}
-				if (!toTarget || (cuk.a() == 0 && w == null))
+				if (!toTarget)
 				{
 					ics200d0 text = new ics200d0();
 					text.b(replyBody);
