@@ -92,7 +92,7 @@ namespace nsoftware.ZenleRix {
 		private void DoLicenseCheck() {
 			try {
 			ics200b.a(48, typeof(Googlestorage), rtk);
-			} catch (ics200a ex) {
+			} catch (nsoftware.core.ics200a ex) {
                          string title = "ZenleRix 2020 (Googlestorage)";
                          string error = ex.Message;
                          ShowTrialDialog(error, title);

@@ -12,6 +12,6 @@ namespace nsoftware.ZenleRix {
 		/// Wraps a core-layer exception so callers only see the public exception hierarchy;
 		/// internal because the core type is not public.
 		/// </summary>
-		internal ZenleRixGooglestorageException(nsoftware.core.CoreException e) : base(e) { }
+		internal ZenleRixGooglestorageException(CoreException e) : base(e) { }
 	}
 }

@@ -2,7 +2,7 @@ using System;
 using nsoftware.core.j2cs;
 namespace nsoftware.core
 {
-	abstract class ics200or<TBucket,TObject,TPart>:ics200ny where TBucket:ics200os where TObject:ics200ou where TPart:ics200ov
+	abstract partial class ics200or<TBucket,TObject,TPart>:ics200ny where TBucket:ics200os where TObject:ics200ou where TPart:ics200ov
 	{
 		private int cannedAcl = 0;
 		private bool autoDetectSigningRegion = true;

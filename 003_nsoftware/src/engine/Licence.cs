@@ -33,4 +33,10 @@ namespace nsoftware.core
 		}
 		public static string GetIPWNodeID() { return GetNodeId(); }
 	}
+
+	/// <summary>This machine's node id, as the Config "NodeID" answer.</summary>
+	internal static class ics200ek
+	{
+		public static string a() { return ics200b.GetNodeId(); }
+	}
 }

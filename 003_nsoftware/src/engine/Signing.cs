@@ -189,8 +189,7 @@ namespace nsoftware.core
 
 		private void SignV2(string method, Uri uri, ics200c query, ics200c headers, DateTime now, ics200d0 result)
 		{
-			string date = now.ToString("r");
-			SetPair(headers, "Date", date);
+			SetPair(headers, "x-amz-date", now.ToString("r"));
 			string md5 = "", type = "";
 			SortedDictionary<string, string> amz = new SortedDictionary<string, string>(StringComparer.Ordinal);
 			for (int i = 0; i < headers.a(); i++)
@@ -202,9 +201,13 @@ namespace nsoftware.core
 				else if (name.StartsWith("x-amz-") || name.StartsWith("x-goog-")) amz[name] = amz.ContainsKey(name) ? amz[name] + "," + h.b().Trim() : h.b().Trim();
 			}
 			StringBuilder sts = new StringBuilder();
-			sts.Append(method).Append('\n').Append(md5).Append('\n').Append(type).Append('\n').Append(date).Append('\n');
+			// With x-amz-date set, the Date line stays empty.
+			sts.Append(method).Append('\n').Append(md5).Append('\n').Append(type).Append('\n').Append('\n');
 			foreach (var pair in amz) sts.Append(pair.Key).Append(':').Append(pair.Value).Append('\n');
-			sts.Append(string.IsNullOrEmpty(uri.AbsolutePath) ? "/" : uri.AbsolutePath);
+			string resource = string.IsNullOrEmpty(uri.AbsolutePath) ? "/" : uri.AbsolutePath;
+			// A path-style bucket URL ("/bucket/") names the resource "/bucket".
+			if (resource.Length > 2 && resource.EndsWith("/") && resource.IndexOf('/', 1) == resource.Length - 1) resource = resource.Substring(0, resource.Length - 1);
+			sts.Append(resource);
 			List<string> subs = new List<string>();
 			for (int i = 0; i < query.a(); i++)
 			{

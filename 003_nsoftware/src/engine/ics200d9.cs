@@ -49,8 +49,8 @@ namespace nsoftware.core
 		public void b(ics200ee error) { pending = error; }
 		public void b(Exception error) { pending = ics200ee.d(error); }
 		public void error(ics200ee error) { b(error); }
-		public void FireErrorPassThrough(ics200ee error) { b(error); }
-		public void ReportHandlerError(ics200ee error) { b(error); }
+		public void FireErrorPassThrough(CoreException error) { b(error); }
+		public void ReportHandlerError(CoreException error) { b(error); }
 
 		/// <summary>Throws the error an event handler left, if any.</summary>
 		protected internal void ThrowPending()

@@ -69,7 +69,7 @@ namespace nsoftware.core
 		public void l(int value) { encryptionAlgorithm = value; }
 		public long cm() { return startByte; }
 		public void c(long value) { startByte = value; }
-		public long StartByte { get { return cm(); } set { c(value); } }
+		public void set_StartByte(long value) { c(value); }
 		public void b(ics200m stream) { w = stream; }
 		public void c(ics200m stream) { x = stream; }
 		public ics200c d2() { return parsedHeaders; }
@@ -586,5 +586,14 @@ namespace nsoftware.core
 	internal abstract class ics200lt : ics200j9
 	{
 		protected ics200lt(object owner, object context) : base(owner, context) { }
+	}
+}
+
+namespace nsoftware.core
+{
+	/// <summary>StartByte as the Amazons3 wrapper names it on the S3 core.</summary>
+	internal abstract partial class ics200or<TBucket, TObject, TPart>
+	{
+		public long StartByte { get { return cm(); } set { c(value); } }
 	}
 }

@@ -99,6 +99,16 @@ namespace nsoftware.core.j2cs
 	/// <summary>The vector under the name the list classes use.</summary>
 	internal class ObjectVector : ics200c { }
 
+	/// <summary>The vector under the name some list classes use.</summary>
+	internal class ArrayList : ics200c { }
+
+	/// <summary>Charset conversions under the name the event arguments use.</summary>
+	internal static class CharsetConverter
+	{
+		public static string BytesToString(byte[] data, string charset) { return ics200k.a(data, charset); }
+		public static byte[] StringToBytes(string text, string charset) { return ics200k.a(text, charset); }
+	}
+
 	/// <summary>System helpers: array copy and the clock.</summary>
 	internal static class ics200a
 	{

@@ -1,0 +1,4 @@
+// Namespace that some files import and that holds nothing this build needs.
+namespace nsoftware.async
+{
+}
