@@ -14,10 +14,4 @@ namespace nsoftware.core
 		/// <summary>Sets the text from UTF-8 bytes.</summary>
 		public static void c(this ics200d0 text, byte[] data) { text.b(data); }
 	}
-
-	/// <summary>Node id reported by Config("NodeID").</summary>
-	internal static class ics200ek
-	{
-		public static string a() { return ics200b.GetNodeId(); }
-	}
 }
