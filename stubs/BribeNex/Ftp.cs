@@ -231,16 +231,21 @@ namespace nsoftware.BribeNex
         }
 
         /// <summary>Passes FluentFTP's protocol log on as PITrail lines.</summary>
-        void Trail(FtpTraceLevel level, string line)
+        void Trail(FtpTraceLevel level, string message)
         {
-            if (commandTrail || line == null) return;
-            int direction = 2;
-            if (line.StartsWith("Command:")) { direction = 0; line = line.Substring(8); }
-            else if (line.StartsWith("Response:")) { direction = 1; line = line.Substring(9); }
-            else if (level == FtpTraceLevel.Verbose) return;
-            int timing = line.LastIndexOf(" [");
-            if (timing > 0 && line.EndsWith("]")) line = line.Substring(0, timing);
-            PITrail(direction, line.Trim());
+            if (commandTrail || message == null) return;
+            foreach (string part in message.Split('\n'))
+            {
+                string line = part.TrimEnd('\r');
+                int direction = 2;
+                if (line.StartsWith("Command:")) { direction = 0; line = line.Substring(8); }
+                else if (line.StartsWith("Response:")) { direction = 1; line = line.Substring(9); }
+                else if (line.StartsWith("Status:")) line = line.Substring(7);
+                else if (level == FtpTraceLevel.Verbose || line.Trim().Length == 0) continue;
+                int timing = line.LastIndexOf(" [");
+                if (timing > 0 && line.EndsWith("]")) line = line.Substring(0, timing);
+                PITrail(direction, line.Trim());
+            }
         }
 
         void PITrail(int direction, string message)
