@@ -305,7 +305,7 @@ namespace WelvoNor.Connectors
 
         public FileStream OpenFileStream( string fileSpec )
         {
-            FileStream fs = new FileStream( fileSpec, FileMode.Create, FileAccess.ReadWrite, FileShare.Read | FileShare.Write | FileShare.Delete );
+            FileStream fs = new FileStream( fileSpec, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read | FileShare.Write | FileShare.Delete );
             return fs;
         }
 
@@ -324,6 +324,9 @@ namespace WelvoNor.Connectors
                 LocalFileStream.SetLength(0);
                 LocalFileStream.Seek(0, SeekOrigin.Begin);
             }
+            // OpenFileStream also opens upload sources, so a download target is emptied here.
+            else if (File.Exists(LocalFile))
+                using (FileStream fs = OpenFileStream(LocalFile)) fs.SetLength(0);
 
             OnTransferStartHandler(false);
             bool result = false;
