@@ -163,7 +163,9 @@ namespace nsoftware.BribeNex
                             props[p.LocalName] = p.ChildNodes.OfType<XmlElement>().Any() ? p.InnerXml : p.InnerText;
                 }
                 current = props;
+                // A collection's href ends in '/'; the URI is reported without it, so its last segment is the name.
                 string href = response.GetElementsByTagName("href", DavNs).OfType<XmlElement>().FirstOrDefault()?.InnerText ?? "";
+                if (href.Length > 1) href = href.TrimEnd('/');
                 OnResourceProperties?.Invoke(this, new WebdavResourcePropertiesEventArgs { ResourceURI = href, ResourceProperties = propstats.ToString() });
             }
         }
