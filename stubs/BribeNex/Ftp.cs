@@ -296,6 +296,7 @@ namespace nsoftware.BribeNex
         /// <summary>
         /// Lists RemoteFile (or RemotePath) with LIST, with MLSD when UseMLSD is on and the server
         /// has it, or the one entry with MLST when UseMLST is on; each entry raises OnDirList.
+        /// FileTime is yyyy-MM-ddTHH:mm:ss from LIST, the modify fact (yyyyMMddHHmmss) from MLSD/MLST.
         /// </summary>
         public void ListDirectoryLong()
         {
@@ -303,38 +304,42 @@ namespace nsoftware.BribeNex
             string path = Resolve(string.IsNullOrEmpty(RemoteFile) ? "" : RemoteFile);
             if (ConfigOn("UseMLST"))
             {
-                var reply = Execute("MLST " + path);
-                foreach (string line in (reply.InfoMessages ?? "").Split('\n'))
-                {
-                    string entry = line.Trim();
-                    int sp = entry.IndexOf(' ');
-                    if (entry.Length == 0 || sp < 0 || !entry.Contains('=')) continue;
-                    var item = new FtpListItem { Input = entry, Name = Path.GetFileName(entry.Substring(sp + 1).TrimEnd('/')) };
-                    string facts = entry.Substring(0, sp).ToLowerInvariant();
-                    item.Type = facts.Contains("type=dir") || facts.Contains("type=cdir") ? FtpObjectType.Directory : FtpObjectType.File;
-                    DirList(item, true);
-                }
+                foreach (string line in (Execute("MLST " + path).InfoMessages ?? "").Split('\n'))
+                    MachineEntry(line);
                 return;
             }
-            bool mlsd = ConfigOn("UseMLSD") && client.HasFeature(FtpCapability.MLST);
-            var items = Run(() => client.GetListing(path, mlsd ? FtpListOption.Auto : FtpListOption.ForceList));
-            foreach (var item in items)
-                DirList(item, mlsd);
+            if (ConfigOn("UseMLSD") && client.HasFeature(FtpCapability.MLST))
+            {
+                foreach (string line in Run(() => client.ExecuteDownloadText("MLSD " + path)))
+                    MachineEntry(line);
+                return;
+            }
+            foreach (var item in Run(() => client.GetListing(path, FtpListOption.ForceList)))
+            {
+                string name = item.Name;
+                if (item.Type == FtpObjectType.Link && !string.IsNullOrEmpty(item.LinkTarget))
+                    name += " -> " + item.LinkTarget;
+                OnDirList?.Invoke(this, new FtpDirListEventArgs
+                {
+                    DirEntry = item.Input, FileName = name, IsDir = item.Type == FtpObjectType.Directory, FileSize = item.Size < 0 ? 0 : item.Size,
+                    FileTime = item.Modified == DateTime.MinValue ? "" : item.Modified.ToString("yyyy-MM-ddTHH:mm:ss"),
+                });
+            }
         }
 
-        void DirList(FtpListItem item, bool mlsd)
+        /// <summary>An MLSD/MLST line, "fact=value;...; name", as a DirList event (the folder's own cdir/pdir entries aside).</summary>
+        void MachineEntry(string line)
         {
-            string name = item.Name;
-            if (!mlsd && item.Type == FtpObjectType.Link && !string.IsNullOrEmpty(item.LinkTarget))
-                name += " -> " + item.LinkTarget;
-            string time = item.Modified == DateTime.MinValue ? ""
-                : item.Modified.ToString(mlsd ? "yyyyMMddHHmmss" : "yyyy-MM-ddTHH:mm:ss");
-            if (mlsd && item.Modified == DateTime.MinValue)
-                time = Fact(item.Input, "modify=");
+            string entry = line.Trim();
+            int sp = entry.IndexOf(' ');
+            if (sp < 0 || !entry.Substring(0, sp).Contains('=')) return;
+            string type = Fact(entry, "type=").ToLowerInvariant();
+            if (type == "cdir" || type == "pdir") return;
+            long.TryParse(Fact(entry, "size="), out long size);
             OnDirList?.Invoke(this, new FtpDirListEventArgs
             {
-                DirEntry = item.Input, FileName = name, IsDir = item.Type == FtpObjectType.Directory,
-                FileSize = item.Size < 0 ? 0 : item.Size, FileTime = time,
+                DirEntry = entry, FileName = Path.GetFileName(entry.Substring(sp + 1).TrimEnd('/')), IsDir = type == "dir",
+                FileSize = size, FileTime = Fact(entry, "modify="),
             });
         }
 
