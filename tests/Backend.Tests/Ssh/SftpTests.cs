@@ -62,6 +62,32 @@ namespace Backend.Tests.Ssh {
 		}
 
 		[Fact]
+		public void DownloadToFileAndStream() {
+			using (Sftp s = Client()) {
+				s.SSHLogon(Host, Port);
+				s.RemotePath = "/home/wdtest";
+				string name = "d-" + Guid.NewGuid().ToString("N") + ".bin";
+				byte[] data = new byte[1 << 20];
+				new Random(2).NextBytes(data);
+				string local = Path.Combine(Path.GetTempPath(), name);
+				File.WriteAllBytes(local, data);
+				s.LocalFile = local;
+				s.RemoteFile = name;
+				s.Upload();
+				File.Delete(local);
+
+				s.Download();
+				Assert.Equal(data, File.ReadAllBytes(local));
+				MemoryStream ms = new MemoryStream();
+				s.SetDownloadStream(ms);
+				s.Download();
+				Assert.Equal(data, ms.ToArray());
+				s.DeleteFile(name);
+				File.Delete(local);
+			}
+		}
+
+		[Fact]
 		public void KeyLoginAndHostKeyByFingerprint() {
 			string fingerprint = null;
 			using (Sftp s = Client()) {
