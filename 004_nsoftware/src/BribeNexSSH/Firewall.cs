@@ -2,13 +2,6 @@ using System;
 using nsoftware.core;
 
 namespace nsoftware.BribeNexSSH {
-	/// <summary>Firewall kinds.</summary>
-	public enum FirewallTypes {
-		fwNone = 0,
-		/// <summary>HTTP CONNECT tunnel through a proxy.</summary>
-		fwTunnel = 1
-	}
-
 	/// <summary>Firewall/proxy settings of a connection; every property reads and writes the inner object.</summary>
 	public class Firewall {
 		private iph200f5 obj;
@@ -26,7 +19,8 @@ namespace nsoftware.BribeNexSSH {
 		}
 
 		public bool AutoDetect { get { return obj.a; } set { obj.a = value; } }
-		public FirewallTypes FirewallType { get { return (FirewallTypes)obj.b; } set { obj.b = (int)value; } }
+		/// <summary>0 none, 1 HTTP CONNECT tunnel (the values of the callers' FirewallTypes).</summary>
+		public int FirewallType { get { return obj.b; } set { obj.b = value; } }
 		public string Host { get { return obj.c; } set { obj.c = value ?? ""; } }
 		public int Port { get { return obj.d; } set { obj.d = value; } }
 		public string User { get { return obj.e; } set { obj.e = value ?? ""; } }

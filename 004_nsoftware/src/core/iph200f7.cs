@@ -163,6 +163,12 @@ namespace nsoftware.core {
 			ir(false);
 		}
 
+		/// <summary>Reset: drops the connection; the overrides reset their own state.</summary>
+		public override void h5() {
+			a(false, false);
+			base.h5();
+		}
+
 		/// <summary>Interrupts the current operation.</summary>
 		public virtual void dw() {
 			gq();

@@ -101,6 +101,8 @@ namespace Backend.Tests.Ssh {
 				s.SSHCert = new Certificate(CertStoreTypes.cstAuto, KeyFile, "", "*");
 				s.SSHLogon(Host, Port);
 				Assert.True(s.Connected);
+				s.Reset();
+				Assert.False(s.Connected);
 			}
 			using (Sftp s = Client(false)) {
 				Assert.Throws<BribeNexSSHSftpException>(() => s.SSHLogon(Host, Port));
