@@ -265,15 +265,18 @@ namespace WelvoNor
             return toLocal ? time.ToLocalTime() : time;
         }
 
-        public static DateTime UnixTimeToDateTime(long seconds) { return DateTimeOffset.FromUnixTimeSeconds(seconds).UtcDateTime; }
+        /// <summary>
+        /// Milliseconds since 1970 UTC, as the SFTP file attributes carry times.
+        /// </summary>
+        public static DateTime UnixTimeToDateTime(long milliseconds) { return DateTimeOffset.FromUnixTimeMilliseconds(milliseconds).UtcDateTime; }
 
         /// <summary>
-        /// Seconds since 1970; a time that is not UTC is converted first when convertToUtc.
+        /// Milliseconds since 1970; a time that is not UTC is converted first when convertToUtc.
         /// </summary>
         public static long DateTimeToUnixTime(DateTime time, bool convertToUtc)
         {
             if (convertToUtc && time.Kind != DateTimeKind.Utc) time = time.ToUniversalTime();
-            return (long)(DateTime.SpecifyKind(time, DateTimeKind.Utc) - DateTime.UnixEpoch).TotalSeconds;
+            return (long)(DateTime.SpecifyKind(time, DateTimeKind.Utc) - DateTime.UnixEpoch).TotalMilliseconds;
         }
         #endregion
 
