@@ -19,7 +19,7 @@ namespace Backend.Tests.BribeNex
 
         public void Dispose() { Directory.Delete(_dir, true); }
 
-        static ConnectorFTP Open(FtpSSLMode mode = FtpSSLMode.sslNone, bool passive = true, string password = "wdftp-pass")
+        static SiteParams Site(FtpSSLMode mode = FtpSSLMode.sslNone, bool passive = true, string password = "wdftp-pass")
         {
             var site = new SiteParams
             {
@@ -27,7 +27,12 @@ namespace Backend.Tests.BribeNex
                 FtpPassive = passive, FtpSSLMode = mode, CertificateAutoAccept = true, ConnectionTimeout = 30,
             };
             if (mode == FtpSSLMode.sslImplicit) { site.ServerPortEnable = true; site.ServerPortNumber = "9990"; }
-            return new ConnectorFTP(site, new UserParams(), null, "");
+            return site;
+        }
+
+        static ConnectorFTP Open(FtpSSLMode mode = FtpSSLMode.sslNone, bool passive = true, string password = "wdftp-pass")
+        {
+            return new ConnectorFTP(Site(mode, passive, password), new UserParams(), null, "");
         }
 
         static string Spec(params string[] names) { return "/" + string.Join("/", names); }
@@ -110,6 +115,21 @@ namespace Backend.Tests.BribeNex
             c.RemoteFileInfo.FileAttributes = FileAttributes.Directory;
             Assert.True(c.DirectoryDelete());
             Assert.DoesNotContain(List(c, "/"), e => e.FileSpec == _name);
+        }
+
+        [Fact]
+        public void Unknown_server_certificate_is_refused_until_accepted()
+        {
+            var site = Site(FtpSSLMode.sslExplicit);
+            site.CertificateAutoAccept = false;
+            var refused = new ConnectorFTP(site, new UserParams(), null, "");
+            Assert.False(refused.Connect());
+            Assert.Equal(20017u, refused.SubErrorCode);
+            Assert.Equal("127.0.0.1", refused.ServerCertificateInfo.Subject);
+
+            // The certificate reported on refusal is what the site then stores as accepted.
+            site.CertificateToAcceptFromServer = refused.ServerCertificateInfo.PemEncoded;
+            Assert.True(new ConnectorFTP(site, new UserParams(), null, "").Connect());
         }
 
         [Fact]
