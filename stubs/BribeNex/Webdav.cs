@@ -290,7 +290,7 @@ namespace nsoftware.BribeNex
             }
             setup?.Invoke(req);
             Log(1, "Info", method + " " + req.RequestUri.AbsoluteUri);
-            Log(2, "RequestHeaders", req.Headers.ToString());
+            Log(2, "RequestHeaders", string.Join("\r\n", req.Headers.Select(h => h.Key + ": " + (h.Key == "Authorization" ? "(hidden)" : string.Join(", ", h.Value)))));
             HttpResponseMessage resp;
             try { resp = Client().Send(req, HttpCompletionOption.ResponseHeadersRead); }
             catch (Exception ex) { throw Fail(1, ex.InnerException?.Message ?? ex.Message, ex); }
