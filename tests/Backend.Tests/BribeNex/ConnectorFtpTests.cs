@@ -118,6 +118,26 @@ namespace Backend.Tests.BribeNex
         }
 
         [Fact]
+        public void Symbolic_links_are_listed_as_what_they_point_to()
+        {
+            // Made beside the server's files (the wdftp home of .ci/setup-ftp.sh), as links come from elsewhere.
+            string folder = Path.Combine("/home/wdftp", _name);
+            Directory.CreateDirectory(Path.Combine(folder, "real"));
+            File.WriteAllText(Path.Combine(folder, "f.txt"), "x");
+            File.CreateSymbolicLink(Path.Combine(folder, "ldir"), Path.Combine(folder, "real"));
+            File.CreateSymbolicLink(Path.Combine(folder, "lfile"), Path.Combine(folder, "f.txt"));
+            try
+            {
+                var c = Open();
+                Assert.True(c.Connect(), c.ErrorMessage);
+                var items = List(c, Spec(_name));
+                Assert.True(items.Single(e => e.FileSpec == "ldir").IsDirectory);
+                Assert.False(items.Single(e => e.FileSpec == "lfile").IsDirectory);
+            }
+            finally { Directory.Delete(folder, true); }
+        }
+
+        [Fact]
         public void Unknown_server_certificate_is_refused_until_accepted()
         {
             var site = Site(FtpSSLMode.sslExplicit);
