@@ -14,4 +14,7 @@ namespace nsoftware.ZenleRix
 	public enum GooglestorageAccessPolicies { ptPrivate = 0, ptPublicRead = 1, ptPublicReadWrite = 2, ptAuthenticatedRead = 3, ptBucketOwnerRead = 4, ptBucketOwnerFullControl = 5 }
 	public enum GooglestorageEncryptionAlgorithms { eaAES = 0, eaBlowfish = 1, eaCAST = 2, eaDES = 3, eaIDEA = 4, eaRC2 = 5, eaRC4 = 6, eaTEA = 7, eaTripleDES = 8, eaTwofish = 9, eaRijndael = 10, eaChaCha = 11, eaXSalsa20 = 12 }
 	public enum GooglestorageFollowRedirects { frNever = 0, frAlways = 1, frSameScheme = 2 }
+	public enum DigitaloceanAccessPolicies { ptPrivate = 0, ptPublicRead = 1, ptPublicReadWrite = 2, ptAuthenticatedRead = 3 }
+	public enum DigitaloceanEncryptionAlgorithms { eaAES = 0, eaBlowfish = 1, eaCAST = 2, eaDES = 3, eaIDEA = 4, eaRC2 = 5, eaRC4 = 6, eaTEA = 7, eaTripleDES = 8, eaTwofish = 9, eaRijndael = 10, eaChaCha = 11, eaXSalsa20 = 12 }
+	public enum DigitaloceanFollowRedirects { frNever = 0, frAlways = 1, frSameScheme = 2 }
 }

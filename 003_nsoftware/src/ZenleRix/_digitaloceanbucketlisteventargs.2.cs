@@ -13,7 +13,7 @@ namespace nsoftware.ZenleRix {
 		/// Only code inside the assembly can wrap a core error. Public callers use the
 		/// message-based constructors.
 		/// </summary>
-		internal ZenleRixDigitaloceanException(nsoftware.core.CoreException e) : base(e) {}
+		internal ZenleRixDigitaloceanException(CoreException e) : base(e) {}
 	}
 
 	/// <summary>

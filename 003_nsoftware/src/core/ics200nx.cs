@@ -122,13 +122,13 @@ internal class DigitaloceanTransferInfo : ICloneable {
 }
 
 // Handles events and opening streams for digitalocean
-internal class DigitaloceanEventDispatcher : ics200or<ics200os, ics200ou, ics200ov> {
+internal class ics200n0 : ics200or<ics200os, ics200ou, ics200ov> {
   /// <summary>
   /// The final argument 1 is passed to the base constructor as given. The owner is kept as the
   /// event sink only when it implements IDigitaloceanEvents; otherwise events stays null and every
   /// Fire call below does nothing.
   /// </summary>
-  public DigitaloceanEventDispatcher(Object owner,Object state):base(owner,state,1) {
+  public ics200n0(Object owner,Object state):base(owner,state,1) {
     if (owner is IDigitaloceanEvents) {
       events = (IDigitaloceanEvents)owner;
     }

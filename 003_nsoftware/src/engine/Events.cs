@@ -31,4 +31,9 @@ namespace nsoftware.core
 	public interface IGooglestorageEvents : IS3baseEvents
 	{
 	}
+	public interface IDigitaloceanEvents : IS3baseEvents
+	{
+		void FireFragmentComplete(int fragmentNumber, int fragmentCount, bool[] interrupt);
+		void FirePartList(int partNumber, string objectName, string lastModified, long size, string ETag, string ownerId, string ownerName);
+	}
 }
