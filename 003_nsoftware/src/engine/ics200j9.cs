@@ -327,7 +327,8 @@ namespace nsoftware.core
 			if (sslCert != null && sslCert.Cert != null)
 				handler.SslOptions.ClientCertificates = new X509CertificateCollection { sslCert.Cert };
 			client = new HttpClient(handler);
-			client.Timeout = timeout > 0 ? TimeSpan.FromSeconds(timeout) : System.Threading.Timeout.InfiniteTimeSpan;
+			// Timeout is an inactivity limit, re-armed by every block sent or received (see Transfer).
+			client.Timeout = System.Threading.Timeout.InfiniteTimeSpan;
 			clientKey = key;
 			return client;
 		}
@@ -370,12 +371,20 @@ namespace nsoftware.core
 			{
 				HttpRequestMessage request = BuildRequest(method, target);
 				HttpResponseMessage response;
+				activity = new System.Threading.CancellationTokenSource();
+				Rearm();
 				try
 				{
-					response = Client().Send(request, HttpCompletionOption.ResponseHeadersRead);
+					response = Client().Send(request, HttpCompletionOption.ResponseHeadersRead, activity.Token);
 				}
-				catch (HttpRequestException ex) { throw new ics200ee(ex, 151, "HTTP request failed: " + ex.Message); }
-				catch (System.Threading.Tasks.TaskCanceledException ex) { throw new ics200ee(ex, 301, "Timeout while waiting for the server."); }
+				catch (HttpRequestException ex)
+				{
+					// An error raised while sending the body (an event handler's, an interrupt) comes back wrapped.
+					for (Exception inner = ex.InnerException; inner != null; inner = inner.InnerException)
+						if (inner is ics200ee) throw (ics200ee)inner;
+					throw new ics200ee(ex, 151, "HTTP request failed: " + ex.Message);
+				}
+				catch (OperationCanceledException ex) { throw new ics200ee(ex, 301, "Timeout while waiting for the server."); }
 				ThrowPending();
 				statusCode = (int)response.StatusCode;
 				statusLine = "HTTP/" + response.Version + " " + statusCode + " " + response.ReasonPhrase;
@@ -498,6 +507,14 @@ namespace nsoftware.core
 			if (output is MemoryStream) replyBody = ((MemoryStream)output).ToArray();
 		}
 
+		private System.Threading.CancellationTokenSource activity;
+
+		/// <summary>Restarts the inactivity timer (Timeout seconds, 0 for none).</summary>
+		private void Rearm()
+		{
+			if (activity != null && timeout > 0) activity.CancelAfter(TimeSpan.FromSeconds(timeout));
+		}
+
 		/// <summary>Copies with StartTransfer/Transfer/Progress/EndTransfer (direction 0 up, 1 down).</summary>
 		internal void Transfer(Stream input, Stream output, long total, int direction)
 		{
@@ -507,9 +524,10 @@ namespace nsoftware.core
 			byte[] buffer = new byte[65536];
 			long done = 0;
 			int n;
-			while ((n = input.Read(buffer, 0, buffer.Length)) > 0)
+			while ((n = Read(input, buffer, direction)) > 0)
 			{
 				output.Write(buffer, 0, n);
+				Rearm();
 				done += n;
 				int percent = total > 0 ? (int)(done * 100 / total) : 0;
 				if (events != null)
@@ -524,6 +542,13 @@ namespace nsoftware.core
 			}
 			if (events != null) events.FireEndTransfer(direction);
 			ThrowPending();
+		}
+
+		private int Read(Stream input, byte[] buffer, int direction)
+		{
+			if (direction == 0 || activity == null) return input.Read(buffer, 0, buffer.Length);
+			try { return input.ReadAsync(buffer, 0, buffer.Length, activity.Token).GetAwaiter().GetResult(); }
+			catch (OperationCanceledException ex) { throw new ics200ee(ex, 301, "Timeout while waiting for the server."); }
 		}
 
 		internal void Log(int level, string message, string type)

@@ -103,6 +103,14 @@ namespace Backend.Tests.Cloud
             ZenleRixAmazons3Exception ex = Assert.Throws<ZenleRixAmazons3Exception>(() => s3.GetObject("nothing.txt"));
             Assert.Contains("NoSuchBucket", ex.Message);
 
+            // An exception in an event handler stops the transfer and reaches the caller.
+            Amazons3 s3b = NewS3("errbucket" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            s3b.CreateBucket();
+            s3b.OnTransfer += (sender, e) => { throw new InvalidOperationException("stop here"); };
+            s3b.ObjectData = "data";
+            ex = Assert.Throws<ZenleRixAmazons3Exception>(() => s3b.CreateObject("x.txt"));
+            Assert.Contains("stop here", ex.Message);
+
             Amazons3 wrongKey = NewS3("any");
             wrongKey.AccessKey = "NOBODY";
             ex = Assert.Throws<ZenleRixAmazons3Exception>(() => wrongKey.CreateBucket());
