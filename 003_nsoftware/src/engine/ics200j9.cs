@@ -235,6 +235,35 @@ namespace nsoftware.core
 			parsedHeaders.Clear();
 		}
 
+		private int logLevel = 1;
+		private bool keepAlive = true;
+		private string userAgent = "";
+
+		/// <summary>HTTP settings: LogLevel (0 none to 3 debug), KeepAlive, UserAgent.</summary>
+		protected internal override string ho(ics200ea setting)
+		{
+			if (setting.a("LogLevel"))
+			{
+				if (setting.c()) return "" + logLevel;
+				logLevel = setting.h();
+			}
+			else if (setting.a("KeepAlive"))
+			{
+				if (setting.c()) return keepAlive ? "True" : "False";
+				keepAlive = setting.g();
+			}
+			else if (setting.a("UserAgent"))
+			{
+				if (setting.c()) return userAgent;
+				userAgent = setting.e();
+			}
+			else
+			{
+				return base.ho(setting);
+			}
+			return "";
+		}
+
 		// ---- hooks the cores override
 		/// <summary>Sends url with method and body: the cores override it to add headers and sign.</summary>
 		protected internal virtual void hf(string url, int method, byte[] data, int length, bool flag)
@@ -445,6 +474,8 @@ namespace nsoftware.core
 				AddHeader(request, line.Substring(0, colon).Trim(), line.Substring(colon + 1).Trim());
 			}
 
+			if (userAgent.Length > 0) request.Headers.TryAddWithoutValidation("User-Agent", userAgent);
+			if (!keepAlive) request.Headers.ConnectionClose = true;
 			Log(2, request.Method + " " + target, "Info");
 			return request;
 		}
@@ -475,6 +506,7 @@ namespace nsoftware.core
 		{
 			string value = string.Join(", ", values);
 			parsedHeaders.Add(new ics200en(name, value));
+			Log(3, name + ": " + value, "Header");
 			if (owner is ICloudbaseEvents) ((ICloudbaseEvents)owner).FireHeader(name, value);
 			ThrowPending();
 		}
@@ -553,7 +585,7 @@ namespace nsoftware.core
 
 		internal void Log(int level, string message, string type)
 		{
-			if (owner is ICloudbaseEvents) ((ICloudbaseEvents)owner).FireLog(level, message, type);
+			if (level <= logLevel && owner is ICloudbaseEvents) ((ICloudbaseEvents)owner).FireLog(level, message, type);
 		}
 
 		public override void Dispose() { if (client != null) client.Dispose(); client = null; }

@@ -18,6 +18,9 @@ namespace Backend.Tests.Cloud
             s3.SecretKey = "S3RVER";
             s3.Config("URL=" + Url);
             s3.UseVirtualHosting = false;
+            s3.Config("KeepAlive=true");
+            s3.Config("UserAgent=Backend.Tests");
+            s3.Config("LogLevel=2");
             s3.Bucket = bucket;
             return s3;
         }
