@@ -235,6 +235,35 @@ namespace nsoftware.core
 			parsedHeaders.Clear();
 		}
 
+		private int logLevel = 1;
+		private bool keepAlive = true;
+		private string userAgent = "";
+
+		/// <summary>HTTP settings: LogLevel (0 none to 3 debug), KeepAlive, UserAgent.</summary>
+		protected internal override string ho(ics200ea setting)
+		{
+			if (setting.a("LogLevel"))
+			{
+				if (setting.c()) return "" + logLevel;
+				logLevel = setting.h();
+			}
+			else if (setting.a("KeepAlive"))
+			{
+				if (setting.c()) return keepAlive ? "True" : "False";
+				keepAlive = setting.g();
+			}
+			else if (setting.a("UserAgent"))
+			{
+				if (setting.c()) return userAgent;
+				userAgent = setting.e();
+			}
+			else
+			{
+				return base.ho(setting);
+			}
+			return "";
+		}
+
 		// ---- hooks the cores override
 		/// <summary>Sends url with method and body: the cores override it to add headers and sign.</summary>
 		protected internal virtual void hf(string url, int method, byte[] data, int length, bool flag)
@@ -327,7 +356,8 @@ namespace nsoftware.core
 			if (sslCert != null && sslCert.Cert != null)
 				handler.SslOptions.ClientCertificates = new X509CertificateCollection { sslCert.Cert };
 			client = new HttpClient(handler);
-			client.Timeout = timeout > 0 ? TimeSpan.FromSeconds(timeout) : System.Threading.Timeout.InfiniteTimeSpan;
+			// Timeout is an inactivity limit, re-armed by every block sent or received (see Transfer).
+			client.Timeout = System.Threading.Timeout.InfiniteTimeSpan;
 			clientKey = key;
 			return client;
 		}
@@ -370,12 +400,20 @@ namespace nsoftware.core
 			{
 				HttpRequestMessage request = BuildRequest(method, target);
 				HttpResponseMessage response;
+				activity = new System.Threading.CancellationTokenSource();
+				Rearm();
 				try
 				{
-					response = Client().Send(request, HttpCompletionOption.ResponseHeadersRead);
+					response = Client().Send(request, HttpCompletionOption.ResponseHeadersRead, activity.Token);
 				}
-				catch (HttpRequestException ex) { throw new ics200ee(ex, 151, "HTTP request failed: " + ex.Message); }
-				catch (System.Threading.Tasks.TaskCanceledException ex) { throw new ics200ee(ex, 301, "Timeout while waiting for the server."); }
+				catch (HttpRequestException ex)
+				{
+					// An error raised while sending the body (an event handler's, an interrupt) comes back wrapped.
+					for (Exception inner = ex.InnerException; inner != null; inner = inner.InnerException)
+						if (inner is ics200ee) throw (ics200ee)inner;
+					throw new ics200ee(ex, 151, "HTTP request failed: " + ex.Message);
+				}
+				catch (OperationCanceledException ex) { throw new ics200ee(ex, 301, "Timeout while waiting for the server."); }
 				ThrowPending();
 				statusCode = (int)response.StatusCode;
 				statusLine = "HTTP/" + response.Version + " " + statusCode + " " + response.ReasonPhrase;
@@ -436,6 +474,8 @@ namespace nsoftware.core
 				AddHeader(request, line.Substring(0, colon).Trim(), line.Substring(colon + 1).Trim());
 			}
 
+			if (userAgent.Length > 0) request.Headers.TryAddWithoutValidation("User-Agent", userAgent);
+			if (!keepAlive) request.Headers.ConnectionClose = true;
 			Log(2, request.Method + " " + target, "Info");
 			return request;
 		}
@@ -466,6 +506,7 @@ namespace nsoftware.core
 		{
 			string value = string.Join(", ", values);
 			parsedHeaders.Add(new ics200en(name, value));
+			Log(3, name + ": " + value, "Header");
 			if (owner is ICloudbaseEvents) ((ICloudbaseEvents)owner).FireHeader(name, value);
 			ThrowPending();
 		}
@@ -498,6 +539,14 @@ namespace nsoftware.core
 			if (output is MemoryStream) replyBody = ((MemoryStream)output).ToArray();
 		}
 
+		private System.Threading.CancellationTokenSource activity;
+
+		/// <summary>Restarts the inactivity timer (Timeout seconds, 0 for none).</summary>
+		private void Rearm()
+		{
+			if (activity != null && timeout > 0) activity.CancelAfter(TimeSpan.FromSeconds(timeout));
+		}
+
 		/// <summary>Copies with StartTransfer/Transfer/Progress/EndTransfer (direction 0 up, 1 down).</summary>
 		internal void Transfer(Stream input, Stream output, long total, int direction)
 		{
@@ -507,9 +556,10 @@ namespace nsoftware.core
 			byte[] buffer = new byte[65536];
 			long done = 0;
 			int n;
-			while ((n = input.Read(buffer, 0, buffer.Length)) > 0)
+			while ((n = Read(input, buffer, direction)) > 0)
 			{
 				output.Write(buffer, 0, n);
+				Rearm();
 				done += n;
 				int percent = total > 0 ? (int)(done * 100 / total) : 0;
 				if (events != null)
@@ -526,9 +576,16 @@ namespace nsoftware.core
 			ThrowPending();
 		}
 
+		private int Read(Stream input, byte[] buffer, int direction)
+		{
+			if (direction == 0 || activity == null) return input.Read(buffer, 0, buffer.Length);
+			try { return input.ReadAsync(buffer, 0, buffer.Length, activity.Token).GetAwaiter().GetResult(); }
+			catch (OperationCanceledException ex) { throw new ics200ee(ex, 301, "Timeout while waiting for the server."); }
+		}
+
 		internal void Log(int level, string message, string type)
 		{
-			if (owner is ICloudbaseEvents) ((ICloudbaseEvents)owner).FireLog(level, message, type);
+			if (level <= logLevel && owner is ICloudbaseEvents) ((ICloudbaseEvents)owner).FireLog(level, message, type);
 		}
 
 		public override void Dispose() { if (client != null) client.Dispose(); client = null; }
