@@ -162,7 +162,7 @@ namespace WebDrive.API
         {
             AppSetup reply = null;
 ;
-            string iniFileSpec = Utility.Combine(this.pathForAppSetup, Constants.DefaultSettingsFolderName, Constants.AppSetupIniFile);
+            string iniFileSpec = Utility.Combine(this.pathForAppSetup, Constants.AppSetupIniFile, false);
             if (!File.Exists(iniFileSpec))
             {
                 Log.Info($@"appsetup ini file {iniFileSpec} not found");

@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Backend.Tests.Jobs
 {
+    [Collection("NLog")]
     public class JobExecuteTests : IDisposable
     {
         readonly string root = Path.Combine(Path.GetTempPath(), "jobs-" + Path.GetRandomFileName());
