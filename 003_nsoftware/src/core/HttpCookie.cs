@@ -75,6 +75,8 @@ namespace nsoftware.core
             return path;
         }
 
+        public String GetExpiration() { return GetExpires(); }
+        public Boolean GetSecure() { return IsSecure(); }
         public Boolean IsSecure()
         {
             return secure;

@@ -10,6 +10,10 @@ namespace nsoftware.core {
 			this.value = value;
 			this.enabled = enabled;
 		}
+		public string a() { return name; }
+		public string b() { return value; }
+		public void b(string value) { this.value = value; }
+		public bool c() { return enabled; }
 		public string GetName() {
 			return name;
 		}

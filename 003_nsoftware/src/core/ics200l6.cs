@@ -1641,7 +1641,7 @@ namespace nsoftware.core {
             SetAccessTokenExp(allKeyValue.a(1));
           }
           else if (key.Equals("code")) {
-            i(allKeyValue.a(1));
+            this.i(allKeyValue.a(1));
           }
         }
       }

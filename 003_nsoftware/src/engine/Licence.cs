@@ -12,7 +12,7 @@ namespace nsoftware.core
 	/// Licence checker (also LicenseChecker, LicenseValidator, NodeInfo). No key is issued for this
 	/// build, so every check refuses; the wrappers catch the refusal and take their trial path.
 	/// </summary>
-	internal static class ics200b
+	internal partial class ics200b
 	{
 		private static string Refuse(int product, Type type)
 		{

@@ -7,7 +7,7 @@ namespace nsoftware.core
 	/// (b0 → ho), and errors raised by the wrapper's event handlers, kept until the running
 	/// operation can throw them.
 	/// </summary>
-	internal abstract class ics200d9 : IDisposable
+	internal abstract partial class ics200d9 : IDisposable
 	{
 		/// <summary>Marks "no request body stream" for d(ics200m).</summary>
 		internal static readonly j2cs.ics200m bim = null;
@@ -61,7 +61,7 @@ namespace nsoftware.core
 		}
 
 		/// <summary>Interrupt: the running transfer stops at its next step.</summary>
-		public void cy() { interrupted = true; }
+		public virtual void cy() { interrupted = true; }
 		protected internal bool Interrupted { get { return interrupted; } set { interrupted = value; } }
 		public void ga() { }
 

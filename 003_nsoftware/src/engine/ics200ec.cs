@@ -4,7 +4,7 @@ using System.Text;
 namespace nsoftware.core
 {
 	/// <summary>Static string and byte helpers.</summary>
-	internal static class ics200ec
+	internal static partial class ics200ec
 	{
 		/// <summary>Base64 of the data, as ASCII bytes (the flag asks for line breaks).</summary>
 		public static byte[] a(byte[] data, bool lineBreaks)

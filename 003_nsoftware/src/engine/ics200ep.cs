@@ -22,7 +22,7 @@ namespace nsoftware.core
 	/// host, timeout, client certificate, the accepted server certificate and the last server
 	/// certificate seen.
 	/// </summary>
-	internal abstract class ics200ep : ics200d9
+	internal abstract class ics200ep : ics200el
 	{
 		protected internal ics200em firewall = new ics200em();
 		protected internal ics200ey proxy = new ics200ey();

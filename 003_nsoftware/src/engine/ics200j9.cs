@@ -17,8 +17,8 @@ namespace nsoftware.core
 	internal class ics200j9 : ics200ep
 	{
 		protected internal ics200d0 af = new ics200d0();
-		protected internal ics200d0 o = new ics200d0();
-		protected internal ics200m w;
+		protected internal ics200d0 range = new ics200d0();
+		protected internal ics200m download;
 		protected internal ics200m x;
 		protected internal ics200c y = new ics200c();
 		protected internal ics200c z = new ics200c();
@@ -70,7 +70,7 @@ namespace nsoftware.core
 		public long cm() { return startByte; }
 		public void c(long value) { startByte = value; }
 		public void set_StartByte(long value) { c(value); }
-		public void b(ics200m stream) { w = stream; }
+		public void b(ics200m stream) { download = stream; }
 		public void c(ics200m stream) { x = stream; }
 		public ics200c d2() { return parsedHeaders; }
 		/// <summary>Encryption of uploads is on when a password is set.</summary>
@@ -85,6 +85,7 @@ namespace nsoftware.core
 		public void f(long size) { contentLength = size; }
 		public void g(ics200m body) { requestBody = body; }
 		public void d(ics200m body) { requestBody = body; }
+		public void d(byte[] body) { g(new ics200o(body)); }
 		/// <summary>Moves the upload stream back to position (-1 leaves it).</summary>
 		public void d(long position) { if (position >= 0 && x != null && x.boo.CanSeek) x.boo.Position = position; }
 		protected internal long ct() { return x != null && x.boo.CanSeek ? x.boo.Position : -1; }
@@ -164,7 +165,7 @@ namespace nsoftware.core
 		protected internal void g(ics200d0 range)
 		{
 			range.c();
-			if (o.d() > 0) range.e(o.a().StartsWith("bytes", StringComparison.OrdinalIgnoreCase) ? o.a() : "bytes=" + o.a());
+			if (this.range.d() > 0) range.e(this.range.a().StartsWith("bytes", StringComparison.OrdinalIgnoreCase) ? this.range.a() : "bytes=" + this.range.a());
 			else if (startByte > 0) range.e("bytes=" + startByte + "-");
 		}
 		protected internal string at(string name)
@@ -201,7 +202,7 @@ namespace nsoftware.core
 		/// <summary>After a download kept in memory, puts the reply body into the buffer.</summary>
 		protected internal void a(ics200lk buffer, bool replace)
 		{
-			if (toTarget && (cuk.a() > 0 || w != null)) return;
+			if (toTarget && (cuk.a() > 0 || download != null)) return;
 			if (replace) buffer.d();
 			buffer.b(replyBody, replyBody.Length);
 		}
@@ -222,16 +223,20 @@ namespace nsoftware.core
 			contentLength = -1;
 			requestBody = null;
 		}
-		public virtual void hq()
+		public virtual void hq() { o(4); }
+		/// <summary>Does an action: 4 resets the request settings, else sends with that method code.</summary>
+		public void o(int action)
 		{
+			if (action != 4) { a(action, false); return; }
 			hs();
 			cuk.b();
-			o.c();
+			range.c();
 			startByte = 0;
 			overwrite = false;
 			followRedirects = 0;
-			w = null;
+			download = null;
 			x = null;
+			user = password = "";
 			parsedHeaders.Clear();
 		}
 
@@ -355,7 +360,7 @@ namespace nsoftware.core
 		/// <summary>Sends the prepared request (a6, bd, a7, body) and reads the reply.</summary>
 		protected internal void a(int method, bool flag)
 		{
-			lock (q)
+			lock (base.q)
 			{
 				idle = false;
 				try { Send(method); }
@@ -379,6 +384,7 @@ namespace nsoftware.core
 				ThrowPending();
 				statusCode = (int)response.StatusCode;
 				statusLine = "HTTP/" + response.Version + " " + statusCode + " " + response.ReasonPhrase;
+				hc(response.Version.ToString(), statusCode, response.ReasonPhrase);
 				ReadHeaders(response);
 				if (statusCode >= 300 && statusCode < 400 && response.Headers.Location != null && followRedirects != 0 && hop < 10)
 				{
@@ -429,6 +435,7 @@ namespace nsoftware.core
 			{
 				request.Content = new ProgressContent(this, body ?? new MemoryStream(new byte[0]), total, body != null && (requestBody != null || x == null));
 			}
+			for (int i = 0; i < y.a(); i++) AddHeader(request, ((ics200lu)y.c(i)).a(), ((ics200lu)y.c(i)).b());
 			foreach (string line in otherHeaders.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
 			{
 				int colon = line.IndexOf(':');
@@ -436,6 +443,14 @@ namespace nsoftware.core
 				AddHeader(request, line.Substring(0, colon).Trim(), line.Substring(colon + 1).Trim());
 			}
 
+			if (authScheme == 0 && user.Length > 0)
+				request.Headers.TryAddWithoutValidation("Authorization", "Basic " + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(user + ":" + password)));
+			if (cookies.a() > 0)
+			{
+				string cookie = "";
+				for (int i = 0; i < cookies.a(); i++) cookie += (i > 0 ? "; " : "") + ((HttpCookie)cookies.c(i)).GetName() + "=" + ((HttpCookie)cookies.c(i)).GetValue();
+				request.Headers.TryAddWithoutValidation("Cookie", cookie);
+			}
 			Log(2, request.Method + " " + target, "Info");
 			return request;
 		}
@@ -466,7 +481,7 @@ namespace nsoftware.core
 		{
 			string value = string.Join(", ", values);
 			parsedHeaders.Add(new ics200en(name, value));
-			if (owner is ICloudbaseEvents) ((ICloudbaseEvents)owner).FireHeader(name, value);
+			FireHeader(name, value);
 			ThrowPending();
 		}
 
@@ -477,8 +492,8 @@ namespace nsoftware.core
 			long total = response.Content.Headers.ContentLength ?? -1;
 			Stream output;
 			FileStream file = null;
-			bool toFile = success && toTarget && w == null && cuk.a() > 0;
-			if (success && toTarget && w != null) output = w.boo;
+			bool toFile = success && toTarget && download == null && cuk.a() > 0;
+			if (success && toTarget && download != null) output = download.boo;
 			else if (toFile)
 			{
 				if (File.Exists(cuk.Value) && !overwrite && startByte == 0) throw new ics200ee(118, "Local file already exists and Overwrite is false.");
@@ -501,8 +516,7 @@ namespace nsoftware.core
 		/// <summary>Copies with StartTransfer/Transfer/Progress/EndTransfer (direction 0 up, 1 down).</summary>
 		internal void Transfer(Stream input, Stream output, long total, int direction)
 		{
-			ICloudbaseEvents events = owner as ICloudbaseEvents;
-			if (events != null) events.FireStartTransfer(direction);
+			FireStartTransfer(direction);
 			ThrowPending();
 			byte[] buffer = new byte[65536];
 			long done = 0;
@@ -512,30 +526,68 @@ namespace nsoftware.core
 				output.Write(buffer, 0, n);
 				done += n;
 				int percent = total > 0 ? (int)(done * 100 / total) : 0;
-				if (events != null)
-				{
-					byte[] text = new byte[n];
-					Array.Copy(buffer, text, n);
-					events.FireTransfer(direction, done, percent, text);
-					events.FireProgress(direction, done, total, percent);
-				}
+				byte[] text = new byte[n];
+				Array.Copy(buffer, text, n);
+				FireTransfer(direction, done, percent, text);
+				FireProgress(direction, done, total, percent);
 				ThrowPending();
 				if (Interrupted) { Interrupted = false; throw new ics200ee(302, "Transfer interrupted."); }
 			}
-			if (events != null) events.FireEndTransfer(direction);
+			FireEndTransfer(direction);
 			ThrowPending();
 		}
 
 		internal void Log(int level, string message, string type)
 		{
-			if (owner is ICloudbaseEvents) ((ICloudbaseEvents)owner).FireLog(level, message, type);
+			FireLog(level, message, type);
 		}
+
+		// ---- event hooks: passed to a cloud wrapper; the Oauth core overrides them
+		private ICloudbaseEvents Events { get { return owner as ICloudbaseEvents; } }
+		public virtual void FireEndTransfer(int direction) { if (Events != null) Events.FireEndTransfer(direction); }
+		public virtual void FireHeader(string field, string value) { if (Events != null) Events.FireHeader(field, value); }
+		public virtual void FireLog(int logLevel, string message, string logType) { if (Events != null) Events.FireLog(logLevel, message, logType); }
+		public virtual void FireProgress(int direction, long bytesTransferred, long totalBytes, int percentDone) { if (Events != null) Events.FireProgress(direction, bytesTransferred, totalBytes, percentDone); }
+		public virtual void FireStartTransfer(int direction) { if (Events != null) Events.FireStartTransfer(direction); }
+		public virtual void FireTransfer(int direction, long bytesTransferred, int percentDone, byte[] text) { if (Events != null) Events.FireTransfer(direction, bytesTransferred, percentDone, text); }
+		/// <summary>Status line (version, code, reason), connected, connection status, disconnected, redirect, cookie.</summary>
+		public virtual void hc(string version, int statusCode, string description) { }
+		public virtual void gl(int statusCode, string description) { }
+		public virtual void gm(string connectionEvent, int statusCode, string description, string serverCertEncoded) { }
+		public virtual void gn(int statusCode, string description) { }
+		public virtual void ha(string location, bool[] accept) { }
+		public virtual void hb(string domain, string path, string name, string value, string expire, bool secure) { }
+		/// <summary>Waits interval milliseconds.</summary>
+		internal virtual void ci(int interval) { System.Threading.Thread.Sleep(interval); }
 
 		public override void Dispose() { if (client != null) client.Dispose(); client = null; }
 
 		/// <summary>Plain GET of url (used for instance credentials); d3() gives the reply text.</summary>
 		public void ax(string requestUrl) { hs(); a6(requestUrl); a(1, false); }
-		public string d3() { return System.Text.Encoding.UTF8.GetString(replyBody); }
+		public byte[] d3() { return replyBody; }
+		/// <summary>TransferredHeaders: the reply headers as text.</summary>
+		public string d4()
+		{
+			System.Text.StringBuilder text = new System.Text.StringBuilder();
+			for (int i = 0; i < parsedHeaders.a(); i++) text.Append(((ics200en)parsedHeaders.c(i)).a()).Append(": ").Append(((ics200en)parsedHeaders.c(i)).b()).Append("\r\n");
+			return text.ToString();
+		}
+		public string dp() { int i = b(y, "Authorization"); return i < 0 ? "" : ((ics200lu)y.c(i)).b(); }
+		public string dw() { return otherHeaders; }
+		/// <summary>Connected: requests share pooled connections, none is held open; false drops them.</summary>
+		public bool fh() { return false; }
+		public void an(bool value) { if (!value) Dispose(); }
+		/// <summary>AuthScheme (0 Basic) with User (a8) and Password (a9).</summary>
+		private int authScheme;
+		private string user = "", password = "";
+		public void q(int value) { authScheme = value; }
+		public void a8(string value) { user = value ?? ""; }
+		public void a9(string value) { password = value ?? ""; }
+		/// <summary>Cookies sent with each request (AddCookie).</summary>
+		private ics200c cookies = new ics200c();
+		public ics200c d1() { return cookies; }
+		public void w(string name, string value) { cookies.Add(new HttpCookie(name, value)); }
+		public void gb() { ThrowPending(); }
 
 		/// <summary>Request body that reports the upload through the transfer events.</summary>
 		private class ProgressContent : HttpContent
@@ -586,6 +638,9 @@ namespace nsoftware.core
 	internal abstract class ics200lt : ics200j9
 	{
 		protected ics200lt(object owner, object context) : base(owner, context) { }
+		/// <summary>Range and the download stream, as the REST cores name them.</summary>
+		protected internal new ics200d0 o { get { return range; } }
+		protected internal new ics200m w { get { return download; } }
 	}
 }
 

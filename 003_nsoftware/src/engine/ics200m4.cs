@@ -26,10 +26,10 @@ namespace nsoftware.core
 		}
 
 		// ---- properties
-		public string dp() { return authorization; }
+		public new string dp() { return authorization; }
 		public new void ba(string value) { authorization = value ?? ""; }
 		public string Authorization { get { return dp(); } set { ba(value); } }
-		public string dw() { return otherHeaders; }
+		public new string dw() { return otherHeaders; }
 		public new void bd(string value) { otherHeaders = value ?? ""; }
 		public string OtherHeaders { get { return dw(); } set { bd(value); } }
 		public string dj() { return contentType; }
@@ -159,15 +159,6 @@ namespace nsoftware.core
 			for (int i = 0; i < values.a(); i++) dpc.b(values.a(i), kind);
 			dpc.ah();
 		}
-
-		// ---- transfer events, passed to the wrapper
-		private ICloudbaseEvents Events { get { return owner as ICloudbaseEvents; } }
-		public virtual void FireEndTransfer(int direction) { if (Events != null) Events.FireEndTransfer(direction); }
-		public virtual void FireHeader(string field, string value) { if (Events != null) Events.FireHeader(field, value); }
-		public virtual void FireLog(int logLevel, string message, string logType) { if (Events != null) Events.FireLog(logLevel, message, logType); }
-		public virtual void FireProgress(int direction, long bytesTransferred, long totalBytes, int percentDone) { if (Events != null) Events.FireProgress(direction, bytesTransferred, totalBytes, percentDone); }
-		public virtual void FireStartTransfer(int direction) { if (Events != null) Events.FireStartTransfer(direction); }
-		public virtual void FireTransfer(int direction, long bytesTransferred, int percentDone, byte[] text) { if (Events != null) Events.FireTransfer(direction, bytesTransferred, percentDone, text); }
 	}
 
 	/// <summary>LocalFile name edits the cores make (d() get, b(text) append).</summary>

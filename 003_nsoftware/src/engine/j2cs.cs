@@ -165,7 +165,7 @@ namespace nsoftware.core
 	}
 
 	/// <summary>Input stream over a local file.</summary>
-	internal class ics200p : j2cs.ics200m
+	internal partial class ics200p : j2cs.ics200m
 	{
 		public ics200p(string path) : base(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) { }
 	}
