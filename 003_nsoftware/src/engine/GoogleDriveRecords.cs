@@ -162,7 +162,7 @@ namespace nsoftware.core
 		public object Clone() { return MemberwiseClone(); }
 	}
 	/// <summary>Shared drive record behind GDriveSharedDrive.</summary>
-	internal class ics200n9 : ICloneable
+	internal class GDriveSharedDriveCore : ICloneable
 	{
 		private int capabilities = 0;
 		public int b() { return capabilities; }

@@ -3,6 +3,7 @@ global using DropboxSharedLinkCore = nsoftware.core.ics200n4;
 global using WrapEnumerator = nsoftware.core.WrappingEnumerator;
 global using GDriveAccountCore = nsoftware.core.ics200n5;
 global using GDriveChangeCore = nsoftware.core.ics200n6;
+global using ics200n9 = nsoftware.core.GDriveSharedDriveCore;
 global using TextEncoding = nsoftware.core.j2cs.ics200k;
 global using CoreList = nsoftware.core.j2cs.ics200c;
 

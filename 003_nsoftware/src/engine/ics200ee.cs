@@ -24,6 +24,9 @@ namespace nsoftware.core
 
 		/// <summary>Turns any exception into an ics200ee, keeping one that already is.</summary>
 		public static ics200ee d(Exception ex) { return ex as ics200ee ?? new ics200ee(ex); }
+		/// <summary>Code of any exception; an exception read as text gives its message.</summary>
+		public static int c(Exception ex) { return d(ex).a(); }
+		public static implicit operator string(ics200ee ex) { return ex.b(); }
 	}
 
 	/// <summary>Wraps an inner engine object into its public type (used by the list classes).</summary>

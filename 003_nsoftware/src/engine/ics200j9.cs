@@ -153,13 +153,14 @@ namespace nsoftware.core
 				case "HEAD": return 3;
 				case "PUT": return 5;
 				case "DELETE": return 6;
+				case "PATCH": return 7;
 				default: return 0;
 			}
 		}
 		protected internal void g(int method, ics200d0 name) { name.e(MethodName(method)); }
 		private static string MethodName(int method)
 		{
-			switch (method) { case 2: return "POST"; case 3: return "HEAD"; case 5: return "PUT"; case 6: return "DELETE"; default: return "GET"; }
+			switch (method) { case 2: return "POST"; case 3: return "HEAD"; case 5: return "PUT"; case 6: return "DELETE"; case 7: return "PATCH"; default: return "GET"; }
 		}
 		/// <summary>The Range header value from the Range property, else from StartByte.</summary>
 		protected internal void g(ics200d0 range)

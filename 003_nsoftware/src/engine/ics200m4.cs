@@ -105,6 +105,28 @@ namespace nsoftware.core
 			}
 		}
 
+		/// <summary>Adds the query parameter when add is set.</summary>
+		protected internal void a(bool add, string name, string value) { if (add) t(name, value); }
+		protected internal bool a(int flags, int bit) { return (flags & bit) != 0; }
+		/// <summary>Prepares a request whose reply goes to LocalFile or the stream (toFile) or memory.</summary>
+		protected internal void a(bool toFile, long size) { a(toFile, size, false); if (toFile) m(true); }
+		/// <summary>Clears the request settings of the last request.</summary>
+		protected internal void c1() { hs(); }
+		/// <summary>The separated list, trimmed and without empty items, into result.</summary>
+		protected internal void c(string list, string separator, ics200d0 result)
+		{
+			result.c();
+			foreach (string item in (list ?? "").Split(new string[] { separator }, StringSplitOptions.RemoveEmptyEntries))
+				if (item.Trim().Length > 0) result.e(result.d() == 0 ? item.Trim() : result.a() + separator + item.Trim());
+		}
+		protected internal void a(ics200d1 list, string separator, ics200d0 result)
+		{
+			result.c();
+			for (int i = 0; i < list.a(); i++) result.e(i == 0 ? list.a(i) : result.a() + separator + list.a(i));
+		}
+		/// <summary>Moves to the index-th (from 1) element of the array at path.</summary>
+		protected internal bool c(string path, int index) { return ah(path + "/[" + index + "]"); }
+
 		/// <summary>Clears the JSON reply.</summary>
 		protected internal void ba() { dpd.j(); }
 
