@@ -241,6 +241,35 @@ namespace nsoftware.core
 			parsedHeaders.Clear();
 		}
 
+		private int logLevel = 1;
+		private bool keepAlive = true;
+		private string userAgent = "";
+
+		/// <summary>HTTP settings: LogLevel (0 none to 3 debug), KeepAlive, UserAgent.</summary>
+		protected internal override string ho(ics200ea setting)
+		{
+			if (setting.a("LogLevel"))
+			{
+				if (setting.c()) return "" + logLevel;
+				logLevel = setting.h();
+			}
+			else if (setting.a("KeepAlive"))
+			{
+				if (setting.c()) return keepAlive ? "True" : "False";
+				keepAlive = setting.g();
+			}
+			else if (setting.a("UserAgent"))
+			{
+				if (setting.c()) return userAgent;
+				userAgent = setting.e();
+			}
+			else
+			{
+				return base.ho(setting);
+			}
+			return "";
+		}
+
 		// ---- hooks the cores override
 		/// <summary>Sends url with method and body: the cores override it to add headers and sign.</summary>
 		protected internal virtual void hf(string url, int method, byte[] data, int length, bool flag)
@@ -461,6 +490,8 @@ namespace nsoftware.core
 				for (int i = 0; i < cookies.a(); i++) cookie += (i > 0 ? "; " : "") + ((HttpCookie)cookies.c(i)).GetName() + "=" + ((HttpCookie)cookies.c(i)).GetValue();
 				request.Headers.TryAddWithoutValidation("Cookie", cookie);
 			}
+			if (userAgent.Length > 0) request.Headers.TryAddWithoutValidation("User-Agent", userAgent);
+			if (!keepAlive) request.Headers.ConnectionClose = true;
 			Log(2, request.Method + " " + target, "Info");
 			return request;
 		}
@@ -491,6 +522,7 @@ namespace nsoftware.core
 		{
 			string value = string.Join(", ", values);
 			parsedHeaders.Add(new ics200en(name, value));
+			Log(3, name + ": " + value, "Header");
 			FireHeader(name, value);
 			ThrowPending();
 		}
@@ -565,7 +597,7 @@ namespace nsoftware.core
 
 		internal void Log(int level, string message, string type)
 		{
-			FireLog(level, message, type);
+			if (level <= logLevel) FireLog(level, message, type);
 		}
 
 		// ---- event hooks: passed to a cloud wrapper; the Oauth core overrides them
