@@ -153,13 +153,14 @@ namespace nsoftware.core
 				case "HEAD": return 3;
 				case "PUT": return 5;
 				case "DELETE": return 6;
+				case "PATCH": return 7;
 				default: return 0;
 			}
 		}
 		protected internal void g(int method, ics200d0 name) { name.e(MethodName(method)); }
 		private static string MethodName(int method)
 		{
-			switch (method) { case 2: return "POST"; case 3: return "HEAD"; case 5: return "PUT"; case 6: return "DELETE"; default: return "GET"; }
+			switch (method) { case 2: return "POST"; case 3: return "HEAD"; case 5: return "PUT"; case 6: return "DELETE"; case 7: return "PATCH"; default: return "GET"; }
 		}
 		/// <summary>The Range header value from the Range property, else from StartByte.</summary>
 		protected internal void g(ics200d0 range)
@@ -481,8 +482,6 @@ namespace nsoftware.core
 				AddHeader(request, line.Substring(0, colon).Trim(), line.Substring(colon + 1).Trim());
 			}
 
-			if (userAgent.Length > 0) request.Headers.TryAddWithoutValidation("User-Agent", userAgent);
-			if (!keepAlive) request.Headers.ConnectionClose = true;
 			if (authScheme == 0 && user.Length > 0)
 				request.Headers.TryAddWithoutValidation("Authorization", "Basic " + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(user + ":" + password)));
 			if (cookies.a() > 0)
@@ -491,6 +490,8 @@ namespace nsoftware.core
 				for (int i = 0; i < cookies.a(); i++) cookie += (i > 0 ? "; " : "") + ((HttpCookie)cookies.c(i)).GetName() + "=" + ((HttpCookie)cookies.c(i)).GetValue();
 				request.Headers.TryAddWithoutValidation("Cookie", cookie);
 			}
+			if (userAgent.Length > 0) request.Headers.TryAddWithoutValidation("User-Agent", userAgent);
+			if (!keepAlive) request.Headers.ConnectionClose = true;
 			Log(2, request.Method + " " + target, "Info");
 			return request;
 		}
