@@ -622,7 +622,7 @@ namespace WelvoNor.CacheSystem
                             string data = JsonConvert.SerializeObject(info.Metadata);
                             selectCommand.Parameters.AddWithValue("$Metadata", data);
                         }
-                        else selectCommand.Parameters.AddWithValue("$Metadata", null);
+                        else selectCommand.Parameters.AddWithValue("$Metadata", DBNull.Value);
                         success = selectCommand.ExecuteNonQuery() == 1;
                     }
                 }
@@ -671,7 +671,7 @@ namespace WelvoNor.CacheSystem
                         string data = JsonConvert.SerializeObject(info.Metadata);
                         sqliteCommand.Parameters.AddWithValue("$Metadata", data);
                     }
-                    else sqliteCommand.Parameters.AddWithValue("$Metadata", null);
+                    else sqliteCommand.Parameters.AddWithValue("$Metadata", DBNull.Value);
                     try
                     {
                         success = sqliteCommand.ExecuteNonQuery() == 1;
