@@ -60,8 +60,10 @@ namespace WelvoNor.CacheSystem
             ConnectorManager = theConnectorManager;
             Log = log;
             _dbFileSpecOnDisk = dbFileSpec;
-            // The connection string is built here, e.g. "x.db" becomes "Filename=x.db".
-            _dbFileSpec = "Filename=" + dbFileSpec;
+            // The connection string is built here, e.g. "x.db" becomes "Filename=x.db;Pooling=False":
+            // connections are pooled by this class, and a listing file deleted by a flush must
+            // not be reached again through a connection the provider kept open.
+            _dbFileSpec = "Filename=" + dbFileSpec + ";Pooling=False";
             Initialize();
         }
 
