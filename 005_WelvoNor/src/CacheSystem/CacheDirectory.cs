@@ -60,8 +60,10 @@ namespace WelvoNor.CacheSystem
             ConnectorManager = theConnectorManager;
             Log = log;
             _dbFileSpecOnDisk = dbFileSpec;
-            // The connection string is built here, e.g. "x.db" becomes "Filename=x.db".
-            _dbFileSpec = "Filename=" + dbFileSpec;
+            // The connection string is built here, e.g. "x.db" becomes "Filename=x.db;Pooling=False":
+            // connections are pooled by this class, and a listing file deleted by a flush must
+            // not be reached again through a connection the provider kept open.
+            _dbFileSpec = "Filename=" + dbFileSpec + ";Pooling=False";
             Initialize();
         }
 
@@ -622,7 +624,7 @@ namespace WelvoNor.CacheSystem
                             string data = JsonConvert.SerializeObject(info.Metadata);
                             selectCommand.Parameters.AddWithValue("$Metadata", data);
                         }
-                        else selectCommand.Parameters.AddWithValue("$Metadata", null);
+                        else selectCommand.Parameters.AddWithValue("$Metadata", DBNull.Value);
                         success = selectCommand.ExecuteNonQuery() == 1;
                     }
                 }
@@ -671,7 +673,7 @@ namespace WelvoNor.CacheSystem
                         string data = JsonConvert.SerializeObject(info.Metadata);
                         sqliteCommand.Parameters.AddWithValue("$Metadata", data);
                     }
-                    else sqliteCommand.Parameters.AddWithValue("$Metadata", null);
+                    else sqliteCommand.Parameters.AddWithValue("$Metadata", DBNull.Value);
                     try
                     {
                         success = sqliteCommand.ExecuteNonQuery() == 1;
