@@ -103,7 +103,7 @@ namespace WelvoNor.Connectors
                 firewall.Password = this.ProxyServer.Password;
                 firewall.Host = this.ProxyServer.Host;
                 firewall.Port = this.ProxyServer.Port;
-                firewall.FirewallType = (nsoftware.BribeNexSSH.FirewallTypes)this.ProxyServer.FirewallType;
+                firewall.FirewallType = this.ProxyServer.FirewallType;
                 client.Firewall = firewall;
             }
 
