@@ -61,7 +61,7 @@ namespace nsoftware.core
 		}
 
 		/// <summary>Interrupt: the running transfer stops at its next step.</summary>
-		public void cy() { interrupted = true; }
+		public virtual void cy() { interrupted = true; }
 		protected internal bool Interrupted { get { return interrupted; } set { interrupted = value; } }
 		public void ga() { }
 

@@ -507,7 +507,7 @@ namespace nsoftware.core
 			string value = string.Join(", ", values);
 			parsedHeaders.Add(new ics200en(name, value));
 			Log(3, name + ": " + value, "Header");
-			if (owner is ICloudbaseEvents) ((ICloudbaseEvents)owner).FireHeader(name, value);
+			FireHeader(name, value);
 			ThrowPending();
 		}
 
@@ -550,8 +550,7 @@ namespace nsoftware.core
 		/// <summary>Copies with StartTransfer/Transfer/Progress/EndTransfer (direction 0 up, 1 down).</summary>
 		internal void Transfer(Stream input, Stream output, long total, int direction)
 		{
-			ICloudbaseEvents events = owner as ICloudbaseEvents;
-			if (events != null) events.FireStartTransfer(direction);
+			FireStartTransfer(direction);
 			ThrowPending();
 			byte[] buffer = new byte[65536];
 			long done = 0;
@@ -562,17 +561,14 @@ namespace nsoftware.core
 				Rearm();
 				done += n;
 				int percent = total > 0 ? (int)(done * 100 / total) : 0;
-				if (events != null)
-				{
-					byte[] text = new byte[n];
-					Array.Copy(buffer, text, n);
-					events.FireTransfer(direction, done, percent, text);
-					events.FireProgress(direction, done, total, percent);
-				}
+				byte[] text = new byte[n];
+				Array.Copy(buffer, text, n);
+				FireTransfer(direction, done, percent, text);
+				FireProgress(direction, done, total, percent);
 				ThrowPending();
 				if (Interrupted) { Interrupted = false; throw new ics200ee(302, "Transfer interrupted."); }
 			}
-			if (events != null) events.FireEndTransfer(direction);
+			FireEndTransfer(direction);
 			ThrowPending();
 		}
 
@@ -585,8 +581,17 @@ namespace nsoftware.core
 
 		internal void Log(int level, string message, string type)
 		{
-			if (level <= logLevel && owner is ICloudbaseEvents) ((ICloudbaseEvents)owner).FireLog(level, message, type);
+			if (level <= logLevel) FireLog(level, message, type);
 		}
+
+		// Transfer events: a core may override them; by default they go to the owner.
+		private ICloudbaseEvents Sink { get { return owner as ICloudbaseEvents; } }
+		public virtual void FireStartTransfer(int direction) { if (Sink != null) Sink.FireStartTransfer(direction); }
+		public virtual void FireTransfer(int direction, long bytesTransferred, int percentDone, byte[] text) { if (Sink != null) Sink.FireTransfer(direction, bytesTransferred, percentDone, text); }
+		public virtual void FireProgress(int direction, long bytesTransferred, long totalBytes, int percentDone) { if (Sink != null) Sink.FireProgress(direction, bytesTransferred, totalBytes, percentDone); }
+		public virtual void FireEndTransfer(int direction) { if (Sink != null) Sink.FireEndTransfer(direction); }
+		public virtual void FireHeader(string field, string value) { if (Sink != null) Sink.FireHeader(field, value); }
+		public virtual void FireLog(int logLevel, string message, string logType) { if (Sink != null) Sink.FireLog(logLevel, message, logType); }
 
 		public override void Dispose() { if (client != null) client.Dispose(); client = null; }
 

@@ -162,12 +162,12 @@ namespace nsoftware.core
 
 		// ---- transfer events, passed to the wrapper
 		private ICloudbaseEvents Events { get { return owner as ICloudbaseEvents; } }
-		public virtual void FireEndTransfer(int direction) { if (Events != null) Events.FireEndTransfer(direction); }
-		public virtual void FireHeader(string field, string value) { if (Events != null) Events.FireHeader(field, value); }
-		public virtual void FireLog(int logLevel, string message, string logType) { if (Events != null) Events.FireLog(logLevel, message, logType); }
-		public virtual void FireProgress(int direction, long bytesTransferred, long totalBytes, int percentDone) { if (Events != null) Events.FireProgress(direction, bytesTransferred, totalBytes, percentDone); }
-		public virtual void FireStartTransfer(int direction) { if (Events != null) Events.FireStartTransfer(direction); }
-		public virtual void FireTransfer(int direction, long bytesTransferred, int percentDone, byte[] text) { if (Events != null) Events.FireTransfer(direction, bytesTransferred, percentDone, text); }
+		public override void FireEndTransfer(int direction) { if (Events != null) Events.FireEndTransfer(direction); }
+		public override void FireHeader(string field, string value) { if (Events != null) Events.FireHeader(field, value); }
+		public override void FireLog(int logLevel, string message, string logType) { if (Events != null) Events.FireLog(logLevel, message, logType); }
+		public override void FireProgress(int direction, long bytesTransferred, long totalBytes, int percentDone) { if (Events != null) Events.FireProgress(direction, bytesTransferred, totalBytes, percentDone); }
+		public override void FireStartTransfer(int direction) { if (Events != null) Events.FireStartTransfer(direction); }
+		public override void FireTransfer(int direction, long bytesTransferred, int percentDone, byte[] text) { if (Events != null) Events.FireTransfer(direction, bytesTransferred, percentDone, text); }
 	}
 
 	/// <summary>LocalFile name edits the cores make (d() get, b(text) append).</summary>
