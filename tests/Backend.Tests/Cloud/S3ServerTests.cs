@@ -32,6 +32,7 @@ namespace Backend.Tests.Cloud
             Amazons3 s3 = NewS3(bucket);
             s3.CreateBucket();
             Assert.True(s3.BucketExists());
+            Assert.Equal("", s3.GetBucketLocation()); // us-east-1 has an empty LocationConstraint
             s3.ListBuckets();
             Assert.Contains(s3.Buckets, b => b.Name == bucket);
 
@@ -88,6 +89,13 @@ namespace Backend.Tests.Cloud
             s3.LocalFile = dst;
             s3.GetObject("file.bin");
             Assert.Equal(data, File.ReadAllBytes(dst));
+
+            // Resume: with StartByte set, only the rest is fetched and appended to the file.
+            File.WriteAllBytes(dst, data[..1000]);
+            s3.StartByte = 1000;
+            s3.GetObject("file.bin");
+            Assert.Equal(data, File.ReadAllBytes(dst));
+            s3.StartByte = 0;
 
             s3.LocalFile = "";
             s3.SetUploadStream(new MemoryStream(Encoding.UTF8.GetBytes("streamed")));
