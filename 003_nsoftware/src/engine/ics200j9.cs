@@ -244,8 +244,9 @@ namespace nsoftware.core
 		private int logLevel = 1;
 		private bool keepAlive = true;
 		private string userAgent = "";
+		private int sslProtocols = 0;
 
-		/// <summary>HTTP settings: LogLevel (0 none to 3 debug), KeepAlive, UserAgent.</summary>
+		/// <summary>HTTP settings: LogLevel (0 none to 3 debug), KeepAlive, UserAgent, SSLEnabledProtocols (bit pairs 0xC0 TLS1 to 0x3000 TLS1.3; 0 system default).</summary>
 		protected internal override string ho(ics200ea setting)
 		{
 			if (setting.a("LogLevel"))
@@ -262,6 +263,11 @@ namespace nsoftware.core
 			{
 				if (setting.c()) return userAgent;
 				userAgent = setting.e();
+			}
+			else if (setting.a("SSLEnabledProtocols"))
+			{
+				if (setting.c()) return "" + sslProtocols;
+				sslProtocols = setting.h();
 			}
 			else
 			{
@@ -333,7 +339,7 @@ namespace nsoftware.core
 
 		private HttpClient Client()
 		{
-			string key = firewall.f() + "|" + firewall.c() + "|" + firewall.e() + "|" + proxy.g() + "|" + proxy.f() + "|" + timeout;
+			string key = firewall.f() + "|" + firewall.c() + "|" + firewall.e() + "|" + proxy.g() + "|" + proxy.f() + "|" + timeout + "|" + sslProtocols;
 			if (client != null && key == clientKey) return client;
 			if (client != null) client.Dispose();
 			SocketsHttpHandler handler = new SocketsHttpHandler();
@@ -359,6 +365,12 @@ namespace nsoftware.core
 			else handler.UseProxy = false;
 			if (timeout > 0) handler.ConnectTimeout = TimeSpan.FromSeconds(timeout);
 			handler.SslOptions.RemoteCertificateValidationCallback = CheckServerCert;
+#pragma warning disable SYSLIB0039
+			if ((sslProtocols & 0xC0) != 0) handler.SslOptions.EnabledSslProtocols |= System.Security.Authentication.SslProtocols.Tls;
+			if ((sslProtocols & 0x300) != 0) handler.SslOptions.EnabledSslProtocols |= System.Security.Authentication.SslProtocols.Tls11;
+#pragma warning restore SYSLIB0039
+			if ((sslProtocols & 0xC00) != 0) handler.SslOptions.EnabledSslProtocols |= System.Security.Authentication.SslProtocols.Tls12;
+			if ((sslProtocols & 0x3000) != 0) handler.SslOptions.EnabledSslProtocols |= System.Security.Authentication.SslProtocols.Tls13;
 			if (sslCert != null && sslCert.Cert != null)
 				handler.SslOptions.ClientCertificates = new X509CertificateCollection { sslCert.Cert };
 			client = new HttpClient(handler);
