@@ -49,6 +49,7 @@ namespace WelvoNor.Connectors
         public ConnectorDropbox(SiteParams siteParameters, UserParams userParameters, Logger logger, string id)
             : base(siteParameters, userParameters, logger, id)
         {
+            ChangeInfo = new FileChangeInfo();
         }
 
         /// <summary>
