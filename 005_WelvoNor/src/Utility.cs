@@ -255,12 +255,12 @@ namespace WelvoNor
 
         /// <summary>
         /// Parses an ISO 8601 time to UTC (local when toLocal); empty or bad text gives MinValue.
-        /// A time without an offset is taken as UTC.
+        /// A time without an offset is taken as UTC, or as local time when toLocal (SFTP listings).
         /// </summary>
         public static DateTime ParseTimeISO8601(string text, bool toLocal = false)
         {
             if (string.IsNullOrEmpty(text)) return DateTime.MinValue;
-            if (!DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out DateTime time))
+            if (!DateTime.TryParse(text, CultureInfo.InvariantCulture, (toLocal ? DateTimeStyles.AssumeLocal : DateTimeStyles.AssumeUniversal) | DateTimeStyles.AdjustToUniversal, out DateTime time))
                 return DateTime.MinValue;
             return toLocal ? time.ToLocalTime() : time;
         }

@@ -44,7 +44,9 @@ namespace Backend.Tests.Connectors
 			Select(c, dir + "/a.txt", a, "");
 			Assert.True(c.FileGetInfo());
 			Assert.Equal(10, c.RemoteFileInfo.FileLength);
-			Assert.Equal(new System.DateTime(2020, 5, 6, 7, 8, 9, System.DateTimeKind.Utc), c.RemoteFileInfo.LastModifiedTime.ToUniversalTime());
+			var t = new System.DateTime(2020, 5, 6, 7, 8, 9, System.DateTimeKind.Utc);
+			Assert.Equal(t, c.RemoteFileInfo.LastModifiedTime.ToUniversalTime());
+			Assert.Equal(t, Find(c, dir, "a.txt").LastModifiedTime.ToUniversalTime());
 		}
 
 		[Fact]
@@ -80,6 +82,9 @@ namespace Backend.Tests.Connectors
 
 			site = Site();
 			site.ServerHostKeyAutoAccept = false;
+			site.ServerUrl = "127.0.0.1";
+			site.ServerPortEnable = true;
+			site.ServerPortNumber = "2222";
 			var c = new ConnectorSftp(site, new UserParams(), null, "");
 			Assert.False(c.Connect());
 			Assert.Equal(20018u, c.SubErrorCode);
