@@ -46,6 +46,7 @@ namespace Backend.Tests.Connectors
 			Assert.True(c.FileSetInfo());
 			Assert.True(c.FileGetInfo());
 			Assert.Equal(8, c.RemoteFileInfo.FileLength);
+			Assert.Equal(a.LastModifiedTime, c.RemoteFileInfo.LastModifiedTime);
 		}
 
 		[Fact]

@@ -38,6 +38,7 @@ namespace Backend.Tests.Connectors
 			Assert.True(c.FileSetInfo());
 			Assert.True(c.FileGetInfo());
 			Assert.Equal(9, c.RemoteFileInfo.FileLength);
+			Assert.Equal(a.LastModifiedTime, c.RemoteFileInfo.LastModifiedTime);
 		}
 
 		[Fact]
