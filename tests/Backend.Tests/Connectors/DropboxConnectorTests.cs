@@ -29,10 +29,16 @@ namespace Backend.Tests.Connectors
 			Select(c, dir, null, "");
 			Assert.True(c.DirectoryCreate());
 			Assert.True(Find(c, "/", name).IsDirectory);
-			Assert.True(Put(c, dir + "/a.txt", "", "hello dropbox"));
+			// The upload sends the local modified time, and the listing reports it.
+			var t = new System.DateTime(2001, 2, 3, 4, 5, 6, System.DateTimeKind.Utc);
+			Select(c, dir + "/a.txt", null, "");
+			c.RemoteFileInfo.LastModifiedTime = t;
+			c.LocalFile = CloudApi.TempFile("hello dropbox");
+			Assert.True(c.FileUpload(c.LocalFile));
 
 			var a = Find(c, dir, "a.txt");
 			Assert.Equal(13, a.FileLength);
+			Assert.Equal(t, a.LastModifiedTime);
 			Assert.Equal("hello dropbox", Get(c, dir + "/a.txt", a, ""));
 			Select(c, dir + "/a.txt", a, "");
 			Assert.True(c.FileSetInfo());
