@@ -4,7 +4,7 @@
 // (empty) subsites and its document libraries, sharedWithMe (empty: there is one user), items
 // by id or by path (root:/a/b:), children, content download and simple upload, upload
 // sessions, create folder, delete, PATCH (rename, move, file system times), copy with a
-// monitor URL, delta with tokens, and checkout/checkin. Each drive is a folder under
+// monitor URL, delta with tokens, checkout/checkin, search by name and sharing links. Each drive is a folder under
 // <dataDir>/onedrive: "personal" is the user's OneDrive, the others are the root site's
 // document libraries. Upload-session and copy-monitor URLs take no bearer token, as in Graph.
 using System;
@@ -222,6 +222,13 @@ namespace CloudApi
                     if (rel != "") { await Error(ctx, 400, "invalidRequest", "delta is served for the drive root."); return; }
                     await Delta(ctx, driveId, prefix);
                     return;
+                case "POST createLink":
+                    if (rel == null || rel.Length == 0) { await NotFound(ctx); return; }
+                    string type = Program.Str(await Program.ReadJson(ctx), "type") ?? "view";
+                    string link = store.Prop(rel, "link-" + type) ?? "https://sharepoint.local/:s:/" + Store.RandomId("abcdefghijklmnopqrstuvwxyz0123456789", 22);
+                    store.SetProp(rel, "link-" + type, link);
+                    await Program.Json(ctx, 200, new JsonObject { ["link"] = new JsonObject { ["type"] = type, ["webUrl"] = link } });
+                    return;
                 case "POST checkout":
                 case "POST checkin":
                     if (rel == null || store.IsFolder(rel)) { await NotFound(ctx); return; }
@@ -229,6 +236,12 @@ namespace CloudApi
                     store.SetProp(rel, "checkedOut", action == "checkout" ? "true" : null);
                     ctx.Response.StatusCode = 204;
                     return;
+            }
+            if (method == "GET" && action.StartsWith("search(q='") && action.EndsWith("')") && rel == "")
+            {
+                string q = Uri.UnescapeDataString(action.Substring(10, action.Length - 12)).Replace("''", "'");
+                await Program.Json(ctx, 200, List(store.Descendants("").Where(d => Store.NameOf(d).Contains(q, StringComparison.OrdinalIgnoreCase)).Select(d => (JsonNode)Item(driveId, d))));
+                return;
             }
             await Error(ctx, 400, "invalidRequest", "Unsupported request: " + method + " " + p);
         }
