@@ -340,8 +340,20 @@ namespace nsoftware.core
 		public string t(string fileName)
 		{
 			v(fileName, "Must specify a file name when calling this method.");
-			Upload(Child(Target(), fileName));
-			return KeepResource();
+			bool session = Upload(Child(Target(), fileName));
+			string id = KeepResource();
+			if (!session && (clientCreated.Length > 0 || clientModified.Length > 0))
+			{
+				// a simple upload carries no file system times: they follow in an update
+				a9();
+				dpc.ae();
+				WriteFileSystemInfo();
+				dpc.af();
+				SendJson(DrivePath() + "/items/" + id, 7);
+				KeepResource();
+			}
+			clientCreated = clientModified = "";
+			return id;
 		}
 
 		/// <summary>
@@ -419,7 +431,7 @@ namespace nsoftware.core
 		/// through an upload session when UseResumableUpload is set or the data is large. With a
 		/// session, StartByte and ResumeURL resume it, and they say where a failed upload stopped.
 		/// </summary>
-		private void Upload(string item)
+		private bool Upload(string item)
 		{
 			if (cv()) a("", true, resourceData, x);
 			long start = cm();
@@ -432,8 +444,7 @@ namespace nsoftware.core
 				byte[] data = bodyFromSource ? new byte[0] : resourceData.b();
 				try { hf(item + "/content", 5, data, data.Length, true); }
 				finally { bodyFromSource = false; }
-				clientCreated = clientModified = "";
-				return;
+				return false;
 			}
 			if (size < 0) throw new ics200ee(604, "The upload stream must be seekable for an upload session.");
 			if (start > 0 && resumeUrl.Length == 0) throw new ics200ee(609, "ResumeURL must be set before attempting to resume an upload.");
@@ -463,7 +474,7 @@ namespace nsoftware.core
 				c(cuo < size ? cuo : 0L);
 			}
 			resumeUrl = "";
-			clientCreated = clientModified = "";
+			return true;
 		}
 
 		/// <summary>One fragment of the upload session.</summary>

@@ -43,6 +43,13 @@ namespace Backend.Tests.CloudJson
 			drive.DownloadFile();
 			Assert.Equal("hello onedrive", File.ReadAllText(target));
 
+			drive.CopyResource(folder, "c.txt");
+			drive.PollCopyStatus();
+			Assert.Equal("completed", drive.CopyStatus);
+			drive.RemoteId = drive.CopiedResourceId;
+			drive.GetResourceInfo();
+			Assert.Equal(new[] { "c.txt", folder }, new[] { drive.Resources[0].Name, drive.Resources[0].ParentId });
+
 			drive.RemoteId = folder;
 			drive.DeleteResource();
 			drive.RemoteId = other;
