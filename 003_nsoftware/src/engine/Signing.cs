@@ -205,6 +205,8 @@ namespace nsoftware.core
 			sts.Append(method).Append('\n').Append(md5).Append('\n').Append(type).Append('\n').Append('\n');
 			foreach (var pair in amz) sts.Append(pair.Key).Append(':').Append(pair.Value).Append('\n');
 			string resource = string.IsNullOrEmpty(uri.AbsolutePath) ? "/" : uri.AbsolutePath;
+			// The resource names the key, not its spelling: an encoded "/" (%2F) signs as a path separator.
+			resource = string.Join("/", Uri.UnescapeDataString(resource).Split('/').Select(segment => ics200ec.UrlEncode(segment, false)));
 			// A path-style bucket URL ("/bucket/") names the resource "/bucket".
 			if (resource.Length > 2 && resource.EndsWith("/") && resource.IndexOf('/', 1) == resource.Length - 1) resource = resource.Substring(0, resource.Length - 1);
 			sts.Append(resource);
