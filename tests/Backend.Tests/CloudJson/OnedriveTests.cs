@@ -27,6 +27,7 @@ namespace Backend.Tests.CloudJson
 			drive.ListResources();
 			Assert.Equal(new[] { "a.txt" }, drive.Resources.Select(r => r.Name).ToArray());
 			Assert.Equal(14, drive.Resources[0].Size);
+			Assert.Throws<ZenleRixOnedriveException>(() => drive.UploadFile("a.txt"));
 
 			drive.RemoteId = file;
 			drive.MoveResource(other);
