@@ -340,7 +340,7 @@ namespace nsoftware.core
 		public string t(string fileName)
 		{
 			v(fileName, "Must specify a file name when calling this method.");
-			bool session = Upload(Child(Target(), fileName));
+			bool session = Upload(Child(Target(), fileName), cul);
 			string id = KeepResource();
 			if (!session && (clientCreated.Length > 0 || clientModified.Length > 0))
 			{
@@ -366,7 +366,7 @@ namespace nsoftware.core
 			if (resources.a() == 0) throw new ics200ee(604, "Resources must hold the resource to update.");
 			ics200oq info = (ics200oq)resources.c(0);
 			string item = remoteId.Length == 0 && remotePath.Length == 0 && info.id.Length > 0 ? DrivePath() + "/items/" + info.id : Target();
-			if (resourceData.e() > 0 || x != null || cc().Length > 0) Upload(item);
+			if (resourceData.e() > 0 || x != null || cc().Length > 0) Upload(item, true);
 			a9();
 			dpc.ae();
 			c("name", info.name, 2);
@@ -430,15 +430,16 @@ namespace nsoftware.core
 		/// Uploads the data (buffer, LocalFile or the upload stream) to item: in one PUT, or
 		/// through an upload session when UseResumableUpload is set or the data is large. With a
 		/// session, StartByte and ResumeURL resume it, and they say where a failed upload stopped.
+		/// replace: an existing item of that name is replaced (else the upload fails).
 		/// </summary>
-		private bool Upload(string item)
+		private bool Upload(string item, bool replace)
 		{
 			if (cv()) a("", true, resourceData, x);
 			long start = cm();
 			long size = x != null ? a(resourceData) : cc().Length > 0 ? ar(cc()) : resourceData.e();
 			if (!cur && size >= 0 && size <= SimpleUploadLimit && start == 0)
 			{
-				t("@microsoft.graph.conflictBehavior", cul ? "replace" : "fail");
+				t("@microsoft.graph.conflictBehavior", replace ? "replace" : "fail");
 				r("Content-Type", "application/octet-stream");
 				bodyFromSource = !@as("");
 				byte[] data = bodyFromSource ? new byte[0] : resourceData.b();
@@ -454,7 +455,7 @@ namespace nsoftware.core
 				dpc.ae();
 				dpc.d("item");
 				dpc.ae();
-				o("@microsoft.graph.conflictBehavior", cul ? "replace" : "fail");
+				o("@microsoft.graph.conflictBehavior", replace ? "replace" : "fail");
 				WriteFileSystemInfo();
 				dpc.af();
 				dpc.af();

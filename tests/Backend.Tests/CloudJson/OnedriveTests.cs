@@ -67,11 +67,19 @@ namespace Backend.Tests.CloudJson
 			drive.CreateFolder(folder);
 			drive.RemotePath = folder;
 			drive.UseResumableUpload = true;
-			drive.ResourceData = "through an upload session";
-			drive.Config("ClientModifiedTime=2020-01-02T03:04:05Z");
-			drive.UploadFile("s.txt");
+			drive.ResourceData = "first";
+			string id = drive.UploadFile("s.txt");
 			Assert.Equal("", drive.ResumeURL);
-			drive.RemotePath += "/s.txt";
+
+			drive.RemotePath = "";
+			drive.RemoteId = id;
+			drive.Resources.Clear();
+			drive.Resources.Add(new OneDriveResource { Id = id, Name = "s.txt" });
+			drive.ResourceData = "";
+			drive.Config("ClientModifiedTime=2020-01-02T03:04:05Z");
+			drive.SetUploadStream(new MemoryStream(System.Text.Encoding.UTF8.GetBytes("through an upload session")));
+			drive.UpdateResource();
+			drive.SetUploadStream(null);
 			drive.ResourceData = "";
 			drive.DownloadFile();
 			Assert.Equal("through an upload session", drive.ResourceData);
