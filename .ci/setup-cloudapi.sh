@@ -33,7 +33,7 @@ fi
 
 up() { curl -s -o /dev/null --max-time 2 -X POST https://api.dropbox.com/oauth2/token; }
 if ! up; then
-  dotnet build stubs/CloudApi/CloudApi.csproj -c Release -o "$DIR/bin" -v q -nologo >/dev/null
+  dotnet build stubs/CloudApi/CloudApi.csproj -c Release --no-incremental -o "$DIR/bin" -v q -nologo >/dev/null
   nohup dotnet "$DIR/bin/CloudApi.dll" "$DIR/data" "$DIR/server.pem" "$DIR/server.key" > "$DIR/server.log" 2>&1 &
   echo $! > "$DIR/server.pid"
   for _ in $(seq 1 60); do up && break; sleep 1; done

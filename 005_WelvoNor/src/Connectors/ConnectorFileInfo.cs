@@ -23,7 +23,9 @@ namespace WelvoNor.Connectors
 
         public bool IsDirectory { get { return (FileAttributes & FileAttributes.Directory) != 0; } }
         public bool IsFile { get { return !IsDirectory; } }
+        public bool IsSharedWithMe { get { return (Flags & ConnectorFileFlags.IsSharedWithMe) != 0; } }
         public DateTime LastModifiedTimeLocal { get { return LastModifiedTime.ToLocalTime(); } }
+        public DateTime CreationTimeLocal { get { return CreationTime.ToLocalTime(); } }
 
         public ConnectorFileInfo() { Initialize(); }
 

@@ -91,6 +91,7 @@ namespace WelvoNor.Connectors
     {
         public string Id { get; set; }
         public string ParentId { get; set; }
+        public string ParentDriveId { get; set; }
         public string FileSpec { get; set; }
         public DateTime TimeOfChange { get; set; }
         public long FileLength { get; set; }
