@@ -226,10 +226,10 @@ namespace WelvoNor
                         if (item.Source.LastWriteTime > item.Destination.LastWriteTime)
                             item.Action = TransferAction.Upload;
                     }
-                    else
+                    else if (job.TransferMode != JobTransferMode.CopyIfDoesntExist || !item.Destination.Exists)
                     {
-                        // Any mode other than CopyIfNewer uploads unconditionally.
-                        // CopyIfDoesntExist gets no separate check here, so it also overwrites.
+                        // Always uploads unconditionally; CopyIfDoesntExist only when the
+                        // destination is missing.
                         item.Action = TransferAction.Upload;
                     }
                 }

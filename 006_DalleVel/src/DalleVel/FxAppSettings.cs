@@ -133,9 +133,8 @@ namespace DalleVel
                 {
                     _garratroProductInfo = new GarratroProductInfo();
                     var section = Config.GetSection("ProductInfo");
-                    // GetSection never returns null, so the else branch does not run; a missing
-                    // section makes Get return null and leaves Poco null.
-                    if (section != null)
+                    // A missing section gets the defaults.
+                    if (section.Exists())
                     {
                         _garratroProductInfo.Poco = section.Get<GarratroProductInfoPoco>();
                     }

@@ -56,6 +56,13 @@ namespace Backend.Tests.Jobs
             job.SourceFiles[0].FileSpec = src;
             Assert.True(Run(job));
             Assert.Equal("kept", File.ReadAllText(Path.Combine(dst, "src", "a.txt")));
+
+            // Copy-if-missing leaves an existing destination alone, even an older one.
+            File.SetLastWriteTime(Path.Combine(src, "a.txt"), DateTime.Now.AddHours(1));
+            job.TransferMode = JobTransferMode.CopyIfDoesntExist;
+            job.SourceFiles[0].FileSpec = src;
+            Assert.True(Run(job));
+            Assert.Equal("kept", File.ReadAllText(Path.Combine(dst, "src", "a.txt")));
         }
 
         [Fact]
