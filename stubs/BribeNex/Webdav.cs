@@ -163,7 +163,9 @@ namespace nsoftware.BribeNex
                             props[p.LocalName] = p.ChildNodes.OfType<XmlElement>().Any() ? p.InnerXml : p.InnerText;
                 }
                 current = props;
+                // A collection's href ends in '/'; the URI is reported without it, so its last segment is the name.
                 string href = response.GetElementsByTagName("href", DavNs).OfType<XmlElement>().FirstOrDefault()?.InnerText ?? "";
+                if (href.Length > 1) href = href.TrimEnd('/');
                 OnResourceProperties?.Invoke(this, new WebdavResourcePropertiesEventArgs { ResourceURI = href, ResourceProperties = propstats.ToString() });
             }
         }
@@ -288,7 +290,7 @@ namespace nsoftware.BribeNex
             }
             setup?.Invoke(req);
             Log(1, "Info", method + " " + req.RequestUri.AbsoluteUri);
-            Log(2, "RequestHeaders", req.Headers.ToString());
+            Log(2, "RequestHeaders", string.Join("\r\n", req.Headers.Select(h => h.Key + ": " + (h.Key == "Authorization" ? "(hidden)" : string.Join(", ", h.Value)))));
             HttpResponseMessage resp;
             try { resp = Client().Send(req, HttpCompletionOption.ResponseHeadersRead); }
             catch (Exception ex) { throw Fail(1, ex.InnerException?.Message ?? ex.Message, ex); }
