@@ -68,6 +68,8 @@ namespace Backend.Tests.Connectors
 
 			Select(c, dir + "x/b.txt", Find(c, dir + "x", "b.txt"), "");
 			Assert.True(c.FileDelete());
+			// A failed command resets the client; the next ones log on again.
+			Assert.False(c.FileDelete());
 			Select(c, dir + "x", Find(c, "/", name + "x"), "");
 			Assert.True(c.DirectoryDelete());
 			Assert.DoesNotContain(List(c, "/"), i => i.FileSpec == name + "x");
