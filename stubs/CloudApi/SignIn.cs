@@ -1,6 +1,6 @@
 // Stand-in for the OAuth 2.0 sign-in services' token endpoints (a sign-in service is not
 // rebuilt): login.microsoftonline.com/{tenant}/oauth2/v2.0/token and /oauth2/token (the
-// OneDrive connector's refresh flow), api.dropbox.com/oauth2/token and
+// OneDrive connector's refresh flow), api.dropbox.com/oauth2/token, api.box.com/oauth2/token and
 // www.googleapis.com/oauth2/v4/token. It takes grant_type=refresh_token with a refresh token
 // listed in <dataDir>/refresh-tokens.txt (one a line) and issues a bearer access token valid
 // for an hour; the other stand-ins accept only tokens issued here.
@@ -26,7 +26,7 @@ namespace CloudApi
             refreshFile = Path.Combine(data, "refresh-tokens.txt");
             app.MapPost("/{tenant}/oauth2/v2.0/token", Token).RequireHost("login.microsoftonline.com");
             app.MapPost("/{tenant}/oauth2/token", Token).RequireHost("login.microsoftonline.com");
-            app.MapPost("/oauth2/token", Token).RequireHost("api.dropbox.com");
+            app.MapPost("/oauth2/token", Token).RequireHost("api.dropbox.com", "api.box.com");
             app.MapPost("/oauth2/v4/token", Token).RequireHost("www.googleapis.com");
         }
 

@@ -1266,7 +1266,7 @@ namespace nsoftware.ZenleRix{
       try {
         ics200b.a(26, typeof (Box), this.rtk);
       }
-      catch (ics200a ex) {
+      catch (nsoftware.core.ics200a ex) {
         string title = "ZenleRix 2020 (Box)";
         string error = ex.Message;
         this.ShowTrialDialog(error, title);

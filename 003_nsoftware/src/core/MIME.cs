@@ -327,7 +327,7 @@ namespace nsoftware.core {
 					case 6 :
 						source = inputStream;
 						try {
-							startPosition = inputStream.da();
+							startPosition = (int)inputStream.da();
 						}
 						catch (System.IO.IOException) {
 							// ignore

@@ -361,7 +361,7 @@ namespace nsoftware.core
 		protected internal ReplyDecoder m;
 		/// <summary>Thread that handles the redirect listener's requests; null: the listener's own.</summary>
 		protected internal System.Threading.Thread bjx;
-		internal class ReplyDecoder
+		internal partial class ReplyDecoder
 		{
 			private ics200d9 owner;
 			internal ReplyDecoder(ics200d9 owner) { this.owner = owner; }
@@ -374,6 +374,7 @@ namespace nsoftware.core
 	{
 		protected internal int g = 1000;
 		protected ics200el(object owner, object context) : base(owner, context) { m = new ReplyDecoder(this); }
+		protected ics200el(object context) : this(null, context) { }
 	}
 
 	internal static partial class ics200ec

@@ -9,8 +9,8 @@ namespace nsoftware.core
 	/// </summary>
 	internal abstract partial class ics200d9 : IDisposable
 	{
-		/// <summary>Marks "no request body stream" for d(ics200m).</summary>
-		internal static readonly j2cs.ics200m bim = null;
+		/// <summary>No bytes: the empty request body for d(byte[]), MIME's empty header and source.</summary>
+		internal static readonly byte[] bim = new byte[0];
 		protected internal object q;
 		protected internal object owner;
 		private ics200ee pending;

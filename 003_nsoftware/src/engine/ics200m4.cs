@@ -8,7 +8,7 @@ namespace nsoftware.core
 	/// the HTTP client of ics200j9 plus a JSON request writer (dpc), the parsed JSON reply (dpd)
 	/// with path navigation, Authorization and OtherHeaders, and resumable uploads.
 	/// </summary>
-	internal class ics200m4 : ics200lt
+	internal partial class ics200m4 : ics200lt
 	{
 		protected internal ics200k1w dpc = new ics200k1w();
 		protected internal ics200k1 dpd;
