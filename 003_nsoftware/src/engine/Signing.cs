@@ -8,7 +8,7 @@ using nsoftware.core.j2cs;
 
 namespace nsoftware.core
 {
-	/// <summary>Hash of a buffer, file or stream (algorithm 1 SHA-1, 2 SHA-256, 7 MD5).</summary>
+	/// <summary>Hash of a buffer, file or stream (algorithm 0 SHA-1 as Box and B2 ask for it, 1 SHA-1, 2 SHA-256, 7 MD5).</summary>
 	internal class ics200bw
 	{
 		private int algorithm = 2;
@@ -17,6 +17,7 @@ namespace nsoftware.core
 		{
 			switch (algorithm)
 			{
+				case 0:
 				case 1: return SHA1.Create();
 				case 2: return SHA256.Create();
 				case 3: return SHA384.Create();

@@ -86,7 +86,7 @@ namespace nsoftware.core
 		public static int a(string first, string second) { return string.CompareOrdinal(first ?? "", second ?? ""); }
 		public static int b(string first, string second) { return string.Compare(first ?? "", second ?? "", StringComparison.OrdinalIgnoreCase); }
 
-		/// <summary>printf-style formatting for the %s and %d placeholders the cores use.</summary>
+		/// <summary>printf-style formatting for the %s and %d (also %ld, %lld) placeholders the cores use.</summary>
 		internal static string Format(string format, object[] args)
 		{
 			StringBuilder result = new StringBuilder();
@@ -96,12 +96,14 @@ namespace nsoftware.core
 				char ch = format[i];
 				if (ch == '%' && i + 1 < format.Length)
 				{
-					char kind = format[i + 1];
+					int end = i + 1;
+					while (format[end] == 'l' && end + 1 < format.Length) end++;
+					char kind = format[end];
 					if (kind == '%') { result.Append('%'); i++; continue; }
 					if (kind == 's' || kind == 'd')
 					{
 						result.Append(argIndex < args.Length ? Convert.ToString(args[argIndex++], System.Globalization.CultureInfo.InvariantCulture) : "");
-						i++;
+						i = end;
 						continue;
 					}
 				}

@@ -293,7 +293,7 @@ namespace nsoftware.core
 		}
 		protected internal void a(string requestUrl, int method, string body, bool flag) { d(requestUrl, method, body); }
 
-		/// <summary>Multipart upload of size bytes from cuo on, in parts of cuj bytes through hr.</summary>
+		/// <summary>Multipart upload of size bytes from cuo on, in parts of cuj bytes through hr(part, size).</summary>
 		protected internal void a(long size, ics200lk buffer, string stagedFile)
 		{
 			Stream source = null;
@@ -315,7 +315,7 @@ namespace nsoftware.core
 					if (got == 0) break;
 					ics200lk chunk = new ics200lk();
 					chunk.b(block, got);
-					hr(chunk, cuo);
+					hr(chunk, size);
 					bool[] stop = new bool[] { false };
 					FireFragmentComplete((int)(cuo / cuj) + (cuo % cuj == 0 ? 0 : 1), count, stop);
 					if (stop[0] || Interrupted) { Interrupted = false; throw new ics200ee(302, "Transfer interrupted."); }

@@ -79,7 +79,8 @@ namespace Backend.Tests.CloudJson
 			box.LocalFile = "";
 			box.GetResourceInfo(file);
 			Assert.Equal(content.Length, box.Resources[0].Size);
-			Assert.Equal(content, Download(box, file));
+			// the session's offset stays at the end of the upload, so a new client downloads
+			Assert.Equal(content, Download(Client(), file));
 			box.DeleteResource(folder);
 		}
 
