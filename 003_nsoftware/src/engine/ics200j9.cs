@@ -85,7 +85,8 @@ namespace nsoftware.core
 		public void f(long size) { contentLength = size; }
 		public void g(ics200m body) { requestBody = body; }
 		public void d(ics200m body) { requestBody = body; }
-		public void d(byte[] body) { g(new ics200o(body)); }
+		/// <summary>Request body bytes; none (ics200d9.bim) leaves the body to LocalFile or the upload stream.</summary>
+		public void d(byte[] body) { g(body.Length == 0 ? null : new ics200o(body)); }
 		/// <summary>Moves the upload stream back to position (-1 leaves it).</summary>
 		public void d(long position) { if (position >= 0 && x != null && x.boo.CanSeek) x.boo.Position = position; }
 		protected internal long ct() { return x != null && x.boo.CanSeek ? x.boo.Position : -1; }
