@@ -479,8 +479,9 @@ namespace nsoftware.core
 		}
 
 		/// <summary>One fragment of the upload session.</summary>
-		protected internal override void hr(ics200lk chunk, long position)
+		protected internal override void hr(ics200lk chunk, long total)
 		{
+			long position = cuo;
 			r("Content-Range", "bytes " + position + "-" + (position + chunk.e() - 1) + "/" + sessionTotal);
 			hf(resumeUrl, 5, chunk.b(), chunk.e(), true);
 			cuo = position + chunk.e();
