@@ -85,7 +85,8 @@ namespace nsoftware.core
 		public void f(long size) { contentLength = size; }
 		public void g(ics200m body) { requestBody = body; }
 		public void d(ics200m body) { requestBody = body; }
-		public void d(byte[] body) { g(new ics200o(body)); }
+		/// <summary>Request body bytes; none (ics200d9.bim) leaves the body to LocalFile or the upload stream.</summary>
+		public void d(byte[] body) { g(body.Length == 0 ? null : new ics200o(body)); }
 		/// <summary>Moves the upload stream back to position (-1 leaves it).</summary>
 		public void d(long position) { if (position >= 0 && x != null && x.boo.CanSeek) x.boo.Position = position; }
 		protected internal long ct() { return x != null && x.boo.CanSeek ? x.boo.Position : -1; }
@@ -299,7 +300,7 @@ namespace nsoftware.core
 		}
 		protected internal void a(string requestUrl, int method, string body, bool flag) { d(requestUrl, method, body); }
 
-		/// <summary>Multipart upload of size bytes from cuo on, in parts of cuj bytes through hr.</summary>
+		/// <summary>Multipart upload of size bytes from cuo on, in parts of cuj bytes through hr(part, size).</summary>
 		protected internal void a(long size, ics200lk buffer, string stagedFile)
 		{
 			Stream source = null;
@@ -321,7 +322,7 @@ namespace nsoftware.core
 					if (got == 0) break;
 					ics200lk chunk = new ics200lk();
 					chunk.b(block, got);
-					hr(chunk, cuo);
+					hr(chunk, size);
 					bool[] stop = new bool[] { false };
 					FireFragmentComplete((int)(cuo / cuj) + (cuo % cuj == 0 ? 0 : 1), count, stop);
 					if (stop[0] || Interrupted) { Interrupted = false; throw new ics200ee(302, "Transfer interrupted."); }
