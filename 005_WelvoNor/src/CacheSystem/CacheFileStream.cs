@@ -94,10 +94,9 @@ namespace WelvoNor.CacheSystem
             }
           }
 
-          // The handle is closed after the download and reopened only for stream connectors; a
-          // callback download leaves it closed until the next OpenLocalCacheFile.
+          // The handle is closed after the download and reopened after a successful one.
           CloseLocalCacheFile();
-          if (success && !connector.SupportsTransferCallback)
+          if (success)
           {
             OpenLocalCacheFile();
           }
@@ -107,8 +106,6 @@ namespace WelvoNor.CacheSystem
         {
           cacheInfo.DownloadedTime = Utility.GetCurrentTime();
           cacheInfo.ServerModTimeWhenCached = ServerModifiedTime;
-          // Length is read from the stream, so a callback download with the handle closed here
-          // throws before the state is set.
           cacheInfo.FileInfo.FileLength = cacheFileStream.Length;
           Log.Info($"File '{cacheInfo.FileSpec}' downloaded into cache. Length: {Utility.FormatBytes(cacheInfo.FileInfo.FileLength)} Server Modified Time: '{Utility.FormatDateTime(ServerModifiedTime)}'");
           OnFileDownloaded?.Invoke(cacheInfo);

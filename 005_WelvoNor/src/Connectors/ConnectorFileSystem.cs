@@ -129,9 +129,7 @@ namespace WelvoNor.Connectors
         public override bool FileUpload(string localFileSpec)
         {
             string destinationFileSpec = GetLocalFileSpec();
-            // Copy is called without the overwrite option, so uploading onto an existing file
-            // throws instead of replacing it.
-            File.Copy(localFileSpec, destinationFileSpec);
+            File.Copy(localFileSpec, destinationFileSpec, true);
             return true;
         }
         /// <summary>
