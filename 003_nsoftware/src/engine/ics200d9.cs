@@ -7,7 +7,7 @@ namespace nsoftware.core
 	/// (b0 → ho), and errors raised by the wrapper's event handlers, kept until the running
 	/// operation can throw them.
 	/// </summary>
-	internal abstract class ics200d9 : IDisposable
+	internal abstract partial class ics200d9 : IDisposable
 	{
 		/// <summary>Marks "no request body stream" for d(ics200m).</summary>
 		internal static readonly j2cs.ics200m bim = null;
@@ -49,8 +49,8 @@ namespace nsoftware.core
 		public void b(ics200ee error) { pending = error; }
 		public void b(Exception error) { pending = ics200ee.d(error); }
 		public void error(ics200ee error) { b(error); }
-		public void FireErrorPassThrough(ics200ee error) { b(error); }
-		public void ReportHandlerError(ics200ee error) { b(error); }
+		public void FireErrorPassThrough(CoreException error) { b(error); }
+		public void ReportHandlerError(CoreException error) { b(error); }
 
 		/// <summary>Throws the error an event handler left, if any.</summary>
 		protected internal void ThrowPending()
@@ -61,7 +61,7 @@ namespace nsoftware.core
 		}
 
 		/// <summary>Interrupt: the running transfer stops at its next step.</summary>
-		public void cy() { interrupted = true; }
+		public virtual void cy() { interrupted = true; }
 		protected internal bool Interrupted { get { return interrupted; } set { interrupted = value; } }
 		public void ga() { }
 

@@ -26,10 +26,10 @@ namespace nsoftware.core
 		}
 
 		// ---- properties
-		public string dp() { return authorization; }
+		public new string dp() { return authorization; }
 		public new void ba(string value) { authorization = value ?? ""; }
 		public string Authorization { get { return dp(); } set { ba(value); } }
-		public string dw() { return otherHeaders; }
+		public new string dw() { return otherHeaders; }
 		public new void bd(string value) { otherHeaders = value ?? ""; }
 		public string OtherHeaders { get { return dw(); } set { bd(value); } }
 		public string dj() { return contentType; }
@@ -105,6 +105,28 @@ namespace nsoftware.core
 			}
 		}
 
+		/// <summary>Adds the query parameter when add is set.</summary>
+		protected internal void a(bool add, string name, string value) { if (add) t(name, value); }
+		protected internal bool a(int flags, int bit) { return (flags & bit) != 0; }
+		/// <summary>Prepares a request whose reply goes to LocalFile or the stream (toFile) or memory.</summary>
+		protected internal void a(bool toFile, long size) { a(toFile, size, false); if (toFile) m(true); }
+		/// <summary>Clears the request settings of the last request.</summary>
+		protected internal void c1() { hs(); }
+		/// <summary>The separated list, trimmed and without empty items, into result.</summary>
+		protected internal void c(string list, string separator, ics200d0 result)
+		{
+			result.c();
+			foreach (string item in (list ?? "").Split(new string[] { separator }, StringSplitOptions.RemoveEmptyEntries))
+				if (item.Trim().Length > 0) result.e(result.d() == 0 ? item.Trim() : result.a() + separator + item.Trim());
+		}
+		protected internal void a(ics200d1 list, string separator, ics200d0 result)
+		{
+			result.c();
+			for (int i = 0; i < list.a(); i++) result.e(i == 0 ? list.a(i) : result.a() + separator + list.a(i));
+		}
+		/// <summary>Moves to the index-th (from 1) element of the array at path.</summary>
+		protected internal bool c(string path, int index) { return ah(path + "/[" + index + "]"); }
+
 		/// <summary>Clears the JSON reply.</summary>
 		protected internal void ba() { dpd.j(); }
 
@@ -159,15 +181,6 @@ namespace nsoftware.core
 			for (int i = 0; i < values.a(); i++) dpc.b(values.a(i), kind);
 			dpc.ah();
 		}
-
-		// ---- transfer events, passed to the wrapper
-		private ICloudbaseEvents Events { get { return owner as ICloudbaseEvents; } }
-		public virtual void FireEndTransfer(int direction) { if (Events != null) Events.FireEndTransfer(direction); }
-		public virtual void FireHeader(string field, string value) { if (Events != null) Events.FireHeader(field, value); }
-		public virtual void FireLog(int logLevel, string message, string logType) { if (Events != null) Events.FireLog(logLevel, message, logType); }
-		public virtual void FireProgress(int direction, long bytesTransferred, long totalBytes, int percentDone) { if (Events != null) Events.FireProgress(direction, bytesTransferred, totalBytes, percentDone); }
-		public virtual void FireStartTransfer(int direction) { if (Events != null) Events.FireStartTransfer(direction); }
-		public virtual void FireTransfer(int direction, long bytesTransferred, int percentDone, byte[] text) { if (Events != null) Events.FireTransfer(direction, bytesTransferred, percentDone, text); }
 	}
 
 	/// <summary>LocalFile name edits the cores make (d() get, b(text) append).</summary>

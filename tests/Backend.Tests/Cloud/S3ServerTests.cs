@@ -18,6 +18,9 @@ namespace Backend.Tests.Cloud
             s3.SecretKey = "S3RVER";
             s3.Config("URL=" + Url);
             s3.UseVirtualHosting = false;
+            s3.Config("KeepAlive=true");
+            s3.Config("UserAgent=Backend.Tests");
+            s3.Config("LogLevel=2");
             s3.Bucket = bucket;
             return s3;
         }
@@ -29,6 +32,7 @@ namespace Backend.Tests.Cloud
             Amazons3 s3 = NewS3(bucket);
             s3.CreateBucket();
             Assert.True(s3.BucketExists());
+            Assert.Equal("", s3.GetBucketLocation()); // us-east-1 has an empty LocationConstraint
             s3.ListBuckets();
             Assert.Contains(s3.Buckets, b => b.Name == bucket);
 
@@ -86,6 +90,13 @@ namespace Backend.Tests.Cloud
             s3.GetObject("file.bin");
             Assert.Equal(data, File.ReadAllBytes(dst));
 
+            // Resume: with StartByte set, only the rest is fetched and appended to the file.
+            File.WriteAllBytes(dst, data[..1000]);
+            s3.StartByte = 1000;
+            s3.GetObject("file.bin");
+            Assert.Equal(data, File.ReadAllBytes(dst));
+            s3.StartByte = 0;
+
             s3.LocalFile = "";
             s3.SetUploadStream(new MemoryStream(Encoding.UTF8.GetBytes("streamed")));
             s3.CreateObject("stream.txt");
@@ -102,6 +113,14 @@ namespace Backend.Tests.Cloud
             Amazons3 s3 = NewS3("missing-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             ZenleRixAmazons3Exception ex = Assert.Throws<ZenleRixAmazons3Exception>(() => s3.GetObject("nothing.txt"));
             Assert.Contains("NoSuchBucket", ex.Message);
+
+            // An exception in an event handler stops the transfer and reaches the caller.
+            Amazons3 s3b = NewS3("errbucket" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            s3b.CreateBucket();
+            s3b.OnTransfer += (sender, e) => { throw new InvalidOperationException("stop here"); };
+            s3b.ObjectData = "data";
+            ex = Assert.Throws<ZenleRixAmazons3Exception>(() => s3b.CreateObject("x.txt"));
+            Assert.Contains("stop here", ex.Message);
 
             Amazons3 wrongKey = NewS3("any");
             wrongKey.AccessKey = "NOBODY";
