@@ -53,24 +53,43 @@ namespace WelvoNor
 
         private void Listen()
         {
-            while (!_cancel.IsCancellationRequested)
+            NamedPipeServerStream pipe = NewPipe();
+            try
             {
-                try
+                while (!_cancel.IsCancellationRequested)
                 {
-                    using (var pipe = new NamedPipeServerStream(_pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous))
+                    pipe.WaitForConnectionAsync(_cancel.Token).GetAwaiter().GetResult();
+                    // The next instance is made before this one closes, so the name keeps
+                    // listening and a client that comes right after this exchange is not refused.
+                    NamedPipeServerStream next = NewPipe();
+                    try
                     {
-                        pipe.WaitForConnectionAsync(_cancel.Token).GetAwaiter().GetResult();
                         Exchange(pipe);
                     }
-                }
-                catch (OperationCanceledException)
-                {
-                }
-                catch (IOException)
-                {
-                    // The client went away mid-exchange; wait for the next one.
+                    catch (IOException)
+                    {
+                        // The client went away mid-exchange; wait for the next one.
+                    }
+                    finally
+                    {
+                        pipe.Dispose();
+                        pipe = next;
+                    }
                 }
             }
+            catch (OperationCanceledException)
+            {
+            }
+            finally
+            {
+                pipe.Dispose();
+            }
+        }
+
+        private NamedPipeServerStream NewPipe()
+        {
+            return new NamedPipeServerStream(_pipeName, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances,
+                PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
         }
 
         private void Exchange(NamedPipeServerStream pipe)
