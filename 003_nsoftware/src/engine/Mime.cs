@@ -294,7 +294,6 @@ namespace nsoftware.core
 	internal class ics200q : FileStream
 	{
 		public ics200q(ics200b file) : this(file.path) { }
-		public ics200q(byte[] name) : this(ics200ec.d(name)) { }
 		public ics200q(string path) : base(path, FileMode.Create, FileAccess.Write) { }
 	}
 	/// <summary>Output to memory: b() the bytes written.</summary>
