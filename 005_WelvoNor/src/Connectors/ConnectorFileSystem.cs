@@ -109,6 +109,7 @@ namespace WelvoNor.Connectors
                 // in the file.
                 byte[] buffer = new byte[65536];
                 int readCount;
+                if (localStream != null) localStream.SetLength(0);
                 while ((readCount = sourceStream.Read(buffer, 0, buffer.Length)) > 0)
                 {
                     if (localStream != null) localStream.Write(buffer, 0, readCount);
