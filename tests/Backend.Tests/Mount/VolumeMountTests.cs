@@ -1,0 +1,143 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+using Microsoft.Data.Sqlite;
+using Newtonsoft.Json.Linq;
+using WelvoNor;
+using WelvoNor.CacheSystem;
+using Xunit;
+
+namespace Backend.Tests.Mount
+{
+    public class VolumeMountTests : IDisposable
+    {
+        readonly string work = Path.Combine(Path.GetTempPath(), "mount-" + Guid.NewGuid().ToString("N"));
+        readonly string root;
+        readonly SiteParams site;
+        readonly Volume volume;
+
+        public VolumeMountTests()
+        {
+            root = Path.Combine(work, "server");
+            Directory.CreateDirectory(Path.Combine(root, "docs"));
+            File.WriteAllText(Path.Combine(root, "docs", "a.txt"), "hello");
+            File.WriteAllText(Path.Combine(root, "docs", "b.dat"), "x");
+            site = new SiteParams { SiteName = "MountTest" + Guid.NewGuid().ToString("N"), Guid = Guid.NewGuid().ToString(), ConnectorName = "FileSystem", ServerUrl = root, DriveLetter = Path.Combine(work, "drive") };
+            site.ValidateSettings();
+            // The program's mount start creates the user folders (UserParams.CreateDirectories).
+            Directory.CreateDirectory(Utility.GetAppDataFolder());
+            volume = new Volume(null, new UserParams { CacheFolder = Path.Combine(work, "cache"), LogFolder = Path.Combine(work, "logs") });
+            WDAPIResult mounted = volume.Mount(site, site.SiteName, true);
+            Assert.True(mounted.Success, mounted.GetResultString());
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(work, true);
+        }
+
+        JObject Send(PipeCommand command)
+        {
+            Assert.True(Utility.SendIPCCommand(site.SiteName, command, out string answer), answer);
+            return JObject.Parse(answer);
+        }
+
+        [Fact]
+        public void PipeCommandsAnswerAndDismountEndsTheVolume()
+        {
+            try
+            {
+                Assert.Equal(5, (long)Send(new PipeCommand { Command = "fileinfo", FileSpec = "/docs/a.txt" })["CacheInfo"]["FileInfo"]["FileLength"]);
+                Assert.False(Utility.SendIPCCommand(site.SiteName, new PipeCommand { Command = "fileinfo", FileSpec = "/docs/none.txt" }, out _));
+                Assert.Equal(0, (int)Send(new PipeCommand { Command = "openfiles" })["OpenFileCount"]);
+                Send(new PipeCommand { Command = "flushcache", FlushFiles = true, FlushFolders = true });
+
+                // A folder marked offline has its files brought into the cache on "refresh".
+                var offline = new OfflineFileInfo { FileSpec = "/docs", IsDirectory = true };
+                Assert.True(volume.GetCacheManager().CacheDatabase.OfflineFileAdd(offline.FileSpec, ref offline));
+                Send(new PipeCommand { Command = "offline", Offline = new PipeOfflineCommand { Option = "refresh" } });
+                string files = volume.GetCacheManager().CacheFilesFolder;
+                for (int i = 0; i < 100 && !Directory.GetFiles(files).Any(f => File.ReadAllText(f) == "hello"); i++)
+                    Thread.Sleep(100);
+                Assert.Contains(Directory.GetFiles(files), f => File.ReadAllText(f) == "hello");
+            }
+            finally
+            {
+                Send(new PipeCommand { Command = "dismount", Wait = true });
+            }
+            volume.WaitForUnMount();
+            volume.CleanupMount();
+
+            using (var db = new SqliteConnection("Filename=" + Path.Combine(Utility.GetAppDataFolder(), "VolumeStatus.db")))
+            {
+                db.Open();
+                var cmd = db.CreateCommand();
+                cmd.CommandText = "SELECT COUNT(*) FROM VolumeStatus WHERE Id=$Id";
+                cmd.Parameters.AddWithValue("$Id", site.Guid);
+                Assert.Equal(0L, (long)cmd.ExecuteScalar());
+            }
+            Assert.False(Utility.SendIPCCommand(site.SiteName, new PipeCommand { Command = "openfiles" }, out _));
+        }
+
+        /// <summary>
+        /// The driver reaches the volume only through the callback table FileSystem hands it.
+        /// </summary>
+        [Fact]
+        public void DriverCallbacksReadWriteAndListThroughTheCache()
+        {
+            object fileSystem = typeof(Volume).GetField("_fileSystem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(volume);
+            var cb = (WDCB_CALLBACKS)fileSystem.GetType().GetField("_callbacks", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileSystem);
+            IntPtr name = Marshal.AllocHGlobal(520), buf = Marshal.AllocHGlobal(100), mask = Marshal.StringToHGlobalUni("*.txt");
+            try
+            {
+                var fi = new WDCB_FILEINFO { FileName = name, MaxFileNameLength = 260 };
+                var hi = new WDCB_HANDLEINFO();
+                int count = 0;
+                Assert.Equal(0, cb.OnOpenFile(IntPtr.Zero, "/docs/a.txt", 1, 0, 7, ref fi, ref hi));
+                Assert.Equal(0, cb.OnReadFile(IntPtr.Zero, ref fi, 0, buf, 100, ref count));
+                Assert.Equal("hello", Marshal.PtrToStringAnsi(buf, count));
+                Assert.Equal(WindowsError.ERROR_HANDLE_EOF, cb.OnReadFile(IntPtr.Zero, ref fi, 5, buf, 100, ref count));
+                Marshal.Copy(Encoding.ASCII.GetBytes("HELLO!"), 0, buf, 6);
+                Assert.Equal(0, cb.OnWriteFile(IntPtr.Zero, ref fi, ref hi, 0, buf, 6, ref count));
+                Assert.Equal(0, cb.OnCloseFile(IntPtr.Zero, ref fi, ref hi));
+
+                var di = new WDCB_FILEINFO { FileName = name, MaxFileNameLength = 260 };
+                var ei = new WDCB_ENUMINFO { FileName = Marshal.AllocHGlobal(520), MaxFileNameLength = 260, Mask = mask };
+                Assert.Equal(0, cb.OnOpenFile(IntPtr.Zero, "/docs", 1, 0, 7, ref di, ref hi));
+                Assert.Equal(0, cb.OnEnumDirectory(IntPtr.Zero, ref di, ref hi, ref ei));
+                Assert.Equal("a.txt", Marshal.PtrToStringUni(ei.FileName));
+                Assert.Equal(0, cb.OnEnumDirectory(IntPtr.Zero, ref di, ref hi, ref ei));
+                Assert.Equal(0, ei.FileFound);
+                Assert.Equal(0, cb.OnEnumDirectoryClose(IntPtr.Zero, ref di, ref ei));
+                Assert.Equal(0, cb.OnCanFileBeDeleted(IntPtr.Zero, ref di, ref hi, ref count));
+                Assert.Equal(0, count);
+                Assert.Equal(0, cb.OnCloseFile(IntPtr.Zero, ref di, ref hi));
+
+                Assert.Equal(0, cb.OnCreateFile(IntPtr.Zero, "/docs/new.txt", 2, 0x80, 0, ref fi, ref hi));
+                Assert.Equal(0, cb.OnWriteFile(IntPtr.Zero, ref fi, ref hi, 0, buf, 6, ref count));
+                Assert.Equal(0, cb.OnSetEndOfFile(IntPtr.Zero, ref fi, 3));
+                Assert.Equal(0, cb.OnCloseFile(IntPtr.Zero, ref fi, ref hi));
+                Assert.Equal(0, cb.OnCreateFile(IntPtr.Zero, "/newdir", 2, WebDriveDll.FILE_ATTRIBUTE_DIRECTORY, 0, ref fi, ref hi));
+                Assert.Equal(0, cb.OnCloseFile(IntPtr.Zero, ref fi, ref hi));
+                volume.GetCacheManager().WaitOnOpenFileHandles();
+                Assert.Equal("HELLO!", File.ReadAllText(Path.Combine(root, "docs", "a.txt")));
+                Assert.Equal("HEL", File.ReadAllText(Path.Combine(root, "docs", "new.txt")));
+                Assert.True(Directory.Exists(Path.Combine(root, "newdir")));
+
+                Assert.Equal(0, cb.OnRenameOrMoveFile(IntPtr.Zero, "/docs/new.txt", "/docs/renamed.txt"));
+                Assert.Equal(0, cb.OnDeleteFile(IntPtr.Zero, "/docs/renamed.txt"));
+                Assert.False(File.Exists(Path.Combine(root, "docs", "renamed.txt")) || File.Exists(Path.Combine(root, "docs", "new.txt")));
+                Assert.Equal(WindowsError.ERROR_FILE_NOT_FOUND, cb.OnGetFileInfo(IntPtr.Zero, "/docs/renamed.txt", ref fi));
+            }
+            finally
+            {
+                volume.UnMount();
+                volume.CleanupMount();
+            }
+        }
+    }
+}
