@@ -171,7 +171,7 @@ namespace WelvoNor
                         cmd.Parameters.AddWithValue("$MountStatus", MountStatus);
                         cmd.Parameters.AddWithValue("$LastUpdateTime", now.ToFileTime());
                         cmd.Parameters.AddWithValue("$MountTime", MountTime);
-                        cmd.Parameters.AddWithValue("$MountPath", MountPath);
+                        cmd.Parameters.AddWithValue("$MountPath", (object)MountPath ?? DBNull.Value);
                         // True only if the total rows affected is 1. A single existing row that is
                         // updated, or a new row inserted, gives 1.
                         result = cmd.ExecuteNonQuery() == 1;
