@@ -152,6 +152,7 @@ namespace WelvoNor
 
             _connector.RemoteFileInfo.ServerParentFileId = GetParentFolderId();
             _connector.RemoteFileInfo.FileSpec = destination;
+            _connector.RemoteFileInfo.FileAttributes = FileAttributes.Normal;
             _connector.LocalFile = sourceFile;
 
             // Get the last write time from the source file
@@ -185,6 +186,7 @@ namespace WelvoNor
 
             _connector.RemoteFileInfo.ServerFileId = entry.ServerFileId;
             _connector.RemoteFileInfo.FileSpec = source;
+            _connector.RemoteFileInfo.FileAttributes = entry.FileAttributes;
             _connector.LocalFile = destinationFile;
 
             _connector.FileDownload(null);
@@ -367,6 +369,7 @@ namespace WelvoNor
             _connector.RemoteFileInfo.FileSpec = Utility.Combine(_currentFolder, fileSpec, false);
             _connector.RemoteFileInfo.ServerFileId = entry.ServerFileId;
             _connector.RemoteFileInfo.ServerParentFileId = _parentFolderIds.Peek();
+            _connector.RemoteFileInfo.FileAttributes = entry.FileAttributes;
 
             if (!getInfo)
             {
