@@ -153,6 +153,7 @@ namespace WelvoNor
             _connector.RemoteFileInfo.ServerParentFileId = GetParentFolderId();
             _connector.RemoteFileInfo.FileSpec = destination;
             _connector.RemoteFileInfo.FileAttributes = FileAttributes.Normal;
+            _connector.RemoteFileInfo.ServerFileId = string.Empty;
             _connector.LocalFile = sourceFile;
 
             // Get the last write time from the source file
@@ -277,6 +278,7 @@ namespace WelvoNor
             _connector.RemoteFileInfo.ServerFileId = fileInfo.ServerFileId;
             _connector.RemoteFileInfo.FileSpec = Utility.Combine(_currentFolder, fileSpec, false);
             _connector.RemoteFileInfo.FileAttributes = fileInfo.FileAttributes;
+            _connector.RemoteFileInfo.LastModifiedTime = fileInfo.LastModifiedTime;
             _connector.DestinationFileSpec = Utility.Combine(_currentFolder, destSpec, false);
             // The rename stays in the current folder, so the destination folder id equals the
             // parent id.

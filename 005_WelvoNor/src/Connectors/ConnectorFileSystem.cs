@@ -225,8 +225,12 @@ namespace WelvoNor.Connectors
                         File.Delete(destinationFileSpec);
                 }
                 // Some operations such as changing the case on a file result in localFileSpec and destinationFileSpec
-                // being the same, but we still need to call File.Move anyway
-                File.Move(localFileSpec, destinationFileSpec);
+                // being the same, but we still need to call File.Move anyway. File.Move moves a
+                // folder only on Windows, so a folder goes through Directory.Move.
+                if (Directory.Exists(localFileSpec))
+                    Directory.Move(localFileSpec, destinationFileSpec);
+                else
+                    File.Move(localFileSpec, destinationFileSpec);
                 result = true;
             }
             catch (Exception ex)
