@@ -145,7 +145,8 @@ namespace WelvoNor.Connectors
                 Console.WriteLine("connector FileGetInfo " + GetLocalFileSpec());
                 FileInfo fileInfo = new FileInfo(GetLocalFileSpec());
                 RemoteFileInfo.FileAttributes = fileInfo.Attributes;
-                RemoteFileInfo.FileLength = fileInfo.Length;
+                // A folder has no length (FileInfo.Length throws for it).
+                RemoteFileInfo.FileLength = Directory.Exists(fileInfo.FullName) ? 0 : fileInfo.Length;
                 // These are local times, whereas DirectoryList reports UTC write and creation
                 // times for the same files.
                 RemoteFileInfo.LastModifiedTime = fileInfo.LastWriteTime;
