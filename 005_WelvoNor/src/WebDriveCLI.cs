@@ -152,6 +152,8 @@ namespace WelvoNor
 
             _connector.RemoteFileInfo.ServerParentFileId = GetParentFolderId();
             _connector.RemoteFileInfo.FileSpec = destination;
+            _connector.RemoteFileInfo.FileAttributes = FileAttributes.Normal;
+            _connector.RemoteFileInfo.ServerFileId = string.Empty;
             _connector.LocalFile = sourceFile;
 
             // Get the last write time from the source file
@@ -185,6 +187,7 @@ namespace WelvoNor
 
             _connector.RemoteFileInfo.ServerFileId = entry.ServerFileId;
             _connector.RemoteFileInfo.FileSpec = source;
+            _connector.RemoteFileInfo.FileAttributes = entry.FileAttributes;
             _connector.LocalFile = destinationFile;
 
             _connector.FileDownload(null);
@@ -275,6 +278,7 @@ namespace WelvoNor
             _connector.RemoteFileInfo.ServerFileId = fileInfo.ServerFileId;
             _connector.RemoteFileInfo.FileSpec = Utility.Combine(_currentFolder, fileSpec, false);
             _connector.RemoteFileInfo.FileAttributes = fileInfo.FileAttributes;
+            _connector.RemoteFileInfo.LastModifiedTime = fileInfo.LastModifiedTime;
             _connector.DestinationFileSpec = Utility.Combine(_currentFolder, destSpec, false);
             // The rename stays in the current folder, so the destination folder id equals the
             // parent id.
@@ -367,6 +371,7 @@ namespace WelvoNor
             _connector.RemoteFileInfo.FileSpec = Utility.Combine(_currentFolder, fileSpec, false);
             _connector.RemoteFileInfo.ServerFileId = entry.ServerFileId;
             _connector.RemoteFileInfo.ServerParentFileId = _parentFolderIds.Peek();
+            _connector.RemoteFileInfo.FileAttributes = entry.FileAttributes;
 
             if (!getInfo)
             {

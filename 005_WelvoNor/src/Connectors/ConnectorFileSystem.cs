@@ -145,8 +145,8 @@ namespace WelvoNor.Connectors
                 Console.WriteLine("connector FileGetInfo " + GetLocalFileSpec());
                 FileInfo fileInfo = new FileInfo(GetLocalFileSpec());
                 RemoteFileInfo.FileAttributes = fileInfo.Attributes;
-                // A folder has no length (FileInfo.Length throws for one).
-                RemoteFileInfo.FileLength = (fileInfo.Attributes & FileAttributes.Directory) != 0 ? 0 : fileInfo.Length;
+                // A folder has no length (FileInfo.Length throws for it).
+                RemoteFileInfo.FileLength = Directory.Exists(fileInfo.FullName) ? 0 : fileInfo.Length;
                 // These are local times, whereas DirectoryList reports UTC write and creation
                 // times for the same files.
                 RemoteFileInfo.LastModifiedTime = fileInfo.LastWriteTime;
@@ -226,8 +226,12 @@ namespace WelvoNor.Connectors
                         File.Delete(destinationFileSpec);
                 }
                 // Some operations such as changing the case on a file result in localFileSpec and destinationFileSpec
-                // being the same, but we still need to call File.Move anyway
-                File.Move(localFileSpec, destinationFileSpec);
+                // being the same, but we still need to call File.Move anyway. File.Move moves a
+                // folder only on Windows, so a folder goes through Directory.Move.
+                if (Directory.Exists(localFileSpec))
+                    Directory.Move(localFileSpec, destinationFileSpec);
+                else
+                    File.Move(localFileSpec, destinationFileSpec);
                 result = true;
             }
             catch (Exception ex)
