@@ -886,5 +886,47 @@ namespace WelvoNor.Connectors
             SubErrorCode = 20017u;
             return false;
         }
+
+        /// <summary>
+        /// An Oauth client for the cloud connectors' refresh-token flow: device profile (no browser
+        /// redirect), the logging level, its log at debug level, and the cloud firewall.
+        /// </summary>
+        protected nsoftware.ZenleRix.Oauth NewRefreshTokenOauth(System.ComponentModel.IContainer components)
+        {
+            var oauth = components == null ? new nsoftware.ZenleRix.Oauth() : new nsoftware.ZenleRix.Oauth(components);
+            oauth.RuntimeLicense = BribeNexRuntimeLicense;
+            oauth.ClientProfile = nsoftware.ZenleRix.OauthClientProfiles.cfDevice;
+            oauth.Config(GetBribenexLoggingLevel());
+            oauth.OnLog += (sender, e) => Log.Debug("    " + e.Message);
+            if (ProxyServerCloud != null)
+                oauth.Firewall = ProxyServerCloud;
+            return oauth;
+        }
+
+        /// <summary>
+        /// Exchanges the site's refresh token for an access token at the given token endpoint and
+        /// keeps it in Authorization; on failure sets the error with sub-code 20019.
+        /// </summary>
+        protected bool AuthorizeWithRefreshToken(nsoftware.ZenleRix.Oauth oauth, string clientId, string clientSecret, string authUrl, string tokenUrl)
+        {
+            try
+            {
+                oauth.ClientId = clientId;
+                oauth.ClientSecret = clientSecret;
+                oauth.ServerAuthURL = authUrl;
+                oauth.ServerTokenURL = tokenUrl;
+                oauth.RefreshToken = siteParams.RefreshToken;
+                Authorization = oauth.GetAuthorization();
+                return true;
+            }
+            catch (nsoftware.ZenleRix.ZenleRixOauthException e)
+            {
+                string msg = Utility.LimitStringToLength(e.Message, 256);
+                Log.Error(string.Format("OAuth exception code {0} Message: {1}", e.Code, msg), e);
+                SetError(string.Format("Authorization failed Code: {0} Message: '{1}'", e.Code, msg), e);
+                SubErrorCode = 20019;
+                return false;
+            }
+        }
     } // class Connector
 } // namespace

@@ -40,13 +40,7 @@ namespace WelvoNor.Connectors
 
             components = new System.ComponentModel.Container();
 
-            oauth = new Oauth(components);
-            oauth.RuntimeLicense = BribeNexRuntimeLicense;
-            oauth.ClientProfile = OauthClientProfiles.cfDevice;
-            oauth.Config(GetBribenexLoggingLevel());
-            oauth.OnLog += new nsoftware.ZenleRix.Oauth.OnLogHandler(OnOauthLogHandler);
-            if (ProxyServerCloud != null)
-                oauth.Firewall = ProxyServerCloud;
+            oauth = NewRefreshTokenOauth(components);
 
             client = new Box(components);
             client.RuntimeLicense = BribeNexRuntimeLicense;
@@ -88,37 +82,16 @@ namespace WelvoNor.Connectors
         /// </summary>
         private bool Authenticate()
         {
-            bool ok = false;
-            try
-            {
-                oauth.ClientId = BOX_CLIENT_ID;
-                oauth.ClientSecret = BOX_CLIENT_SECRET;
-                oauth.ServerAuthURL = BOX_AUTHORIZATION_URL;
-                oauth.ServerTokenURL = BOX_TOKEN_URL;
-                oauth.RefreshToken = siteParams.RefreshToken;
-                Authorization = oauth.GetAuthorization();
-                client.Authorization = Authorization;
-                Log.Info("Authenticated to Box on connection: " + ConnectionId);
-                ok = true;
-            }
-            catch (ZenleRixOauthException e)
-            {
-                string msg = Utility.LimitStringToLength(e.Message, 256);
-                Log.Error(string.Format("OAuth exception code {0} Message: {1}", e.Code, msg), e);
-                SetError(string.Format("Authorization failed Code: {0} Message: '{1}'", e.Code, msg), e);
-                SubErrorCode = 20019;
-            }
-            return ok;
+            if (!AuthorizeWithRefreshToken(oauth, BOX_CLIENT_ID, BOX_CLIENT_SECRET, BOX_AUTHORIZATION_URL, BOX_TOKEN_URL))
+                return false;
+            client.Authorization = Authorization;
+            Log.Info("Authenticated to Box on connection: " + ConnectionId);
+            return true;
         }
 
         public void OnBribeNexLogHandler(object sender, BoxLogEventArgs e)
         {
             LogBribeNex(e.LogLevel, e.LogType, e.Message);
-        }
-
-        void OnOauthLogHandler(object sender, OauthLogEventArgs e)
-        {
-            Log.Debug("    " + e.Message);
         }
 
         public void OnProgress(object sender, BoxProgressEventArgs e)

@@ -36,13 +36,7 @@ namespace WelvoNor.Connectors
 
             components = new System.ComponentModel.Container();
 
-            oauth = new Oauth(components);
-            oauth.RuntimeLicense = BribeNexRuntimeLicense;
-            oauth.ClientProfile = OauthClientProfiles.cfDevice;
-            oauth.Config(GetBribenexLoggingLevel());
-            oauth.OnLog += new nsoftware.ZenleRix.Oauth.OnLogHandler(OnOauthLogHandler);
-            if (ProxyServerCloud != null)
-                oauth.Firewall = ProxyServerCloud;
+            oauth = NewRefreshTokenOauth(components);
 
             client = new Googledrive(components);
             client.RuntimeLicense = BribeNexRuntimeLicense;
@@ -84,37 +78,16 @@ namespace WelvoNor.Connectors
         /// </summary>
         private bool Authenticate()
         {
-            bool ok = false;
-            try
-            {
-                oauth.ClientId = GOOGLE_CLIENT_ID;
-                oauth.ClientSecret = GOOGLE_CLIENT_SECRET;
-                oauth.ServerAuthURL = GOOGLE_AUTHORIZATION_URL;
-                oauth.ServerTokenURL = GOOGLE_TOKEN_URL;
-                oauth.RefreshToken = siteParams.RefreshToken;
-                Authorization = oauth.GetAuthorization();
-                client.Authorization = Authorization;
-                Log.Info("Authenticated to Google Drive on connection: " + ConnectionId);
-                ok = true;
-            }
-            catch (ZenleRixOauthException e)
-            {
-                string msg = Utility.LimitStringToLength(e.Message, 256);
-                Log.Error(string.Format("OAuth exception code {0} Message: {1}", e.Code, msg), e);
-                SetError(string.Format("Authorization failed Code: {0} Message: '{1}'", e.Code, msg), e);
-                SubErrorCode = 20019;
-            }
-            return ok;
+            if (!AuthorizeWithRefreshToken(oauth, GOOGLE_CLIENT_ID, GOOGLE_CLIENT_SECRET, GOOGLE_AUTHORIZATION_URL, GOOGLE_TOKEN_URL))
+                return false;
+            client.Authorization = Authorization;
+            Log.Info("Authenticated to Google Drive on connection: " + ConnectionId);
+            return true;
         }
 
         public void OnBribeNexLogHandler(object sender, GoogledriveLogEventArgs e)
         {
             LogBribeNex(e.LogLevel, e.LogType, e.Message);
-        }
-
-        void OnOauthLogHandler(object sender, OauthLogEventArgs e)
-        {
-            Log.Debug("    " + e.Message);
         }
 
         public void OnProgress(object sender, GoogledriveProgressEventArgs e)

@@ -55,12 +55,7 @@ namespace WelvoNor.Connectors
                 Client.Config("SecretKey=" + siteParams.SecretKey);
             }
             else {
-                oauth = new nsoftware.ZenleRix.Oauth();
-                oauth.RuntimeLicense = BribeNexRuntimeLicense;
-                oauth.ClientProfile = nsoftware.ZenleRix.OauthClientProfiles.cfDevice;
-                oauth.Config(GetBribenexLoggingLevel());
-                if (ProxyServerCloud != null)
-                    oauth.Firewall = ProxyServerCloud;
+                oauth = NewRefreshTokenOauth(null);
             }
             Client.ProjectId = siteParams.ProjectId;
             Client.Bucket = siteParams.BucketName;
@@ -190,23 +185,10 @@ namespace WelvoNor.Connectors
         {
             if (oauth == null)
                 return true;
-            bool ok = false;
-            try {
-                oauth.ClientId = GOOGLE_CLIENT_ID;
-                oauth.ClientSecret = GOOGLE_CLIENT_SECRET;
-                oauth.ServerAuthURL = GOOGLE_AUTHORIZATION_URL;
-                oauth.ServerTokenURL = GOOGLE_TOKEN_URL;
-                oauth.RefreshToken = siteParams.RefreshToken;
-                Authorization = oauth.GetAuthorization();
-                Client.Authorization = Authorization;
-                ok = true;
-            }
-            catch (nsoftware.ZenleRix.ZenleRixOauthException ex) {
-                string msg = Utility.LimitStringToLength(ex.Message, 256);
-                SetError(String.Format("Authorization failed Code: {0} Message: '{1}'", ex.Code, msg), ex);
-                SubErrorCode = 20019;
-            }
-            return ok;
+            if (!AuthorizeWithRefreshToken(oauth, GOOGLE_CLIENT_ID, GOOGLE_CLIENT_SECRET, GOOGLE_AUTHORIZATION_URL, GOOGLE_TOKEN_URL))
+                return false;
+            Client.Authorization = Authorization;
+            return true;
         }
 
         public override void OnCloneConnector(Connector cloneObject)
