@@ -855,6 +855,9 @@ namespace WelvoNor.Connectors
             {
                 dav.LockTokens = CheckoutInfo.Token;
                 dav.UnLockResource(GetUrl());
+                // The released token must not go out again in an If: header. A new object, so
+                // the caller's CacheInfo keeps the token it handed in.
+                CheckoutInfo = new FileCheckoutInfo();
                 return true;
             });
             return status;

@@ -1,35 +1,42 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Backend.Tests.CloudJson;
+using Newtonsoft.Json.Linq;
 using WelvoNor;
 using Xunit;
 
 namespace Backend.Tests.App
 {
     /// <summary>
-    /// Runs the program (dotnet WelvoNor.dll --sitename fs) on a FileSystem site whose root is a
-    /// temp folder, with HOME pointed at a temp folder holding the profile, feeding stdin.
+    /// Runs the program (dotnet WelvoNor.dll --sitename NAME) on one site kind, with HOME pointed at
+    /// a temp folder holding the profile, feeding the CLI's commands on stdin against the server
+    /// .ci/run starts for that kind. Each derived class is one site kind.
     /// </summary>
-    public class CliTests : IDisposable
+    public abstract class CliTests : IDisposable
     {
-        readonly string _dir = Path.Combine(Path.GetTempPath(), "cli-" + Guid.NewGuid().ToString("N"));
-        string Root => Path.Combine(_dir, "root");
+        protected readonly string _dir = Directory.CreateTempSubdirectory("cli").FullName;
+        readonly string _tag = Guid.NewGuid().ToString("N").Substring(0, 8);
         string Home => Path.Combine(_dir, "home");
-        string Profile => Path.Combine(Home, ".config", Utility.GetApplicationName(), "Sites", "fs.json");
+        string Profile => Path.Combine(Home, ".config", Utility.GetApplicationName(), "Sites", "site.json");
 
-        public CliTests()
-        {
-            Directory.CreateDirectory(Path.Combine(Root, "sub"));
-            File.WriteAllText(Path.Combine(Root, "a.txt"), "hello");
-            Directory.CreateDirectory(Path.GetDirectoryName(Profile));
-            File.WriteAllText(Profile, "{ \"SiteName\": \"fs\", \"ConnectorName\": \"FileSystem\", \"ServerUrl\": \"" + Root + "\", \"PassWord\": \"secret\" }");
-        }
+        /// <summary>The profile's fields beside SiteName.</summary>
+        protected abstract string ProfileFields { get; }
+        /// <summary>Commands that reach a folder where files can be made (SharePoint's library).</summary>
+        protected virtual string[] StartCommands => new string[0];
+        protected virtual bool CanCheckOut => false;
+        protected virtual bool ListsChanges => false;
 
         public void Dispose() { Directory.Delete(_dir, true); }
 
-        string Run(string input)
+        List<string> Run(List<string> commands)
         {
-            var psi = new ProcessStartInfo("dotnet", "\"" + typeof(Utility).Assembly.Location + "\" --sitename fs")
+            Directory.CreateDirectory(Path.GetDirectoryName(Profile));
+            File.WriteAllText(Profile, "{ \"SiteName\": \"site\", " + ProfileFields + " }");
+            var psi = new ProcessStartInfo("dotnet", "\"" + typeof(Utility).Assembly.Location + "\" --sitename site")
             {
                 RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false, WorkingDirectory = _dir,
             };
@@ -37,72 +44,163 @@ namespace Backend.Tests.App
             psi.Environment.Remove("XDG_CONFIG_HOME");
             using (var p = Process.Start(psi))
             {
-                p.StandardInput.Write(input);
+                p.StandardInput.Write(string.Join("\n", commands) + "\n");
                 p.StandardInput.Close();
                 string output = p.StandardOutput.ReadToEnd();
-                Assert.True(p.WaitForExit(60000));
+                Assert.True(p.WaitForExit(120000));
                 Assert.Equal(0, p.ExitCode);
-                return output;
+                // One part before the first prompt, then one per command read.
+                return output.Split("\nWebDriveCLI: ").Skip(1).ToList();
             }
         }
 
-        [Fact]
-        public void DirListsTheSiteRoot()
+        static string IdOf(string listing, string name)
         {
-            string output = Run("dir\n");
-            Assert.Contains("a.txt", output);
-            Assert.Matches(@"<DIR>\s+sub", output);
+            return Regex.Match(listing, @" " + name + @" +(\S+)\r?$", RegexOptions.Multiline).Groups[1].Value;
         }
 
         [Fact]
-        public void PutUploadsIntoTheCurrentFolder()
+        public void CommandsRunOnTheSite()
         {
-            string local = Path.Combine(_dir, "up.txt");
-            File.WriteAllText(local, "data");
-            Run($"dir\ncd sub\nput {local}\n");
-            Assert.Equal("data", File.ReadAllText(Path.Combine(Root, "sub", "up.txt")));
-        }
+            string folder = "d" + _tag, file = "f" + _tag + ".txt", top = "g" + _tag + ".txt", moved = "h" + _tag + ".txt";
+            File.WriteAllText(Path.Combine(_dir, file), "hello " + GetType().Name);
+            File.WriteAllText(Path.Combine(_dir, top), "top");
+            File.WriteAllText(Path.Combine(_dir, "down.txt"), "an older and longer local copy of the file");
+            var cmds = new List<string>();
+            Func<string, int> add = c => { cmds.Add(c); return cmds.Count - 1; };
 
-        [Fact]
-        public void GetReplacesTheLocalFile()
-        {
-            string local = Path.Combine(_dir, "b.txt");
-            File.WriteAllText(local, "an older and longer local copy");
-            Run($"dir\nget a.txt {local}\n");
-            Assert.Equal("hello", File.ReadAllText(local));
-        }
+            int save = add("open site --saveprofile"), reopen = add("open site"), missing = add("open nosuchsite");
+            foreach (string c in StartCommands) add(c);
+            int start = add("pwd");
+            add("mkdir " + folder);
+            int list1 = add("dir"), cd = add("cd " + folder);
+            if (ListsChanges) add("changes");   // the first call takes the current position
+            add("put " + Path.Combine(_dir, file));
+            int list2 = add("dir"), changes1 = ListsChanges ? add("changes") : -1;
+            int get = add("get " + file + " " + Path.Combine(_dir, "down.txt"));
+            int getinfo = add("getinfo " + file), setinfo = add("setinfo " + file);
+            int checkout = CanCheckOut ? add("checkout " + file) : -1, checkin = CanCheckOut ? add("checkin " + file) : -1;
+            int pwd = add("pwd"), delete = add("delete " + file), list3 = add("dir"), up = add("cd ..");
+            add("put " + Path.Combine(_dir, top));
+            add("dir");
+            int rename = add("rename " + top + " " + moved), list4 = add("dir");
+            int rmdir = add("rmdir " + folder), delete2 = add("delete " + moved), list5 = add("dir");
+            int notFound = add("get " + file), unknown = add("frobnicate");
+            add("loglevel 2");
+            add("quit");
+            add("dir");
+            var outs = Run(cmds);
 
-        [Fact]
-        public void MkdirCreatesAFolder()
-        {
-            Run("mkdir newdir\n");
-            Assert.True(Directory.Exists(Path.Combine(Root, "newdir")));
-        }
+            Assert.Equal(cmds.Count - 1, outs.Count);   // nothing after quit runs
+            Assert.DoesNotContain(outs, o => o.Contains("Failed") || o.Contains("Unable"));
+            foreach (var field in JObject.Parse(File.ReadAllText(Profile)).Properties()
+                .Where(f => new[] { "UserName", "PassWord", "AccessToken", "RefreshToken", "AccessKey", "SecretKey" }.Contains(f.Name) && !string.IsNullOrEmpty((string)f.Value)))
+                Assert.StartsWith("v1:", (string)field.Value);
+            Assert.Contains("Error loading site profile", outs[missing]);
+            string root = outs[start].Trim(), sep = Path.DirectorySeparatorChar.ToString();
+            string inFolder = (root == sep ? "" : root) + sep + folder;
 
-        [Fact]
-        public void RenameMovesAListedFile()
-        {
-            Run("dir\nrename a.txt c.txt\n");
-            Assert.False(File.Exists(Path.Combine(Root, "a.txt")));
-            Assert.Equal("hello", File.ReadAllText(Path.Combine(Root, "c.txt")));
+            Assert.Matches(@"<DIR>\s+" + folder, outs[list1]);
+            Assert.Contains(inFolder, outs[cd]);
+            string fileId = IdOf(outs[list2], file);
+            Assert.Matches(@"\s" + ("hello " + GetType().Name).Length + @"\s+" + file, outs[list2]);
+            Assert.Equal("hello " + GetType().Name, File.ReadAllText(Path.Combine(_dir, "down.txt")));
+            Assert.Contains("File attributes are", outs[getinfo]);
+            Assert.Contains("Size: " + ("hello " + GetType().Name).Length, outs[getinfo]);
+            Assert.Contains("File attributes are", outs[setinfo]);
+            if (ListsChanges)
+                Assert.Contains("ID=" + fileId, outs[changes1]);
+            if (CanCheckOut)
+                Assert.Matches("Token is '.+' Owner '.*'", outs[checkout]);
+            Assert.Equal(inFolder, outs[pwd].Trim());
+            Assert.DoesNotContain(file, outs[list3]);
+            Assert.Equal(root, outs[up].Trim());
+            Assert.Contains(moved, outs[list4]);
+            Assert.DoesNotContain(" " + top, outs[list4]);
+            Assert.DoesNotContain(folder, outs[list5]);
+            Assert.DoesNotContain(moved, outs[list5]);
+            Assert.Contains("File " + file + " not found in current directory", outs[notFound]);
+            Assert.Contains("Unrecognized command.", outs[unknown]);
         }
+    }
 
-        [Fact]
-        public void DeleteAndRmdirRemoveListedEntries()
+    public class FileSystemCliTests : CliTests
+    {
+        protected override string ProfileFields
         {
-            Run("dir\ndelete a.txt\nrmdir sub\n");
-            Assert.False(File.Exists(Path.Combine(Root, "a.txt")));
-            Assert.False(Directory.Exists(Path.Combine(Root, "sub")));
+            get { Directory.CreateDirectory(Path.Combine(_dir, "root")); return "\"ConnectorName\": \"FileSystem\", \"ServerUrl\": \"" + Path.Combine(_dir, "root") + "\", \"PassWord\": \"secret\""; }
         }
+    }
 
-        [Fact]
-        public void SaveProfileWritesThePasswordEncryptedAndItLoadsBack()
-        {
-            Run("open fs --saveprofile\n");
-            var saved = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Profile));
-            Assert.StartsWith("v1:", (string)saved["PassWord"]);
-            Assert.Equal("secret", Utility.LoadSiteParams(Profile).PassWord);
-            Assert.Contains("a.txt", Run("dir\n"));
-        }
+    public class SftpCliTests : CliTests
+    {
+        protected override string ProfileFields => "\"ConnectorName\": \"SFTP\", \"ServerUrl\": \"sftp://127.0.0.1:2222\", \"UserName\": \"wdtest\", \"PassWord\": \"wdtest-pass\", \"ServerHostKeyAutoAccept\": true, \"RootFolderEnable\": true, \"RootFolder\": \"/home/wdtest\"";
+    }
+
+    public class FtpCliTests : CliTests
+    {
+        protected override string ProfileFields => "\"ConnectorName\": \"FTP\", \"ServerUrl\": \"ftp://127.0.0.1:2121\", \"UserName\": \"wdftp\", \"PassWord\": \"wdftp-pass\", \"FtpPassive\": true, \"FtpSSLMode\": 0";
+    }
+
+    public class FtpsCliTests : CliTests
+    {
+        protected override string ProfileFields => "\"ConnectorName\": \"FTP\", \"ServerUrl\": \"ftp://127.0.0.1\", \"UserName\": \"wdftp\", \"PassWord\": \"wdftp-pass\", \"FtpSSLMode\": 2, \"CertificateAutoAccept\": true, \"ServerPortEnable\": true, \"ServerPortNumber\": \"9990\"";
+    }
+
+    public class WebDavCliTests : CliTests
+    {
+        protected override string ProfileFields => "\"ConnectorName\": \"WebDAV\", \"ServerUrl\": \"http://127.0.0.1:8080/dav/\", \"UserName\": \"wddav\", \"PassWord\": \"wddav-pass\"";
+        protected override bool CanCheckOut => true;
+    }
+
+    public class AmazonS3CliTests : CliTests
+    {
+        protected override string ProfileFields => "\"ConnectorName\": \"AmazonS3\", \"AccessKey\": \"S3RVER\", \"SecretKey\": \"S3RVER\", \"ServerUrl\": \"http://127.0.0.1:4568\", \"BucketName\": \"" + Connectors.AmazonS3ConnectorTests.NewBucket() + "\", \"SupportLegacyBucketNames\": true";
+    }
+
+    public class IbmStorageCliTests : CliTests
+    {
+        protected override string ProfileFields => "\"ConnectorName\": \"IBMStorage\", \"AccessKey\": \"S3RVER\", \"SecretKey\": \"S3RVER\", \"ServerUrl\": \"http://127.0.0.1:4568\", \"BucketName\": \"" + Connectors.AmazonS3ConnectorTests.NewBucket() + "\", \"Region\": \"us\", \"ConnectorConfig\": \"UseVirtualHosting=false\"";
+    }
+
+    public class GoogleStorageCliTests : CliTests
+    {
+        protected override string ProfileFields => "\"ConnectorName\": \"GoogleStorage\", \"StorageAuthMode\": 1, \"AccessKey\": \"S3RVER\", \"SecretKey\": \"S3RVER\", \"ServerUrl\": \"http://127.0.0.1:4568\", \"BucketName\": \"" + Connectors.AmazonS3ConnectorTests.NewBucket() + "\", \"SupportLegacyBucketNames\": true";
+    }
+
+    public class DropboxCliTests : CliTests
+    {
+        protected override string ProfileFields => "\"ConnectorName\": \"Dropbox\", \"AccessToken\": \"" + CloudApi.Bearer("https://api.dropbox.com/oauth2/token").Substring("Bearer ".Length) + "\"";
+        protected override bool ListsChanges => true;
+    }
+
+    public class OneDriveCliTests : CliTests
+    {
+        protected override string ProfileFields => "\"ConnectorName\": \"OneDrive\", \"RefreshToken\": \"" + CloudApi.RefreshToken + "\"";
+        protected override bool CanCheckOut => true;
+        protected override bool ListsChanges => true;
+    }
+
+    public class OneDriveBusinessCliTests : OneDriveCliTests
+    {
+        protected override string ProfileFields => "\"ConnectorName\": \"OneDriveBusiness\", \"RefreshToken\": \"" + CloudApi.RefreshToken + "\"";
+    }
+
+    public class SharePointOnlineCliTests : OneDriveCliTests
+    {
+        protected override string ProfileFields => "\"ConnectorName\": \"SharePointOnline\", \"RefreshToken\": \"" + CloudApi.RefreshToken + "\", \"SiteList\": []";
+        protected override string[] StartCommands => new[] { "dir", "cd \"Team Site - Documents\"" };
+        // From the CLI, changes follow the user's own drive; the drive mount adds the site's libraries.
+        protected override bool ListsChanges => false;
+    }
+
+    public class GoogleDriveCliTests : CliTests
+    {
+        protected override string ProfileFields => "\"ConnectorName\": \"GoogleDrive\", \"RefreshToken\": \"" + CloudApi.RefreshToken + "\"";
+    }
+
+    public class BoxCliTests : CliTests
+    {
+        protected override string ProfileFields => "\"ConnectorName\": \"Box\", \"RefreshToken\": \"" + CloudApi.RefreshToken + "\"";
     }
 }
