@@ -63,13 +63,16 @@ namespace Backend.Tests.App
         public void CommandsRunOnTheSite()
         {
             string folder = "d" + _tag, file = "f" + _tag + ".txt", top = "g" + _tag + ".txt", moved = "h" + _tag + ".txt";
-            File.WriteAllText(Path.Combine(_dir, file), "hello " + GetType().Name);
+            string content = "hello " + GetType().Name;
+            File.WriteAllText(Path.Combine(_dir, file), content);
             File.WriteAllText(Path.Combine(_dir, top), "top");
             File.WriteAllText(Path.Combine(_dir, "down.txt"), "an older and longer local copy of the file");
             var cmds = new List<string>();
             Func<string, int> add = c => { cmds.Add(c); return cmds.Count - 1; };
 
-            int save = add("open site --saveprofile"), reopen = add("open site"), missing = add("open nosuchsite");
+            add("open site --saveprofile");
+            add("open site");
+            int missing = add("open nosuchsite");
             foreach (string c in StartCommands) add(c);
             int start = add("pwd");
             add("mkdir " + folder);
@@ -77,14 +80,20 @@ namespace Backend.Tests.App
             if (ListsChanges) add("changes");   // the first call takes the current position
             add("put " + Path.Combine(_dir, file));
             int list2 = add("dir"), changes1 = ListsChanges ? add("changes") : -1;
-            int get = add("get " + file + " " + Path.Combine(_dir, "down.txt"));
+            add("get " + file + " " + Path.Combine(_dir, "down.txt"));
             int getinfo = add("getinfo " + file), setinfo = add("setinfo " + file);
-            int checkout = CanCheckOut ? add("checkout " + file) : -1, checkin = CanCheckOut ? add("checkin " + file) : -1;
-            int pwd = add("pwd"), delete = add("delete " + file), list3 = add("dir"), up = add("cd ..");
+            int checkout = CanCheckOut ? add("checkout " + file) : -1;
+            if (CanCheckOut) add("checkin " + file);
+            int pwd = add("pwd");
+            add("delete " + file);
+            int list3 = add("dir"), up = add("cd ..");
             add("put " + Path.Combine(_dir, top));
             add("dir");
-            int rename = add("rename " + top + " " + moved), list4 = add("dir");
-            int rmdir = add("rmdir " + folder), delete2 = add("delete " + moved), list5 = add("dir");
+            add("rename " + top + " " + moved);
+            int list4 = add("dir");
+            add("rmdir " + folder);
+            add("delete " + moved);
+            int list5 = add("dir");
             int notFound = add("get " + file), unknown = add("frobnicate");
             add("loglevel 2");
             add("quit");
@@ -102,14 +111,13 @@ namespace Backend.Tests.App
 
             Assert.Matches(@"<DIR>\s+" + folder, outs[list1]);
             Assert.Contains(inFolder, outs[cd]);
-            string fileId = IdOf(outs[list2], file);
-            Assert.Matches(@"\s" + ("hello " + GetType().Name).Length + @"\s+" + file, outs[list2]);
-            Assert.Equal("hello " + GetType().Name, File.ReadAllText(Path.Combine(_dir, "down.txt")));
+            Assert.Matches(@"\s" + content.Length + @"\s+" + file, outs[list2]);
+            Assert.Equal(content, File.ReadAllText(Path.Combine(_dir, "down.txt")));
             Assert.Contains("File attributes are", outs[getinfo]);
-            Assert.Contains("Size: " + ("hello " + GetType().Name).Length, outs[getinfo]);
+            Assert.Contains("Size: " + content.Length, outs[getinfo]);
             Assert.Contains("File attributes are", outs[setinfo]);
             if (ListsChanges)
-                Assert.Contains("ID=" + fileId, outs[changes1]);
+                Assert.Contains("ID=" + IdOf(outs[list2], file), outs[changes1]);
             if (CanCheckOut)
                 Assert.Matches("Token is '.+' Owner '.*'", outs[checkout]);
             Assert.Equal(inFolder, outs[pwd].Trim());
