@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Installs npm's s3rver (an S3 server that checks signatures; keys S3RVER/S3RVER) under
+# Installs npm's s3rver (an S3 server that checks V2 signatures and lets V4 ones through
+# unchecked; keys S3RVER/S3RVER) under
 # .ci/s3rver/node_modules and starts it on 127.0.0.1:4568 with its data under /tmp.
 set -euo pipefail
 cd "$(dirname "$0")/s3rver"

@@ -31,7 +31,7 @@ namespace WelvoNor
         /// </summary>
         public static string GetAppDataFolder()
         {
-            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), GetApplicationName());
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), GetApplicationName());
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace WelvoNor
         /// </summary>
         public static string GetCommonAppDataFolder()
         {
-            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), GetApplicationName());
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData, Environment.SpecialFolderOption.DoNotVerify), GetApplicationName());
         }
 
         #endregion

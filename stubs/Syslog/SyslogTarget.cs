@@ -17,7 +17,7 @@ namespace NLog.Targets.Syslog
             var udp = MessageSend.Udp;
             if (udp.Port <= 0 || string.IsNullOrEmpty(udp.Server)) return;
             int severity = logEvent.Level.Ordinal switch { 0 or 1 => 7, 2 => 6, 3 => 4, 4 => 3, _ => 2 };
-            string stamp = logEvent.TimeStamp.ToString("MMM dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            string stamp = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:MMM} {1,2} {0:HH:mm:ss}", logEvent.TimeStamp, logEvent.TimeStamp.Day);
             string text = $"<{8 + severity}>{stamp} {Environment.MachineName} {AppDomain.CurrentDomain.FriendlyName}: {RenderLogEvent(Layout, logEvent)}";
             byte[] data = Encoding.UTF8.GetBytes(text);
             using (var client = new UdpClient())

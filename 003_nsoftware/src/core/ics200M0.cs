@@ -1995,7 +1995,7 @@ namespace nsoftware.core {
                     
                     dpc.d("parts");
                     dpc.ag();
-                    dpc.b(digest.a(), 0);
+                    dpc.e(digest.a());
 
                     // The parts array is filled with the raw, comma-joined part objects from the
                     // session listing, not with objects built here.

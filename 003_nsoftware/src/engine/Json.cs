@@ -193,7 +193,7 @@ namespace nsoftware.core
 
 	/// <summary>
 	/// JSON text writer used to build request bodies: ae/af open and close an object, ag/ah an
-	/// array, d(name) names the next member, e(text) writes a string, b(value, kind) a value of a
+	/// array, d(name) names the next member, e(text) appends text as it stands, b(value, kind) a value of a
 	/// kind (0 raw, 1 number, 2 string, 3 boolean), j() the text so far.
 	/// </summary>
 	internal class ics200k1w
@@ -220,7 +220,7 @@ namespace nsoftware.core
 		public void ag() { Start(); sb.Append('['); needComma = false; }
 		public void ah() { sb.Append(']'); needComma = true; }
 		public void d(string name) { pendingName = name ?? ""; }
-		public void e(string value) { b(value, 2); }
+		public void e(string value) { Start(); sb.Append(value); needComma = true; }
 		public void b(string value, int kind)
 		{
 			Start();

@@ -162,7 +162,7 @@ namespace nsoftware.core
 
 		// ---- JSON request writing
 		protected internal void a9() { dpc.a(); }
-		protected internal void o(string name, string value) { dpc.d(name); dpc.e(value); }
+		protected internal void o(string name, string value) { dpc.d(name); dpc.b(value, 2); }
 		protected internal void c(string name, bool value) { dpc.d(name); dpc.b(value); }
 		protected internal void b(string name, long value) { dpc.d(name); dpc.b(value); }
 		/// <summary>Writes the member only when the value is not empty.</summary>
