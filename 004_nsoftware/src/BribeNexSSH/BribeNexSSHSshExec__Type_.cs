@@ -11,7 +11,7 @@ namespace nsoftware.BribeNexSSH
         /// Internal so only the library can wrap its own core exception; callers use the public
         /// constructors.
         /// </summary>
-        internal BribeNexSSHSexecException(nsoftware.core.InternalException e) : base(e) {}
+        internal BribeNexSSHSexecException(nsoftware.core.iph200kq e) : base(e) {}
         public BribeNexSSHSexecException(string msg, Exception e) : base(msg, e) { }
     }
 
@@ -152,7 +152,7 @@ namespace nsoftware.BribeNexSSH
         /// HostKeyB when an exact byte match matters, because decoding arbitrary bytes through a
         /// charset need not give them back unchanged.
         /// </summary>
-        public string HostKey { get { return core.j2cs.StringConverter.BytesToString(HostKeyB, Charset);} }
+        public string HostKey { get { return core.j2cs.iph200n.a(HostKeyB, Charset);} }
 
         internal string _Fingerprint;
         public string Fingerprint { get { return _Fingerprint;} }
@@ -202,7 +202,7 @@ namespace nsoftware.BribeNexSSH
         /// This is decoded from TextB with Charset on every read. Keep the string if it is used
         /// more than once, and use TextB when the raw output bytes matter.
         /// </summary>
-        public string Text { get { return core.j2cs.StringConverter.BytesToString(TextB, Charset);} }
+        public string Text { get { return core.j2cs.iph200n.a(TextB, Charset);} }
     }
 
     public class SexecStdoutEventArgs : EventArgs
@@ -219,7 +219,7 @@ namespace nsoftware.BribeNexSSH
         /// As in the stderr event, this is decoded from TextB with Charset on every read, so TextB
         /// keeps the exact bytes.
         /// </summary>
-        public string Text { get { return core.j2cs.StringConverter.BytesToString(TextB, Charset);} }
+        public string Text { get { return core.j2cs.iph200n.a(TextB, Charset);} }
     }
 
     public class SexecAsyncCompletedEventArgs : EventArgs

@@ -20,7 +20,7 @@ namespace nsoftware.BribeNexSSH
         /// Internal only, so callers outside the assembly never build one straight from a core
         /// exception.
         /// </summary>
-        internal BribeNexSSHSshclientException(CoreException e) : base(e) {}
+        internal BribeNexSSHSshclientException(iph200kq e) : base(e) {}
         
     }
 }

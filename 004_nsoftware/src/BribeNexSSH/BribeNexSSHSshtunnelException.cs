@@ -11,6 +11,6 @@ namespace nsoftware.BribeNexSSH {
 		/// <summary>
 		/// Internal so only the component can wrap its core exception into this type.
 		/// </summary>
-		internal BribeNexSSHSshtunnelException(core.CoreException e) : base(e) {}
+		internal BribeNexSSHSshtunnelException(core.iph200kq e) : base(e) {}
 	}
 }

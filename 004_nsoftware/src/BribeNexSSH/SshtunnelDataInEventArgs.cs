@@ -14,7 +14,7 @@ namespace nsoftware.BribeNexSSH {
 		/// <summary>
 		/// Decoded from TextB with Charset on every read; use TextB for raw bytes.
 		/// </summary>
-		public string Text { get { return CharsetConverter.Decode(TextB, Charset); } }
+		public string Text { get { return iph200n.a(TextB, Charset); } }
 		
 		internal bool _EOL;
 		public bool EOL { get { return _EOL; } }

@@ -11,7 +11,7 @@ namespace nsoftware.BribeNexSSH {
 		/// <summary>
 		/// Decoded from HostKeyB with Charset on each read; HostKeyB keeps the raw key bytes.
 		/// </summary>
-		public string HostKey { get { return CharsetConverter.Decode(HostKeyB, Charset); } }
+		public string HostKey { get { return iph200n.a(HostKeyB, Charset); } }
 		
 		internal string _Fingerprint;
 		public string Fingerprint { get { return _Fingerprint; } }

@@ -20,7 +20,7 @@ namespace nsoftware.BribeNexSSH {
     /// This overload is internal, so only code in this assembly can wrap a CoreException into this
     /// type. The base class decides how the message and code are carried over.
     /// </summary>
-    internal BribeNexSSHSshdaemonException(nsoftware.core.CoreException e) : base(e) {
+    internal BribeNexSSHSshdaemonException(nsoftware.core.iph200kq e) : base(e) {
     } 
   }
 
@@ -415,7 +415,7 @@ namespace nsoftware.BribeNexSSH {
         // The text is decoded from DataB with Charset on every read, so each call builds a new
         // string and DataB stays the single source of the content. A handler that needs both forms
         // should decode once and keep the result.
-        return nsoftware.core.j2cs.CharsetCodec.Decode(DataB, Charset);
+        return nsoftware.core.j2cs.iph200n.a(DataB, Charset);
       }
     }
     
@@ -579,7 +579,7 @@ namespace nsoftware.BribeNexSSH {
       get {
         // Parameters is derived from ParametersB with Charset on every read. Nothing is cached, so
         // a change to the bytes shows up in the next read of this property.
-        return nsoftware.core.j2cs.CharsetCodec.Decode(ParametersB, Charset);
+        return nsoftware.core.j2cs.iph200n.a(ParametersB, Charset);
       }
     }
     
@@ -720,7 +720,7 @@ namespace nsoftware.BribeNexSSH {
       get {
         // Packet is decoded from PacketB with Charset each time it is read. Binary request data
         // may not survive the text form, so PacketB is the one to parse.
-        return nsoftware.core.j2cs.CharsetCodec.Decode(PacketB, Charset);
+        return nsoftware.core.j2cs.iph200n.a(PacketB, Charset);
       }
     }
     
@@ -818,7 +818,7 @@ namespace nsoftware.BribeNexSSH {
       get {
         // This decodes PacketB with Charset on each read, in the same way as the fulfillable
         // request type. The decoded text is never stored.
-        return nsoftware.core.j2cs.CharsetCodec.Decode(PacketB, Charset);
+        return nsoftware.core.j2cs.iph200n.a(PacketB, Charset);
       }
     }
     

@@ -15,7 +15,7 @@ namespace nsoftware.BribeNexSSH {
 		public BribeNexSSHSftpserverException() : base() {}
 		public BribeNexSSHSftpserverException(string msg) : base(msg) {}
 		public BribeNexSSHSftpserverException(string msg, Exception e) : base(msg, e) {}
-		internal BribeNexSSHSftpserverException(ComponentException e) : base(e) {}
+		internal BribeNexSSHSftpserverException(iph200kq e) : base(e) {}
 	}
 	/// <summary>
 	/// All fields are internal, so only code in this assembly fills them; a default-constructed
