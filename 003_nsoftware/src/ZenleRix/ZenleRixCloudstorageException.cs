@@ -8,7 +8,7 @@ namespace nsoftware.ZenleRix {
       /// <summary>
       /// Wraps an error raised by the core library so callers only need to catch this type.
       /// </summary>
-      internal ZenleRixCloudstorageException(nsoftware.core.CoreException e) : base(e) {}
+      internal ZenleRixCloudstorageException(CoreException e) : base(e) {}
     }
 
  }

@@ -17,6 +17,6 @@ public class ZenleRixHadoopdfsException : ZenleRixException {
   /// <summary>
   /// Internal only, so code outside the assembly cannot wrap core exceptions directly.
   /// </summary>
-  internal ZenleRixHadoopdfsException(nsoftware.core.CoreException e) : base(e) { }
+  internal ZenleRixHadoopdfsException(CoreException e) : base(e) { }
 }
 }

@@ -19,7 +19,7 @@ namespace nsoftware.core
 			{
 				capacity *= 2;
 				int[] grown = new int[capacity];
-				ics200a.a(items, 0, grown, 0, count);
+				j2cs.ics200a.a(items, 0, grown, 0, count);
 				items = grown;
 			}
 		}

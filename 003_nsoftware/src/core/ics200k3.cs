@@ -14,13 +14,13 @@ namespace nsoftware.core
 			{
 				capacity *= 2;
 				System.String[] grownNames = new System.String[capacity];
-				ics200a.a(names, 0, grownNames, 0, depth);
+				j2cs.ics200a.a(names, 0, grownNames, 0, depth);
 				names = grownNames;
 				int[] grownChildCounts = new int[capacity];
-				ics200a.a(childCounts, 0, grownChildCounts, 0, depth);
+				j2cs.ics200a.a(childCounts, 0, grownChildCounts, 0, depth);
 				childCounts = grownChildCounts;
 				int[] grownPositions = new int[capacity];
-				ics200a.a(positions, 0, grownPositions, 0, depth);
+				j2cs.ics200a.a(positions, 0, grownPositions, 0, depth);
 				positions = grownPositions;
 			}
 			// Counts siblings at this depth; closing the child level resets the deeper counter, so
