@@ -82,6 +82,8 @@ namespace nsoftware.core
 	/// <summary>Multipart part record as the cores create it.</summary>
 	internal class ics200ov : S3PartEntity
 	{
+		public ics200ov() { }
+		public ics200ov(int partNumber, string objectName, string lastModified, long size, string eTag, string ownerId, string ownerName) : base(partNumber, objectName, lastModified, size, eTag, ownerId, ownerName) { }
 	}
 
 	/// <summary>

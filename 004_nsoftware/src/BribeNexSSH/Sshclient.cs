@@ -121,7 +121,7 @@ namespace nsoftware.BribeNexSSH {
         public byte[] ChannelDataB { get { return _ChannelDataB; } }
 
         // The received data as a string.
-        public string ChannelData { get { return MiscUtils.GetString(ChannelDataB, Charset); } }
+        public string ChannelData { get { return iph200n.a(ChannelDataB, Charset); } }
     }
 
     public class SshclientSSHChannelEOFEventArgs : EventArgs
@@ -164,7 +164,7 @@ namespace nsoftware.BribeNexSSH {
         public byte[] ParametersB { get { return _ParametersB; } }
 
         // Any additional data supplied by the server, as a string.
-        public string Parameters { get { return MiscUtils.GetString(ParametersB, Charset); } }
+        public string Parameters { get { return iph200n.a(ParametersB, Charset); } }
 
         // Whether or not to accept the incoming channel.
         public bool Accept { get { return _Accept; } set { _Accept = value; } }
@@ -201,7 +201,7 @@ namespace nsoftware.BribeNexSSH {
         public byte[] PacketB { get { return _PacketB; } }
 
         // The request packet as a string.
-        public string Packet { get { return MiscUtils.GetString(PacketB, Charset); } }
+        public string Packet { get { return iph200n.a(PacketB, Charset); } }
 
         // Success status for the request
         public bool Success { get { return _Success; } set { _Success = value; } }
@@ -228,7 +228,7 @@ namespace nsoftware.BribeNexSSH {
         public byte[] PacketB { get { return _PacketB; } }
 
         // The requested packet as a string.
-        public string Packet { get { return MiscUtils.GetString(PacketB, Charset); } }
+        public string Packet { get { return iph200n.a(PacketB, Charset); } }
     }
 
     /// <summary>
@@ -297,7 +297,7 @@ namespace nsoftware.BribeNexSSH {
         public byte[] HostKeyB { get { return _HostKeyB; } }
 
         // Server's host key as a string.
-        public string HostKey { get { return MiscUtils.GetString(HostKeyB, Charset); } }
+        public string HostKey { get { return iph200n.a(HostKeyB, Charset); } }
 
         // Host key fingerprint.
         public string Fingerprint { get { return _Fingerprint; } }
