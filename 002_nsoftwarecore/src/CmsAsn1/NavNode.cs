@@ -168,7 +168,7 @@ public NavNode ()
 			{
 				path = _parent.GetPath();
 			}
-			return path + "/" + GetPrefix();
+			return path + "/" + GetLocalName();
 		}
 
 		public int GetChildCount()
@@ -403,7 +403,7 @@ public NavNode ()
 							// the value a.
 							if (quote == '"' || quote == '\'')
 							{
-								while (predicate[index] == quote)
+								while (index < end && predicate[index] == quote)
 								{
 									index++;
 								}
@@ -411,7 +411,7 @@ public NavNode ()
 							quote = predicate[end];
 							if (quote == '"' || quote == '\'')
 							{
-								while (predicate[end] == quote)
+								while (end >= index && predicate[end] == quote)
 								{
 									end--;
 								}
@@ -599,6 +599,10 @@ public NavNode ()
 			{
 				_lastChild = child;
 			}
+			else
+			{
+				next._previousSibling = child;
+			}
 			ChildList = null;
 		}
 
@@ -739,11 +743,14 @@ public NavNode ()
 
 		/// <summary>
 		/// Shallow copy: the clone shares the child links, collections and NodeInfo with this node,
-		/// while _ownsInfo is copied unchanged.
+		/// and neither node owns the shared NodeInfo afterwards, so each copies it before a change.
 		/// </summary>
 		public override object Clone()
 		{
-			return this.MemberwiseClone();
+			NavNode clone = (NavNode)this.MemberwiseClone();
+			clone._ownsInfo = false;
+			_ownsInfo = false;
+			return clone;
 		}
     }
 }
