@@ -128,6 +128,10 @@ internal class DigestMD5Mechanism : SaslMechanism {
 		if (this.step == 1)
 		{
 			this.charset = ipw200g6.a(values, "charset");
+			if (this.charset.Length == 0)
+			{
+				this.charset = "utf-8";
+			}
 			this.qop = ipw200g6.a(values, "qop");
 			this.algorithm = ipw200g6.a(values, "algorithm");
 			if (this.algorithm.Length == 0)
