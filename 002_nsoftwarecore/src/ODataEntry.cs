@@ -121,9 +121,9 @@ namespace nsoftware.core {
 						if (!ipw200pz.c(key) && key[0] == '@') {
 							if (key.Equals(OdataEditLink)) {
 								editLink = value;
-								// Only siblings after the edit link are searched, so an etag
-								// placed before it in the object is not found.
-								String editTag = FindSiblingValue(child, OdataEtag);
+								// All members of the object are searched, so the etag may
+								// appear before or after the edit link.
+								String editTag = FindSiblingValue(jsonNode.g(), OdataEtag);
 								if (!ipw200jb.e(editTag) && ipw200jb.e(etag))
 									etag = editTag;
 							}
