@@ -38,7 +38,7 @@ namespace nsoftware.core {
 				buffer.a(',');
 			needsComma = false;
 			buffer.a('"');
-			buffer.b(name);
+			AppendEscaped(name);
 			buffer.b("\":");
 		}
 		public void WriteString(String value) {
@@ -47,12 +47,29 @@ namespace nsoftware.core {
 		public void WriteValue(String value, bool quoted) {
 			if (needsComma)
 				buffer.a(',');
-			if (quoted)
+			if (quoted) {
 				buffer.a('"');
-			buffer.b(value);
-			if (quoted)
+				AppendEscaped(value);
 				buffer.a('"');
+			} else
+				buffer.b(value);
 			needsComma = true;
+		}
+		private void AppendEscaped(String text) {
+			if (text == null) {
+				buffer.b(text);
+				return;
+			}
+			for (int i = 0; i < text.Length; i++) {
+				char c = text[i];
+				if (c == '"' || c == '\\') {
+					buffer.a('\\');
+					buffer.a(c);
+				} else if (c < ' ')
+					buffer.b("\\u" + ((int) c).ToString("x4"));
+				else
+					buffer.a(c);
+			}
 		}
 		/// <summary>
 		/// Values are sorted by name so shared path prefixes arrive together and nested objects are
@@ -67,8 +84,8 @@ namespace nsoftware.core {
 					JsonValueEntry entry = (JsonValueEntry) (values.e(index));
 					OpenPath(entry.Name, openSegments);
 					int kind = entry.Kind;
-					// Kinds 0, 1 and 3 to 5 are written raw; kind 2 and others are quoted. The
-					// value itself is not escaped.
+					// Kinds 0, 1 and 3 to 5 are written raw; kind 2 and others are quoted. Raw
+					// values are not escaped.
 					if (kind == 0 || kind == 1 || (kind >= 3 && kind <= 5))
 						WriteValue(entry.Value, false);
 					else
