@@ -460,7 +460,7 @@ namespace nsoftware.core {
 				ipw200h8 questions = GetJsonArray(json, "/json/Question");
 				ipw200h8 answers = GetJsonArray(json, "/json/Answer");
 				ipw200h8 additional = GetJsonArray(json, "/json/Additional");
-				ipw200h8 authority = GetJsonArray(json, "/json/authority");
+				ipw200h8 authority = GetJsonArray(json, "/json/Authority");
 				Log("\t\tquestions = ").Log(questions.j() + "");
 				Log(", answers = ").Log(answers.j() + "");
 				Log(", authority records = ").Log(authority.j() + "");
