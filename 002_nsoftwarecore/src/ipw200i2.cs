@@ -27,6 +27,7 @@ namespace nsoftware.core{
 			} catch (IOException) { 
 				throw new ipw200p1(304, "Error closing file \"" + fileName + "\".");
 			}
+			bool first = fileIndex == 0;
 			// As in the writer, a '?' run after the first character makes the name numbered;
 			// numbering starts at index 0.
 			if (fileName.IndexOf("?") > 0) {
@@ -47,7 +48,7 @@ namespace nsoftware.core{
 			bool exists = new ipw200e(fileName).e();
 			// Only the first file has to exist; after that a missing file marks the end of the
 			// chain.
-			if (fileIndex == 0 && !exists) {
+			if (first && !exists) {
 				throw new ipw200p1(4, "File \"" + fileName + "\" does not exist.");
 			}
 			try {
@@ -55,7 +56,7 @@ namespace nsoftware.core{
 			} catch (IOException) {
 				// Opening a later file failing is treated as end of data: the stream is cleared,
 				// numbering stops and the index steps back to the count of files opened.
-				if (fileIndex > 0) {
+				if (!first) {
 					inputStream = null;
 					numbered = false;
 					--fileIndex;
