@@ -337,6 +337,7 @@ namespace nsoftware.core{
 					break;
 			}
 			parseState = state;
+			atLineStart = true;
 			transferredBytes = 0;
 			lineBuffer.a();
 			fs(true);
