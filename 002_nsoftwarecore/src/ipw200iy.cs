@@ -239,6 +239,7 @@ namespace nsoftware.core {
 				}
 				string bestServer = "";
 				int bestPreference = 65535;
+				bool found = false;
 				for (int i = 0; i < answerCount; i++) {
 					ipw200q recordName = new ipw200q();
 					offset = ReadName(A_0, offset, recordName);
@@ -251,6 +252,7 @@ namespace nsoftware.core {
 					int dataLength = ipw200pz.h(A_0, offset, 2);
 					offset += 2;
 					if (type == 15 && recordClass == 1) {
+						found = true;
 						int preference = ipw200pz.h(A_0, offset, 2);
 						ipw200q server = new ipw200q();
 						ReadName(A_0, offset + 2, server);
@@ -263,6 +265,11 @@ namespace nsoftware.core {
 					offset += dataLength;
 				}
 				mailServer = bestServer;
+				if (!found) {
+					statusText = "No mail servers were found.";
+					a(id, questionName.c(), "", 0, 0, 100, statusText, truncated);
+					return;
+				}
 				statusText = "OK";
 				return;
 			}
