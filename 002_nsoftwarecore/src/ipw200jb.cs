@@ -1232,11 +1232,11 @@ namespace nsoftware.core
                     {
                         return null;
                     }
-                    // The JSON index is used directly as a list position, while the XML index is
-                    // 1-based and shifted down by one. Out-of-range values give null.
-                    if (isJson && index >= 0 && index < o())
+                    // Both the JSON and the XML index are 1-based and shifted down by one.
+                    // Out-of-range values give null.
+                    if (isJson && index > 0 && index <= o())
                     {
-                       return (ipw200jg)entries.e(index);
+                       return (ipw200jg)entries.e(index - 1);
                     }
 
                     if (!isJson && index > 0 && index <= o())
@@ -1481,6 +1481,7 @@ namespace nsoftware.core
             // other unknown verb as a custom verb with code 1.
             method = method.ToUpper();
             int action = 1;
+            bool customVerb = false;
             
             if(e (method, "GET"))
             {
@@ -1505,13 +1506,25 @@ namespace nsoftware.core
             else if(e(method, "MERGE"))
             {
                 bj(method);
+                customVerb = true;
                 action = 5;
             }
             else
             {
                 bj(method);
+                customVerb = true;
             }
-            sendRequest(action, uri, data);
+            try
+            {
+                sendRequest(action, uri, data);
+            }
+            finally
+            {
+                if (customVerb)
+                {
+                    bj("");
+                }
+            }
         }
         /// <summary>
         /// 删除操作
