@@ -66,13 +66,13 @@ namespace nsoftware.core
 				// runs out.
 				if (pending[pendingOffset] == 46 && atLineStart)
 				{
-					buffer[written++] = 46;
+					buffer[offset + written++] = 46;
 					atLineStart = false;
 				}
 				else
 				{
 					atLineStart = pending[pendingOffset] == 10;
-					buffer[written++] = pending[pendingOffset++];
+					buffer[offset + written++] = pending[pendingOffset++];
 				}
 			}
 			// Bytes not copied because buffer filled up stay buffered for the next call.
