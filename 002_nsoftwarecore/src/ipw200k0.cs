@@ -842,7 +842,7 @@ namespace nsoftware.core
 
 				//Wait
 				long deadline = ipw200b.a() + retransmitTimeout * 1000;
-				while ((!packetReceived) && (retries > 0))
+				while ((!packetReceived) && (retries >= 0))
 				{
 					f0();
 					lock (s)
@@ -853,7 +853,10 @@ namespace nsoftware.core
 					//did wait complete
 					if (ipw200b.a() >= deadline)
 					{
-						ix(sendBuffer, 0, sendLength);
+						if (retries > 0)
+						{
+							ix(sendBuffer, 0, sendLength);
+						}
 						deadline = ipw200b.a() + retransmitTimeout * 1000;
 						retries--;
 					}
