@@ -378,7 +378,7 @@ namespace nsoftware.core
 
 			byte[] pingPayload = ipw200af.b(4);
 			pongData = ipw200pw.bie;
-			this.SendFrame(new ipw200k7(13, 9, false, pingPayload, 0, pingPayload.Length, -1));
+			this.SendFrame(new ipw200k7(13, 9, true, pingPayload, 0, pingPayload.Length, -1));
 			// Blocks until a Pong echoes the random 4-byte payload. ez sets pongData when a Pong
 			// arrives.
 			while (!ipw200p5.a(pingPayload, pongData))
