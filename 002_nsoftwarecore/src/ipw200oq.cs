@@ -302,13 +302,14 @@ namespace nsoftware.core
 				break;
 			case 1:
 			case 3:
-				// Error replies quote the original packet; the sequence id read at offset 28 is
-				// the first payload word after the quoted 20-byte IPv4 and 8-byte ICMP headers.
-				if (A_2.Length < 32)
+				// Error replies quote the original packet; the sequence id read at offset 28 (48 for
+				// IPv6) is the first payload word after the quoted IP header and 8-byte ICMP header.
+				int num3 = (A_0 == 1) ? 48 : 28;
+				if (A_2.Length < num3 + 4)
 				{
 					return;
 				}
-				num = BitConverter.ToInt32(A_2, 28);
+				num = ipw200pz.a(A_2, num3);
 				if (e7() != 0 && num != sequenceId)
 				{
 					return;
