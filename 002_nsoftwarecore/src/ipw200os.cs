@@ -359,7 +359,10 @@ namespace nsoftware.core
 				}
 				a(num + 1, 0, hop.b());
 			}
-			completedCount++;
+			lock (((ipw200pw)this).s)
+			{
+				completedCount++;
+			}
 		}
 
 		public override void kb(int A_0, int A_1, byte[] A_2, bool A_3, string A_4, long A_5)
