@@ -372,7 +372,7 @@ namespace nsoftware.ZenleRix {
                         IcsArrayList newList = new IcsArrayList();
 
                         for (int i = 0; i < this.Count; i++)
-			  newList.Add((AzureBlobContainer) this[i].Clone());
+			  newList.Add(UnwrapHelper(this[i].Clone()));
 
 			return new AzureBlobContainerList(newList, readOnly);
 		}
