@@ -299,7 +299,7 @@ namespace nsoftware.ZenleRix {
                         IcsArrayList newList = new IcsArrayList();
 
                         for (int i = 0; i < this.Count; i++)
-			  newList.Add((AzureMetadata) this[i].Clone());
+			  newList.Add(((AzureMetadata) this[i].Clone()).Unwrap());
 
 			return new AzureMetadataList(newList, readOnly);
 		}
