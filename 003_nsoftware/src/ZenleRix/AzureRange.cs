@@ -266,7 +266,7 @@ namespace nsoftware.ZenleRix {
                         IcsArrayList newList = new IcsArrayList();
 
                         for (int i = 0; i < this.Count; i++)
-			  newList.Add((AzureRange) this[i].Clone());
+			  newList.Add(((AzureRange) this[i].Clone()).Unwrap());
 
 			return new AzureRangeList(newList, readOnly);
 		}
