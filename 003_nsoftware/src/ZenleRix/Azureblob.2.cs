@@ -1098,7 +1098,7 @@ namespace nsoftware.ZenleRix{
 				try {
 			returnValue = (string)obj.a(srcBlob, destBlob, destContainer);
 	}
-	catch (ics200ee e) { _exception = e; return returnValue; }
+	catch (ics200ee e) { _exception = e; if (CopyBlobCompleted == null) throw new ZenleRixAzureblobException(e); return returnValue; }
 	finally
 	{
 		asyncMethodName = "";
