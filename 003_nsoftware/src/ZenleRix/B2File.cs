@@ -407,7 +407,7 @@ namespace nsoftware.ZenleRix {
       // Each record is cloned, so the new list is independent; the read-only flag is kept.
       nsoftware.core.j2cs.ics200c list = new nsoftware.core.j2cs.ics200c();
       for (int i = 0; i < Count; i++)
-        list.Add(this[i].Clone());
+        list.Add(((B2File)this[i].Clone()).Unwrap());
       return new B2FileList(list, readOnly);
     }
   }
