@@ -172,7 +172,7 @@ namespace nsoftware.ZenleRix {
         public object Clone() {
             ics200c newList = new ics200c();
             for (int i=0; i<this.Count; i++) {
-                newList.Add(((GDrivePermission)this[i]).Clone());
+                newList.Add(UnwrapHelper(((GDrivePermission)this[i]).Clone()));
             }
             return new GDrivePermissionList(newList, readOnly);
         }
