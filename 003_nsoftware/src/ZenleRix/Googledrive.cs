@@ -2683,7 +2683,8 @@ namespace nsoftware.ZenleRix {
             }
 			try {
 				// The return value from the core is passed back unchanged. The async variant
-				// yields null when the upload fails.
+				// faults its task when the upload fails and no UploadFileCompleted handler is
+				// attached; otherwise it yields null and the error goes to that handler.
 				return _Obj.n(fileName, mimeType);
 			} catch (nsoftware.core.ics200ee __ex) { throw new ZenleRixGoogledriveException(__ex); }
 		}
@@ -2704,6 +2705,7 @@ namespace nsoftware.ZenleRix {
 					__retval = _Obj.n(fileName, mimeType);
 				} catch (nsoftware.core.ics200ee __ex) {
 					ex = __ex;
+					if (UploadFileCompleted == null) throw new ZenleRixGoogledriveException(__ex);
 				} finally {
 					asyncMethodName = "";
 					if (UploadFileCompleted != null) {
