@@ -218,7 +218,7 @@ namespace nsoftware.ZenleRix {
 			public Object Clone() {
 				nsoftware.core.j2cs.ObjectVector newList = new nsoftware.core.j2cs.ObjectVector();
 				for (int i = 0; i < Count; i++) {
-					newList.Add(this[i].Clone());
+					newList.Add(UnwrapHelper(this[i].Clone()));
 				}
 				return new S3PartList(newList, readOnly);
 			}
