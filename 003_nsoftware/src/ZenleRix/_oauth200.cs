@@ -1303,6 +1303,7 @@ retval = obj.a1();
 }
 catch (nsoftware.core.ics200ee _ex) {
 	_lastError = _ex;
+	if (GetAuthorizationCompleted == null) throw new ZenleRixOauthException(_ex);
 }
 finally {
 	asyncMethodName = "";
@@ -1315,9 +1316,8 @@ finally {
 		GetAuthorizationCompleted(this, _args);
 	}
 }
-// On failure this value is still null, because the exception was swallowed above. Awaiting callers
-// receive null instead of an exception, so they must check for null or watch
-// GetAuthorizationCompleted.
+// On failure with no GetAuthorizationCompleted handler the task faults above; with a handler this
+// value is still null and the error goes to that handler.
 return retval;
 });
 }
@@ -1371,7 +1371,7 @@ finally {
 		GetAuthorizationURLCompleted(this, _args);
 	}
 }
-// As with GetAuthorizationAsync, a failure yields null rather than a faulted Task.
+// Here a failure yields null rather than a faulted Task.
 return retval;
 });
 }
