@@ -229,7 +229,7 @@ public sealed class AzureBlobBlobList : System.ICloneable, System.Collections.Ge
   public object Clone() {
     ics200c clonedList = new ics200c();
     for (int i = 0; i < this.Count; i++) {
-      clonedList.Add(this[i].Clone());
+      clonedList.Add(UnwrapHelper(this[i].Clone()));
     }
     return new AzureBlobBlobList(clonedList, readOnly);
   }
