@@ -304,7 +304,7 @@ namespace nsoftware.core
                     table.a(name, value);
                     table.b(owner.b().GetHeaderTableSize());
                 }
-                else if ((first & 16) == 16)
+                else if ((first & 240) == 16)
                 {
                     if (first != 16)
                     {
