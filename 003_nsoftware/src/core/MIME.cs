@@ -635,7 +635,7 @@ namespace nsoftware.core {
 
 			// Header events carry the index of the part being parsed, with -1 for the main
 			// message.
-			int fromPart = parts.a() - 1;
+			int fromPart = parts.a();
 
 			// this is to make sure headers aren't added to both parts and MIMEMessage
 			if (part == message) {
