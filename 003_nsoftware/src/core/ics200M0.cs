@@ -684,8 +684,8 @@ namespace nsoftware.core {
          * @param fileId The id of the file to lock.
          * @param expiration The lock expiration time (must be in the future).  Leave blank to create
          * a permanent lock.
-         * @param preventDownload True to prevent the downloading of the file, while the lock is in place.
-         * Specify false ot allow file downloads while the lock is on.
+         * @param preventDownload Despite its name, this is Box.LockFile's allowDownloading: true allows
+         * file downloads while the lock is on, false prevents them.
          */
         public void a(string fileId, string expiration, bool preventDownload) {
             CheckResourceId("FileId", fileId, true, false, false);
@@ -1066,6 +1066,7 @@ namespace nsoftware.core {
         private void DownloadResource(string url, bool isContent, long size) {
             ics200d0 headers = new ics200d0();
             ics200d0 savedHeaders = new ics200d0();
+            savedHeaders.e(dw());
             try {
                 l(isContent);
                 // A non-zero offset resumes a content download with an open-ended Range header,
