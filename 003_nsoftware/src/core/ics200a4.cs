@@ -1703,7 +1703,7 @@ namespace nsoftware.core {
 				curve.bde = a(ib, false, 0);
 				curve.j = 1;
 				curve.bdc = a(ic, false, curve.bcz.Length);
-				curve.bdd = a(id, false, curve.bcz.Length);
+				curve.bdd = a(ics200a4.id, false, curve.bcz.Length);
 				break;
 			case 74:
 				curve.d(24577);
