@@ -98,13 +98,17 @@ namespace nsoftware.core
 			else
 				buffer = (ics200ei) ics200ef.a(buffers, key);
 			buffer.c(A_0);
-			// Reads the length prefix before checking that 4 bytes have arrived.
-			int messageLength = ics200ec.f(buffer.c(), 0, 4);
-			// Delivers at most one frame per chunk; extra complete frames stay buffered until more
+			// Reads the length prefix once 4 bytes have arrived.
+			// Delivers every complete frame in the buffer; a partial frame stays buffered until more
 			// data arrives.
-			if(buffer.d() >= messageLength)
+			while(buffer.d() >= 4)
 			{
-				owner.gu(buffer.f(4), A_1, A_2);
+				int messageLength = ics200ec.f(buffer.c(), 0, 4);
+				if(buffer.d() < messageLength + 4)
+					break;
+				byte[] message = new byte[messageLength];
+				Array.Copy(buffer.c(), 4, message, 0, messageLength);
+				owner.gu(message, A_1, A_2);
 				buffer.a(0, messageLength + 4);
 			}
 		}
