@@ -821,11 +821,11 @@ public void a(long value)
       {
         useSSL = oldUseSSL;
       }
-      // The snapshot is appended with "?snapshot=". If a shared access signature already added a
-      // '?', the URL ends up with a second one.
+      // The snapshot is appended with "?snapshot=", or with "&snapshot=" when a shared access
+      // signature already added a '?'.
       if (snapshotId.d() > 0)
       {
-        url.d("?snapshot=");
+        url.d((url.b('?') == -1) ? "?snapshot=" : "&snapshot=");
         url.n(snapshotId.a());
       }
       r("x-ms-copy-source",url.a());
@@ -2542,6 +2542,7 @@ private void AddMetadataHeaders(j2cs.ics200c entries)
       ics200d0 tempFile = new ics200d0();
       bool tempCreated = false;
       bool oldSendMetadata = sendMetadataOnPutBlockList;
+      bool oldEncodeBlockIds = encodeBlockIds;
       try
       {
         base.aa=true;
@@ -2572,6 +2573,7 @@ private void AddMetadataHeaders(j2cs.ics200c entries)
         // The final PutBlockList follows SendMetadata, not SendMetadataOnPutBlockList. The saved
         // setting is put back in the finally.
         sendMetadataOnPutBlockList = sendMetadata;
+        encodeBlockIds = true;
         f(blob,"");
         // The byte count is reset only after the list is committed. A failure before this point
         // leaves cuo at the resume point.
@@ -2580,6 +2582,7 @@ private void AddMetadataHeaders(j2cs.ics200c entries)
       finally
       {
         sendMetadataOnPutBlockList = oldSendMetadata;
+        encodeBlockIds = oldEncodeBlockIds;
         base.aa=false;
         blockUploadBlob.c();
         if (tempCreated)
