@@ -132,10 +132,20 @@ namespace nsoftware.core
       if (objectPath.d() == 0)
       {
         // Every object listed in the bucket is deleted before the bucket itself is removed.
-        bp();
-        for (int index = 0; index < hm().a(); index++)
+        try
         {
-          ac(((ics200ou)hm().c(index)).f());
+          do
+          {
+            bp();
+            for (int index = 0; index < hm().a(); index++)
+            {
+              ac(((ics200ou)hm().c(index)).f());
+            }
+          } while (b1(ax()) > 0);
+        }
+        finally
+        {
+          n("");
         }
         bl();
         return;
