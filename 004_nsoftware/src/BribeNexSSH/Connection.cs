@@ -497,7 +497,7 @@ namespace nsoftware.BribeNexSSH{
 		/// </summary>
 		public void CopyTo(KeyValuePair<object, Connection>[] array, int index)
 		{
-			foreach (KeyValuePair<object, Connection> item in this)
+			foreach (KeyValuePair<object, Connection> item in (IEnumerable<KeyValuePair<object, Connection>>) this)
 			{
 				array.SetValue(item, index++);
 			}
