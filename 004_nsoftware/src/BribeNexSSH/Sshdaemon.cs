@@ -789,6 +789,7 @@ public object SyncRoot {
 					CloseChannelCompleted(this, e);
 				}
 			}
+			if (ex != null) throw new BribeNexSSHSshdaemonException(ex);
 		}
 );
 		}
@@ -863,6 +864,7 @@ public object SyncRoot {
 					DisconnectCompleted(this, e);
 				}
 			}
+			if (ex != null) throw new BribeNexSSHSshdaemonException(ex);
 		}
 );
 		}
@@ -927,6 +929,7 @@ public object SyncRoot {
 					ExchangeKeysCompleted(this, e);
 				}
 			}
+			if (ex != null) throw new BribeNexSSHSshdaemonException(ex);
 		}
 );
 		}
@@ -978,6 +981,7 @@ string returnValue = null;
 					GetSSHParamCompleted(this, e);
 				}
 			}
+			if (ex != null) throw new BribeNexSSHSshdaemonException(ex);
 			return returnValue;
 		}
 );
@@ -1030,6 +1034,7 @@ System.Collections.Generic.IList<byte> returnValue = null;
 					GetSSHParamBytesCompleted(this, e);
 				}
 			}
+			if (ex != null) throw new BribeNexSSHSshdaemonException(ex);
 			return returnValue;
 		}
 );
@@ -1082,6 +1087,7 @@ string returnValue = null;
 					OpenChannelCompleted(this, e);
 				}
 			}
+			if (ex != null) throw new BribeNexSSHSshdaemonException(ex);
 			return returnValue;
 		}
 );
@@ -1147,6 +1153,7 @@ string returnValue = null;
 					SendChannelDataCompleted(this, e);
 				}
 			}
+			if (ex != null) throw new BribeNexSSHSshdaemonException(ex);
 		}
 );
 		}
@@ -1197,6 +1204,7 @@ string returnValue = null;
 					SendSSHPacketCompleted(this, e);
 				}
 			}
+			if (ex != null) throw new BribeNexSSHSshdaemonException(ex);
 		}
 );
 		}
@@ -1248,6 +1256,7 @@ System.Collections.Generic.IList<byte> returnValue = null;
 					SetSSHParamCompleted(this, e);
 				}
 			}
+			if (ex != null) throw new BribeNexSSHSshdaemonException(ex);
 			return returnValue;
 		}
 );
@@ -1299,6 +1308,7 @@ System.Collections.Generic.IList<byte> returnValue = null;
 					ShutdownCompleted(this, e);
 				}
 			}
+			if (ex != null) throw new BribeNexSSHSshdaemonException(ex);
 		}
 );
 		}
