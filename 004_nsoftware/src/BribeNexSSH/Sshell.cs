@@ -1117,8 +1117,8 @@ public void SSHLogon(string SSHHost, int SSHPort) {
         }
         asyncMethodName = "SSHLogonAsync";
 
-        // Failures during logon do not fault the task. Check the SSHLogonCompleted args to detect
-        // them.
+        // Failures during logon fault the task only when no SSHLogonCompleted handler is attached.
+        // Otherwise check the SSHLogonCompleted args to detect them.
         return Task.Run(() => {                    
           iph200kq error = null;       
           try {
@@ -1126,6 +1126,7 @@ public void SSHLogon(string SSHHost, int SSHPort) {
             return;
           } catch (iph200kq e) {
             error = e;
+            if (SSHLogonCompleted == null) throw new BribeNexSSHSshellException(e);
             return;
           } finally {
             asyncMethodName = "";
