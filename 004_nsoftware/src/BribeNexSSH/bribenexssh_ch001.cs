@@ -322,7 +322,7 @@ namespace nsoftware.BribeNexSSH {
       // Deep copy that keeps the read-only flag of this list.
       Vector tmp = new Vector();
       for (int i = 0; i < this.Count; i++) {
-        tmp.Add(this[i].Clone());
+        tmp.Add(UnwrapHelper(this[i].Clone()));
       }
       return new SSHPromptList(tmp, this.readOnly);
     }
