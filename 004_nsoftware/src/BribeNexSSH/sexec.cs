@@ -1761,8 +1761,8 @@ internal byte[] _TextB;
 				} catch (iph200kq e) {
 					ex = e;
 				} finally {
-					// Cleared before ExecuteCompleted fires. An engine error never faults the
-					// returned task; it appears only in the completion arguments.
+					// Cleared before ExecuteCompleted fires. With a handler attached, an engine
+					// error appears only in the completion arguments; otherwise it faults the task.
 					asyncMethodName = "";
 					if (this.ExecuteCompleted != null) {
 						SexecAsyncCompletedEventArgs errorArgs = new SexecAsyncCompletedEventArgs();
@@ -1773,6 +1773,7 @@ internal byte[] _TextB;
 						this.ExecuteCompleted(this, errorArgs);
 					}
 				}
+				if (ex != null && this.ExecuteCompleted == null) throw new BribeNexSSHSexecException(ex);
 			});
 		}
 
@@ -2079,8 +2080,8 @@ internal byte[] _TextB;
 				} catch (iph200kq e) {
 					ex = e;
 				} finally {
-					// Cleared before SSHLogonCompleted fires. A failed logon leaves the task in a
-					// successful state and reports only through the event.
+					// Cleared before SSHLogonCompleted fires. With a handler attached, a failed
+					// logon reports only through the event; otherwise it faults the task.
 					asyncMethodName = "";
 					if (this.SSHLogonCompleted != null) {
 						SexecAsyncCompletedEventArgs errorArgs = new SexecAsyncCompletedEventArgs();
@@ -2091,6 +2092,7 @@ internal byte[] _TextB;
 						this.SSHLogonCompleted(this, errorArgs);
 					}
 				}
+				if (ex != null && this.SSHLogonCompleted == null) throw new BribeNexSSHSexecException(ex);
 			});
 		}
 
