@@ -141,7 +141,7 @@ namespace nsoftware.core
         {
             lock (this)
             {
-                this.pendingNumbers.a(value);
+                this.pendingNumbers.a((object) value);
             }
         }
 
