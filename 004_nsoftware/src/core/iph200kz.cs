@@ -765,9 +765,9 @@ namespace nsoftware.core {
               }
             }
             this.UpdateFileTime(this.currentLocalFile, false);
-            // Only error 201 ends the whole download. Other stored errors leave the loop running
-            // for the next record.
-            if (((iph200kl)this).p == null || ((iph200kl)this).p.a() != 201) {
+            // Errors 201, 301 and 1001 end the whole download. Other stored errors leave the loop
+            // running for the next record.
+            if (((iph200kl)this).p == null || (((iph200kl)this).p.a() != 201 && ((iph200kl)this).p.a() != 301 && ((iph200kl)this).p.a() != 1001)) {
               continue;
             }
 
