@@ -50,8 +50,10 @@ namespace nsoftware.core {
 
             path = a(path.ToLower());
             root = a(root.ToLower());
+            if (root.EndsWith("/") == false)
+                root = root + "/";
 
-            return path.StartsWith(root) == false;
+            return (path + "/").StartsWith(root) == false;
         }
 
         public static bool c(string path) {
@@ -415,7 +417,7 @@ namespace nsoftware.core {
 
         /// <summary>
         /// Inserts by priority byte. Priority 2 always goes to the end; otherwise the packet goes
-        /// just after the last queued packet with a lower priority, keeping order among equal
+        /// just after the last queued packet with a lower or equal priority, keeping order among equal
         /// priorities, or to the front.
         /// </summary>
         public static void a(iph200fy packet, iph200f queue) {
@@ -428,12 +430,12 @@ namespace nsoftware.core {
                 queue.Add(packet);
                 return;
             }
-            if (((iph200fy) queue.b()).c(1) < priority) {
+            if (((iph200fy) queue.b()).c(1) <= priority) {
                 queue.Add(packet);
                 return;
             }
             for (int index = queue.a() - 2; index >= 0; index--) {
-                if (((iph200fy) queue.b(index)).c(1) < priority) {
+                if (((iph200fy) queue.b(index)).c(1) <= priority) {
                     queue.a(packet, index + 1);
                     return;
                 }
@@ -574,9 +576,11 @@ namespace nsoftware.core {
             // After replacement the payload length changes, so count is taken again from the new
             // buffer.
             if (textMode == 1 && a(search, replacement)) {
-                payload = a(data, search, replacement, count);
+                payload = new byte[count];
+                nsoftware.core.j2cs.iph200b.a((System.Array) data, dataOffset, (System.Array) payload, 0, count);
+                payload = a(payload, search, replacement, count);
                 count = payload.Length;
-                packet.c(payload, dataOffset, count);
+                packet.c(payload, 0, count);
             } else {
                 packet.c(data, dataOffset, count);
                 payload = new byte[count];
