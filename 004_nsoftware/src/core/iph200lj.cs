@@ -821,6 +821,7 @@ namespace nsoftware.core {
 					try {
 						rVal = iph200fe.a(this.serverHostKey, new nsoftware.core.j2cs.iph200f(), "", "", 0, "", "", _fpStr, _fp);
 					} catch (Exception) {
+						rVal = uint.MaxValue;
 					}
 					// For host key algorithms that iph200lf.a(brx) flags, this result replaces
 					// every earlier decision, including AcceptAnyServerHostKey, fingerprint
