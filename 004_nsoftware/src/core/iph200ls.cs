@@ -264,6 +264,9 @@ namespace nsoftware.core
                   ((iph200lq)this).d = base.f.g0();
                 }
 
+                c(false);
+                m().a();
+
                 {
                   int m0 = 0;
                   int m1 = 0;
