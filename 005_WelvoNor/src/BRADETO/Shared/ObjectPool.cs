@@ -40,7 +40,8 @@ namespace BRADETO.Shared
     /// </summary>
     public void RemoveAll()
     {
-        foreach (var ctx in _objects)
+        T ctx;
+        while (_objects.TryTake(out ctx))
         {
             ctx.Dispose();
         }
