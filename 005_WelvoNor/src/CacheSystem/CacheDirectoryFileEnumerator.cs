@@ -61,17 +61,19 @@ namespace WelvoNor.CacheSystem
             if (_listIndex >= itemList.Count)
             {
                 _listIndex = 0;
+                bool downloadComplete = false;
                 while (true)
                 {
                     // The callback refills itemList from rows after _lastRowId and advances it, so
                     // repeated calls never return the same rows.
                     readItems(itemList, ref _lastRowId, MaxItemsToCache, QuerySpec);
                     if (itemList.Count > 0) break;
+                    if (downloadComplete) return null;
 
                     // WaitAny returns the lowest signalled index, so a completed download wins
-                    // over a pending write signal and ends the stream.
+                    // over a pending write signal; one last query then ends the stream.
                     int rc = WaitHandle.WaitAny(evts);
-                    if (0 == rc) return null;
+                    if (0 == rc) downloadComplete = true;
                 }
             }
 
