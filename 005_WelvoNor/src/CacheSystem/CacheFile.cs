@@ -528,12 +528,11 @@ namespace WelvoNor.CacheSystem
 
             cacheLock.EnterReadLock();
 
-            // PreAccessCheck runs before the try block. If it throws, the read lock is never
-            // released.
-            PreAccessCheck();
-
+            // PreAccessCheck runs inside the try block, so the read lock is released if it
+            // throws.
             try
             {
+                PreAccessCheck();
                 result = GetFileStream().EnsureFileIsValid(true, true);
             }
             finally
@@ -644,10 +643,9 @@ namespace WelvoNor.CacheSystem
 
             cacheLock.EnterReadLock();
 
-            PreAccessCheck();
-
             try
             {
+                PreAccessCheck();
                 if (UsingLocalStream)
                 {
                     localStream.Seek(offset, SeekOrigin.Begin);
@@ -1097,9 +1095,9 @@ namespace WelvoNor.CacheSystem
                     }
                 }
 
-                // Both flags are cleared even after a failed upload, so close goes ahead.
-                // _uploadFailed still records the failure.
-                Modified = false;
+                // Modified stays set after a failed upload, so the changes remain pending;
+                // _uploadFailed records the failure so close goes ahead.
+                if (!_uploadFailed) Modified = false;
                 MetadataDirty = false;
     
             }
