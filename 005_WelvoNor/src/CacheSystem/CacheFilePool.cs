@@ -251,9 +251,10 @@ namespace WelvoNor.CacheSystem
               Close(file.GetParentDirectory());
 
             file.Release();
-            cacheDict.TryRemove(file.CacheInfo.FileSpec, out CacheFile tmp);
+            bool removed = RemoveEntry(file);
             closed = true;
-            FileRemoved(tmp);
+            if (removed)
+              FileRemoved(file);
           }
         }
         else
@@ -263,6 +264,14 @@ namespace WelvoNor.CacheSystem
         Log.Debug(string.Format("<= CacheFilePool.Close('{0}') refCount({1}) totalOpenFiles({2}) removed={3}", file.CacheInfo.FileSpec, file.RefCounter(), _numOpenFiles, closed ));
       }
       return closed;
+    }
+
+    private bool RemoveEntry(CacheFile file)
+    {
+      foreach (var entry in cacheDict)
+        if (entry.Value == file)
+          return ((ICollection<KeyValuePair<string, CacheFile>>)cacheDict).Remove(entry);
+      return false;
     }
 
     /// <summary>
