@@ -104,9 +104,10 @@ namespace WelvoNor.CacheSystem
       Log.Debug($"Worker thread {workerId} for file validation started");
       while (true)
       {
+        string fileSpec = null;
         try
         {
-          string fileSpec = bcValidate.Take(tokenSource.Token);
+          fileSpec = bcValidate.Take(tokenSource.Token);
           bool needsUpdate = false;
 
           if (OnFileValidate != null)
@@ -126,6 +127,8 @@ namespace WelvoNor.CacheSystem
         catch (Exception ex)
         {
           Log.Error($"Exception in Stale file worker thread {workerId}", ex);
+          if (fileSpec != null)
+            ValidationComplete(fileSpec);
         }
       }
     }
