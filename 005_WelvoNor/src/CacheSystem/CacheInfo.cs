@@ -58,9 +58,9 @@ namespace WelvoNor.CacheSystem
     {
       get
       {
-        string root = System.IO.Path.GetPathRoot(FileSpec);
-        // GetPathRoot gives null or empty for a relative spec; adding the separator char turns
-        // that into a single separator.
+        string root = System.IO.Path.GetDirectoryName(FileSpec);
+        // GetDirectoryName gives null or empty for a root or a bare name; adding the separator
+        // char turns that into a single separator.
         if ( String.IsNullOrEmpty(root) )
           root += System.IO.Path.DirectorySeparatorChar;
         return root;
