@@ -20,16 +20,19 @@ namespace WelvoNor.CacheSystem
 
         /// <summary>
         /// Returns true only for the caller that claimed the transfer; it returns false while
-        /// another is running. The check and set are not atomic.
+        /// another is running. The check and set are atomic.
         /// </summary>
         public bool StartTransfer()
         {
             bool result = false;
-            if (!TransferInProgress)
+            lock (eventTransferComplete)
             {
-                TransferInProgress = true;
-                eventTransferComplete.Reset();
-                result = true;
+                if (!TransferInProgress)
+                {
+                    TransferInProgress = true;
+                    eventTransferComplete.Reset();
+                    result = true;
+                }
             }
             return result;
         }
