@@ -806,6 +806,7 @@ namespace WelvoNor.Connectors
                 ProxyServerCloud = proxyServer;
 
                 var p2 = new nsoftware.BribeNex.Firewall();
+                p2.AutoDetect = proxyServer.AutoDetect;
                 p2.User = proxyServer.User;
                 p2.Password = proxyServer.Password;
                 p2.Host = proxyServer.Host;
