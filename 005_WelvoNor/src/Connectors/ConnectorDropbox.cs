@@ -298,6 +298,8 @@ namespace WelvoNor.Connectors
                 // Ensure path starts with a slash
                 string remoteFileSpec = this.FormatRemoteFile(RemoteFileInfo.FileSpec);
 
+                client.ResourceMarker = string.Empty;
+
                 // Keep going as long as there are results (marker not empty), adding directory
                 // items to our host's cache along the way.  In particular this code deals with
                 // directories that have more than 2000 entries, which is the default max value.
@@ -457,9 +459,11 @@ namespace WelvoNor.Connectors
                     }
 
                     // Dropbox has more changes beyond the first 100, keep going req'ing until no more
+                    if (client.ChangeMarker.Length == 0)
+                        break;
                     client.ListChanges(string.Empty);
                 }
-                while (client.ChangeMarker.Length > 0);
+                while (true);
 
                 // Save the next marker off for the user
                 ChangeInfo.User.ChangeToken = client.NextChangeMarker;
