@@ -70,12 +70,13 @@ namespace WelvoNor.Connectors
 
             // parse server url
             string urlLocation = siteParams.ServerUrl.StartsWith("ftp:") ? siteParams.ServerUrl : $"sftp://{siteParams.ServerUrl}";
-            // A "::" in the URL is taken as an IPv6 address and passed through as-is, skipping Uri
-            // parsing.
+            // A "::" in the URL is taken as an IPv6 address and passed through without its scheme,
+            // skipping Uri parsing.
             if (urlLocation.Contains("::"))
             {
-                // ipv6 addressing detected, pass the url as the host name
-                client.RemoteHost = urlLocation;
+                // ipv6 addressing detected, pass the address after the scheme as the host name
+                int schemeEnd = urlLocation.IndexOf("://");
+                client.RemoteHost = schemeEnd != -1 ? urlLocation.Substring(schemeEnd + 3) : urlLocation;
             }
             else
             {
@@ -228,13 +229,14 @@ namespace WelvoNor.Connectors
                     dirListEventArgs.FileInfo.CreationTime = ParseDateTime(createTime, false);
                 }
 
-                createIndex = e.DirEntry.IndexOf(";type=");
+                string dirEntry = ";" + e.DirEntry;
+                createIndex = dirEntry.IndexOf(";type=");
                 if (createIndex != -1)
                 {
                     // The index is shifted by 6, the length of ";type=". Any type containing
-                    // "symlink" marks the entry as a link. A type fact at the very start of the
-                    // line has no ';' before it and is not seen here.
-                    string fileType = e.DirEntry.Substring(createIndex + 6);
+                    // "symlink" marks the entry as a link. A ';' is put in front of the line so a
+                    // type fact at the very start is also seen here.
+                    string fileType = dirEntry.Substring(createIndex + 6);
                     createIndex = fileType.IndexOf(';');
                     if (createIndex != -1)
                         fileType = fileType.Substring(0, createIndex);
