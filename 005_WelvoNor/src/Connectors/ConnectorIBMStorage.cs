@@ -12,6 +12,7 @@ namespace WelvoNor.Connectors
     public class ConnectorIBMStorage : ConnectorS3Base
     {
         nsoftware.ZenleRix.Ibmstorage Client;
+        bool _stopDirList;
 
         /// <summary>
         /// Lets the shared S3 base read and switch the bucket on this connector's client without
@@ -152,7 +153,10 @@ namespace WelvoNor.Connectors
             if (_enableListDirectoryEvent)
             {
                 if (!OnDirListHandler(dirListEventArgs))
+                {
                     Client.Interrupt();
+                    _stopDirList = true;
+                }
             }
             else
             {
@@ -376,6 +380,9 @@ namespace WelvoNor.Connectors
                         return true;
                     });
 
+                    if (!retVal)
+                        return false;
+
                     foreach (nsoftware.ZenleRix.S3Bucket bucket in Client.Buckets)
                     {
                         HandleBucketDirListEvent(bucket.Name, null, bucket.CreationDate);
@@ -426,6 +433,7 @@ namespace WelvoNor.Connectors
 
                     prefix = GetPrefixForPath(FileSpec);
                     Client.ObjectPrefix = prefix;
+                    _stopDirList = false;
 
                     do
                     {
@@ -446,8 +454,10 @@ namespace WelvoNor.Connectors
                             // itself, so it is skipped rather than listed as its own child.
                             if (item.Name != prefix)
                                 ProcessObject(item);
+                            if (_stopDirList)
+                                break;
                         }
-                    } while (!string.IsNullOrEmpty(Client.ObjectMarker));
+                    } while (!_stopDirList && !string.IsNullOrEmpty(Client.ObjectMarker));
 
                     retVal = true;
                 }
@@ -462,6 +472,8 @@ namespace WelvoNor.Connectors
                 // leaving it attached would report prefixes again in later listings.
                 Client.OnPrefixList -= OnPrefixList;
                 Client.ObjectPrefix = null;
+                if (_stopDirList)
+                    Client.ObjectMarker = string.Empty;
             }
             return retVal;
         }
@@ -606,8 +618,8 @@ namespace WelvoNor.Connectors
         /// <summary>
         /// Storage has no folder rename, so each object under the prefix is copied, then the source
         /// deleted, page by page. Delimiter null lists the whole subtree. The new name replaces
-        /// every match of sourceFolder in the key. A failed object is logged and the loop goes on,
-        /// so the return value reflects the last object handled.
+        /// the first match of sourceFolder in the key. A failed object is logged and the loop goes
+        /// on, and the return value is false if any object failed.
         /// </summary>
         private bool RenameFolder(string sourceFolder, string destFolder, string destBucket)
         {
@@ -618,12 +630,10 @@ namespace WelvoNor.Connectors
                 ClearTransferParms();
 
                 string sourcePrefix = GetPrefixForPath(sourceFolder);
-                // The trailing '/' is trimmed, so the prefix "a/b" also matches keys under
-                // "a/bc/".
-                sourcePrefix = sourcePrefix.TrimEnd('/');
-
+                // The trailing '/' is kept, so "a/b/" does not match keys under "a/bc/".
                 Client.ObjectPrefix = sourcePrefix;
                 Client.ObjectDelimiter = null;
+                bool allMoved = true;
 
                 do
                 {
@@ -638,7 +648,8 @@ namespace WelvoNor.Connectors
 
                     foreach (nsoftware.ZenleRix.S3Object item in Client.Objects)
                     {
-                        string destFileSpec = item.Name.Replace(sourceFolder, destFolder);
+                        int matchIndex = item.Name.IndexOf(sourceFolder, StringComparison.Ordinal);
+                        string destFileSpec = matchIndex < 0 ? item.Name : item.Name.Substring(0, matchIndex) + destFolder + item.Name.Substring(matchIndex + sourceFolder.Length);
                         retVal = IssueCommand("Renaming Folder", () =>
                         {
                             Log.Debug(string.Format("renaming '{0}' to '{1}'", item.Name, destFileSpec));
@@ -662,9 +673,11 @@ namespace WelvoNor.Connectors
                         if (!retVal)
                         {
                             Log.Error(string.Format("Unable to rename '{0}' to '{1}'", item.Name, destFileSpec));
+                            allMoved = false;
                         }
                     }
                 } while (!string.IsNullOrEmpty(Client.ObjectMarker));
+                retVal = allMoved;
             }
             catch (nsoftware.ZenleRix.ZenleRixException e)
             {
