@@ -556,7 +556,7 @@ namespace WelvoNor.Connectors
                             client.ListResources();
                             return true;
                         });
-                    } while (!string.IsNullOrEmpty(client.ResourceMarker));
+                    } while (ok && !string.IsNullOrEmpty(client.ResourceMarker));
                 }
 
                 // Runs for every listing that does not return early above, including the site root
@@ -579,7 +579,8 @@ namespace WelvoNor.Connectors
 
             // ListSubSites replaces SubSites, so this loop sees only the subsites of the given
             // site.
-            ListSubSites(site);
+            if (!ListSubSites(site))
+                return;
             foreach (SubSiteInfo subsite in SubSites)
             {
                 ListDrives(subsite, site?.SiteName);
@@ -865,9 +866,10 @@ namespace WelvoNor.Connectors
                 // parse response token from deltalink
                 client.Config("XPath=/json/@odata.deltaLink");
                 string token = client.Config("XText");
-                // trim up to ?token
-                int tokenStart = token.IndexOf("?token=");
-                string newToken = token.Substring(tokenStart + 7);
+                // trim up to token=, and strip the quotes and parenthesis when the link carries
+                // (token='...')
+                int tokenStart = token.IndexOf("token=");
+                string newToken = token.Substring(tokenStart + 6).TrimEnd(')').Trim('\'');
                 source.ChangeToken = newToken;
                 return true;
             });
