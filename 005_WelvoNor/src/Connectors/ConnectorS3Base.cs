@@ -168,7 +168,7 @@ namespace WelvoNor.Connectors {
 			// Directory keys need a trailing slash so they match the form of prefix-style folder
 			// keys.
 			if (isDirectory)
-				if (!m_remoteFileSpec.EndsWith('/'))
+				if (m_remoteFileSpec.Length > 0 && !m_remoteFileSpec.EndsWith('/'))
 					m_remoteFileSpec += "/";
 			return m_remoteFileSpec;
 		}
