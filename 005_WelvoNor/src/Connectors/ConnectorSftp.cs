@@ -54,7 +54,7 @@ namespace WelvoNor.Connectors
 
             // A string containing "::" is passed straight to SSHHost without Uri parsing.
             if (urlString.Contains("::"))
-                client.SSHHost = urlString;
+                client.SSHHost = this.siteParams.ServerUrl;
             else
             {
                 Uri serverUri = new Uri(urlString);
