@@ -261,7 +261,7 @@ namespace WelvoNor.Connectors
                 {
                     // The href arrives percent-encoded, so it is decoded before comparing and
                     // before taking the file name. Example: "a%20b.txt" becomes "a b.txt".
-                    var nameUriEncoded = HttpUtility.UrlDecode(e.ResourceURI, System.Text.Encoding.UTF8);
+                    var nameUriEncoded = Uri.UnescapeDataString(e.ResourceURI);
                     // The entry for the folder being listed is skipped so the folder does not
                     // appear as its own child.
                     if (SRUrl.UrlsMatch(nameUriEncoded, _directoryUri))
@@ -407,6 +407,8 @@ namespace WelvoNor.Connectors
             // credentials are still offered.
             if (dav.AuthScheme == WebdavAuthSchemes.authNone)
                 dav.AuthScheme = WebdavAuthSchemes.authBasic;
+
+            _webdavAuthScheme = dav.AuthScheme;
 
             dav.User = siteParams.UserName;
             dav.Password = siteParams.PassWord;
@@ -743,6 +745,7 @@ namespace WelvoNor.Connectors
             bool status = false;
 
             SetupLockToken();
+            string lockHeaders = dav.OtherHeaders;
 
             status = IssueCommand("OnFileRename", () =>
             {
@@ -753,9 +756,9 @@ namespace WelvoNor.Connectors
                     // header controls whether an existing destination is replaced.
                     dav.Depth = WebdavDepths.dInfinity;
                     if (ReplaceExisting)
-                        dav.OtherHeaders = "Overwrite: T\r\n";
+                        dav.OtherHeaders = lockHeaders + "Overwrite: T\r\n";
                     else
-                        dav.OtherHeaders = "Overwrite: F\r\n";
+                        dav.OtherHeaders = lockHeaders + "Overwrite: F\r\n";
 
                     dav.MoveResource(srcUrl, destUrl);
 
