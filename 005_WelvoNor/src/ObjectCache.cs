@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -102,6 +103,8 @@ namespace WelvoNor
 			bool ret = false;
 			obj = default(T);
 			CacheItem item;
+			lock (myLock)
+			{
 			if (dictCache.TryGetValue(key, out item))
 			{
 				// With reopenItem, a lookup resets CloseTime to MinValue, cancelling a pending
@@ -111,6 +114,7 @@ namespace WelvoNor
 				if (reopenItem)
 					item.CloseTime = DateTime.MinValue;   // clear this when found in the cache
 				ret = true;
+			}
 			}
 			return ret;
 		}
@@ -155,6 +159,11 @@ namespace WelvoNor
 			foreach (var item in dictCache)
 			{
 				CacheItem cacheItem = item.Value;
+				bool claimed = false;
+				// The check and the removal share myLock with Lookup, so an item a lookup reopens is
+				// not closed, and only one pass can take it out; the callback runs outside the lock.
+				lock (myLock)
+				{
 				// MinValue marks an item as open.
 				if (cacheItem.CloseTime != DateTime.MinValue)
 				{
@@ -163,17 +172,19 @@ namespace WelvoNor
 					{
 						Log.Info(string.Format("PurgeCache remove {0} closed at: {1} closed for: {2}", 
 							item.Key, cacheItem.CloseTime.ToString(), interval.ToString()));
-						bool remove = true;
-						// If the callback returns false the item stays and is retried on every
-						// later pass.
-						if (OnObjectRemoved != null)
-							remove = OnObjectRemoved(cacheItem.UserObject);		// close it
-						if (remove)
-						{
-							CacheItem val;
-							dictCache.TryRemove(item.Key, out val);
-						}
+						claimed = ((ICollection<KeyValuePair<string, CacheItem>>)dictCache).Remove(item);
 					}
+				}
+				}
+				if (claimed)
+				{
+					bool remove = true;
+					// If the callback returns false the item goes back and is retried on every
+					// later pass.
+					if (OnObjectRemoved != null)
+						remove = OnObjectRemoved(cacheItem.UserObject);		// close it
+					if (!remove)
+						dictCache.TryAdd(item.Key, cacheItem);
 				}
 			}
 		}
