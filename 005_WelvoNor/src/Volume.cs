@@ -339,7 +339,7 @@ namespace WelvoNor
             try
             {
                 // If deserializing yields null, the member access below throws. That lands in the
-                // catch, which sets an error but leaves Response unchanged.
+                // catch, which sets an error and writes it to Response.
                 PipeCommand pipeCommand = JsonConvert.DeserializeObject<PipeCommand>(Command);
 
                 if (pipeCommand.Command == "dismount")
@@ -386,6 +386,7 @@ namespace WelvoNor
             catch (Exception ex)
             {
                 result.SetError(WDErrorCode.InvalidParameter, "Error parsing command " + Command + " " + ex.Message);
+                Response = result.GetJson();
             }
         }
 
