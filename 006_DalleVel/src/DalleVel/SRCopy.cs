@@ -74,7 +74,7 @@ namespace DalleVel
 
         public static void AppendTo<T1, T2>(T1 src, T2 dst)
         {
-            dst = JsonConvert.DeserializeObject<T2>(JsonConvert.SerializeObject(src));
+            JsonConvert.PopulateObject(JsonConvert.SerializeObject(src), dst);
         }
 
         public static T Ctor<T>(T source)
@@ -94,6 +94,8 @@ namespace DalleVel
 
             foreach (PropertyInfo property in properties)
             {
+                if (!property.CanRead || !property.CanWrite || property.GetIndexParameters().Length > 0) { continue; }
+
                 var value = property.GetValue(source);
 
                 property.SetValue(destination, value);
@@ -123,6 +125,8 @@ namespace DalleVel
 
             foreach (PropertyInfo property in properties)
             {
+                if (!property.CanRead || !property.CanWrite || property.GetIndexParameters().Length > 0) { continue; }
+
                 var value = property.GetValue(d);
 
                 property.SetValue(destination, value);
@@ -149,6 +153,8 @@ namespace DalleVel
 
             foreach (PropertyInfo property in properties)
             {
+                if (!property.CanRead || !property.CanWrite || property.GetIndexParameters().Length > 0) { continue; }
+
                 var value = property.GetValue(b);
 
                 property.SetValue(destination, value);
