@@ -154,9 +154,9 @@ namespace DalleVel
                     fullPath = path1;
                     if (!string.IsNullOrEmpty(path2))
                     {
-                        // Only path2's leading slashes are trimmed, so path1 should end with "/"
-                        // or the two parts are joined with no separator.
-                        fullPath = fullPath + path2.TrimStart('/');
+                        // path2's leading slashes are trimmed and path1 is given a trailing "/"
+                        // when it lacks one, so the two parts are joined by a single separator.
+                        fullPath = DirSlashAdd(fullPath, UnixSlash) + path2.TrimStart('/');
                     }
                 }
                 // path1 has no uri scheme
