@@ -119,7 +119,7 @@ using System;using nsoftware.core;using nsoftware.core.j2cs;using System.Collect
     // read-only list clones to another read-only list.
     JArrayList retval = new JArrayList();
     for (int i = 0; i < Count; i++)
-        retval.Add(this[i].Clone());
+        retval.Add(UnwrapHelper(this[i].Clone()));
     return new HDFSDirSummaryList(retval, readOnly);
 }}public class HDFSDirSummaryEnumerator : IEnumerator<HDFSDirSummary>{
 private IEnumerator m_Enumerator;private WrapDelegate Wrap;internal HDFSDirSummaryEnumerator(IEnumerator enumerator, WrapDelegate wrap){
