@@ -184,7 +184,7 @@ The resource to which the symlink is linked.
     // The clone is a deep copy into a new backing list that keeps the same read-only flag.
     JArrayList retval = new JArrayList();
     for (int i = 0; i < Count; i++)
-        retval.Add(this[i].Clone());
+        retval.Add(UnwrapHelper(this[i].Clone()));
     return new HDFSResourceList(retval, readOnly);
 }}public class HDFSResourceEnumerator : IEnumerator<HDFSResource>{
 private IEnumerator m_Enumerator;private WrapDelegate Wrap;internal HDFSResourceEnumerator(IEnumerator enumerator, WrapDelegate wrap){
