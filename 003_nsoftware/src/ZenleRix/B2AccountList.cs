@@ -172,7 +172,7 @@ namespace nsoftware.ZenleRix{
     public object Clone() {
       ics200c clone = new ics200c();
       for (int i = 0; i < this.Count; i++) {
-        clone.Add(this[i].Clone());
+        clone.Add(UnwrapHelper(this[i].Clone()));
       }
       return new B2AccountList(clone, this.readOnly);
     }
