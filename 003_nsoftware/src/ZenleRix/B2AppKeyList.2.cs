@@ -220,7 +220,7 @@ namespace nsoftware.ZenleRix {
       // read-only flag.
       nsoftware.core.j2cs.ics200c list = new nsoftware.core.j2cs.ics200c();
       for (int i = 0; i < Count; i++)
-        list.Add(this[i].Clone());
+        list.Add(UnwrapHelper(this[i].Clone()));
       return new B2AppKeyList(list, readOnly);
     }
   }
