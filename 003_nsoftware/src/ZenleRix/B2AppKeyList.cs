@@ -171,7 +171,7 @@ namespace nsoftware.ZenleRix{
     public object Clone() {
       ics200c clone = new ics200c();
       for (int i = 0; i < this.Count; i++) {
-        clone.Add(this[i].Clone());
+        clone.Add(UnwrapHelper(this[i].Clone()));
       }
       return new B2AppKeyList(clone, this.readOnly);
     }
