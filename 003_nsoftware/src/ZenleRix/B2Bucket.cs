@@ -322,7 +322,7 @@ namespace nsoftware.ZenleRix {
       // read-only flag carries over.
       nsoftware.core.j2cs.ics200c list = new nsoftware.core.j2cs.ics200c();
       for (int i = 0; i < Count; i++)
-        list.Add(this[i].Clone());
+        list.Add(UnwrapHelper(this[i].Clone()));
       return new B2BucketList(list, readOnly);
     }
   }
