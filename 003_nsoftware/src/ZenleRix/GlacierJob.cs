@@ -549,7 +549,7 @@ public bool GetShouldSerialize() {
         public object Clone() {
             ics200c copy = new ics200c ();
             for (int i = 0; i < Count; i++) {
-                copy.Add (this[i].Clone ());
+                copy.Add (UnwrapHelper(this[i].Clone ()));
             }
             return new GlacierJobList(copy, readOnly);
         }
