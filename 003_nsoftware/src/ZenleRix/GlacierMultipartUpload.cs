@@ -393,7 +393,7 @@ public bool GetShouldSerialize() {
         public object Clone() {
             ics200c copy = new ics200c ();
             for (int i = 0; i < Count; i++) {
-                copy.Add (this[i].Clone ());
+                copy.Add (UnwrapHelper(this[i].Clone ()));
             }
             return new GlacierMultipartUploadList(copy, readOnly);
         }
