@@ -168,7 +168,7 @@ namespace nsoftware.ZenleRix
         public object Clone() {
           ics200c newList = new ics200c();
           for(int i = 0; i < this.Count; i++) { 
-            newList.Add(this[i].Clone());
+            newList.Add(UnwrapHelper(this[i].Clone()));
           }
           return new GlacierPartList(newList, this.readOnly);
         }
