@@ -418,7 +418,7 @@ namespace nsoftware.ZenleRix
             ics200c newListTmp = new ics200c();
             for(int i = 0; i < this.Count; i++)
             { 
-                newListTmp.Add(this[i].Clone());
+                newListTmp.Add(UnwrapHelper(this[i].Clone()));
             } 
             return new WasabiBucketList(newListTmp, readOnly);
         }
