@@ -419,7 +419,7 @@ namespace nsoftware.ZenleRix{
 	  /* Create a new list of WasabiPartList type with the same access mode, fill it, and return it. */
 	  j2cs.ArrayList l = new j2cs.ArrayList();
 	  for(int i = 0; i < this.Count; ++i) {
-	      l.Add(this[i].Clone());
+	      l.Add(UnwrapHelper(this[i].Clone()));
 	  }
       return new WasabiPartList(l, readOnly);
 	}
