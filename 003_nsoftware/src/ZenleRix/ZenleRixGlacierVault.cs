@@ -214,7 +214,7 @@ namespace nsoftware.ZenleRix {
 		public object Clone() {
 			ics200c tempList = new ics200c();
 			for (int i = 0; i < this.Count; i++)
-				tempList.Add(this[i].Clone());
+				tempList.Add(this.UnwrapHelper(this[i].Clone()));
 
 			return new GlacierVaultList(tempList, readOnly);
 		}
