@@ -239,7 +239,7 @@ public sealed class AzureAccessPolicyList : System.ICloneable, System.Collection
   public object Clone() {
     ics200c clonedList = new ics200c();
     for (int i = 0; i < this.Count; i++) {
-      clonedList.Add(this[i].Clone());
+      clonedList.Add(UnwrapHelper(this[i].Clone()));
     }
     return new AzureAccessPolicyList(clonedList, readOnly);
   }
