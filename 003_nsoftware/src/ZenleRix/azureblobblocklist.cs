@@ -229,7 +229,7 @@ public sealed class AzureBlobBlockList : System.ICloneable, System.Collections.G
   public object Clone() {
     ics200c clonedList = new ics200c();
     for (int i = 0; i < this.Count; i++) {
-      clonedList.Add(this[i].Clone());
+      clonedList.Add(UnwrapHelper(this[i].Clone()));
     }
     return new AzureBlobBlockList(clonedList, readOnly);
   }
