@@ -360,7 +360,7 @@ namespace nsoftware.ZenleRix {
 			// The copy holds cloned records and keeps the read-only flag of this list.
 			nsoftware.core.j2cs.ics200c j2Arr = new nsoftware.core.j2cs.ics200c();
 			for(int cnt = 0; cnt < this.Count; cnt++) {
-				j2Arr.Add(this[cnt].Clone());
+				j2Arr.Add(UnwrapHelper(this[cnt].Clone()));
 			}
 			return new B2PartList(j2Arr, readOnly);
 		}
