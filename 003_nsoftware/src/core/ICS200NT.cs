@@ -102,9 +102,18 @@ namespace nsoftware.core {
 			ics200lt.a(remotePath, bucket, key, true);
 			UseBucket(bucket);
 			if (key.d() == 0) {
-				bp();
-				for (int index = 0; index < hm().a(); index++) {
-					ac(((ics200ou) hm().c(index)).f());
+				try {
+					while (true) {
+						bp();
+						for (int index = 0; index < hm().a(); index++) {
+							ac(((ics200ou) hm().c(index)).f());
+						}
+						if (b1(ax()) <= 0) {
+							break;
+						}
+					}
+				} finally {
+					n("");
 				}
 				bl();
 			} else {
