@@ -780,8 +780,8 @@ public void Execute(string command) {
         }
         asyncMethodName = "ExecuteAsync";
 
-        // The task always completes successfully. Any failure from the command shows up only in
-        // the ExecuteCompleted args.
+        // Failures from the command fault the task only when no ExecuteCompleted handler is
+        // attached. Otherwise they show up only in the ExecuteCompleted args.
         return Task.Run(() => {                    
           iph200kq error = null;       
           try {
@@ -789,6 +789,7 @@ public void Execute(string command) {
             return;
           } catch (iph200kq e) {
             error = e;
+            if (ExecuteCompleted == null) throw new BribeNexSSHSshellException(e);
             return;
           } finally {
             asyncMethodName = "";
