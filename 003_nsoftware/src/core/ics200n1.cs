@@ -872,6 +872,7 @@ namespace nsoftware.core {
 		private void DownloadFrom(string url, bool allowResume) {
 			ics200d0 headers = new ics200d0();
 			ics200d0 savedHeaders = new ics200d0();
+			savedHeaders.e(dw());
 			try {
 				l(allowResume);
 				// When resuming, a Range header starting at cuo is added to the user's headers.
