@@ -1163,6 +1163,7 @@ namespace nsoftware.core
 			ics200d0 url = new ics200d0();
 			ics200d0 headers = new ics200d0();
 			ics200d0 savedHeaders = new ics200d0();
+			savedHeaders.e(dw());
 			try
 			{
 				url.e("/drive/v3/files");
