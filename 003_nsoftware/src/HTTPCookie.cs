@@ -162,7 +162,7 @@ Sets or gets the cookie value.
     // The clone is a deep copy into a new backing list that keeps the same read-only flag.
     JArrayList retval = new JArrayList();
     for (int i = 0; i < Count; i++)
-        retval.Add(this[i].Clone());
+        retval.Add(UnwrapHelper(this[i].Clone()));
     return new HTTPCookieList(retval, readOnly);
 }}public class HTTPCookieEnumerator : IEnumerator<HTTPCookie>{
 private IEnumerator m_Enumerator;private WrapDelegate Wrap;internal HTTPCookieEnumerator(IEnumerator enumerator, WrapDelegate wrap){
