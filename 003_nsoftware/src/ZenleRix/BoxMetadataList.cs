@@ -310,7 +310,7 @@ namespace nsoftware.ZenleRix
       public object Clone () {
         nsoftware.core.j2cs.ics200c newList = new nsoftware.core.j2cs.ics200c();
         for (int i = 0; i < this.Count; i++) {
-          newList.Add(this[i].Clone());
+          newList.Add(UnwrapHelper(this[i].Clone()));
         }
         return new BoxMetadataList(newList, readOnly);
       }
