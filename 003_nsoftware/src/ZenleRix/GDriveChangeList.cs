@@ -204,7 +204,7 @@ namespace nsoftware.ZenleRix {
       CoreList coll = new CoreList();
 
       for (int i = 0; i < Count; i++)
-        coll.Add(this[i].Clone());
+        coll.Add(UnwrapHelper(this[i].Clone()));
 
       return new GDriveChangeList(coll, readOnly);
     }
