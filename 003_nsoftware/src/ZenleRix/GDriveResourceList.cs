@@ -177,7 +177,7 @@ namespace nsoftware.ZenleRix {
         public object Clone() {
             ics200c newList = new ics200c();
             for (int i=0; i<this.Count; i++) {
-                newList.Add(((GDriveResource)this[i]).Clone());
+                newList.Add(UnwrapHelper(((GDriveResource)this[i]).Clone()));
             }
             return new GDriveResourceList(newList, readOnly);
         }
