@@ -224,7 +224,7 @@ namespace nsoftware.ZenleRix {
       nsoftware.core.j2cs.ArrayList newList = new nsoftware.core.j2cs.ArrayList();
 	  // Each item is deep-cloned into a new list and the read-only flag carries over, so a clone
 	  // of a read-only list is also read-only.
-	  for (int i = 0; i < this.Count; i++){ newList.Add(((GDriveSharedDrive)this[i]).Clone()); };
+	  for (int i = 0; i < this.Count; i++){ newList.Add(UnwrapHelper(((GDriveSharedDrive)this[i]).Clone())); };
 	  return new GDriveSharedDriveList(newList,readOnly);
     }
     #endregion //IProviderList
