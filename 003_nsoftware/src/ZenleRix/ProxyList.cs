@@ -137,7 +137,7 @@ namespace nsoftware.ZenleRix {
     /// </summary>
     public Object Clone(){
       nsoftware.core.j2cs.ics200c l = new nsoftware.core.j2cs.ics200c();
-      for (int i=0; i<Count; i++) l.Add(this[i].Clone());
+      for (int i=0; i<Count; i++) l.Add(UnwrapHelper(this[i].Clone()));
       return new ProxyList(l, readOnly);
     }
     #endregion
