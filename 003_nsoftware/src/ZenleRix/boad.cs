@@ -467,7 +467,7 @@ namespace nsoftware.ZenleRix {
 			// The copy gets cloned records and the same read-only flag.
 			nsoftware.core.j2cs.ics200c j2Arr = new nsoftware.core.j2cs.ics200c();
 			for(int cnt = 0; cnt < this.Count; cnt++) {
-				j2Arr.Add(this[cnt].Clone());
+				j2Arr.Add(UnwrapHelper(this[cnt].Clone()));
 			}
 			return new BoxAccountList(j2Arr, readOnly);
 		}
