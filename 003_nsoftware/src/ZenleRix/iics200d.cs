@@ -343,7 +343,7 @@ namespace nsoftware.ZenleRix {
       /// </summary>
       public object Clone(){
          nsoftware.core.j2cs.ics200c list = new nsoftware.core.j2cs.ics200c();
-         for (int i = 0; i < this.Count; i++) list.Add(this[i].Clone());
+         for (int i = 0; i < this.Count; i++) list.Add(UnwrapHelper(this[i].Clone()));
          return new CSDirEntryList(list, this.readOnly);
       }
 
@@ -748,7 +748,7 @@ namespace nsoftware.ZenleRix {
       /// </summary>
       public object Clone(){
          nsoftware.core.j2cs.ics200c list = new nsoftware.core.j2cs.ics200c();
-         for (int i = 0; i < this.Count; i++) list.Add(this[i].Clone());
+         for (int i = 0; i < this.Count; i++) list.Add(UnwrapHelper(this[i].Clone()));
          return new DropboxAccountList(list, this.readOnly);
       }
 
@@ -1146,7 +1146,7 @@ namespace nsoftware.ZenleRix {
       /// </summary>
       public object Clone(){
          nsoftware.core.j2cs.ics200c list = new nsoftware.core.j2cs.ics200c();
-         for (int i = 0; i < this.Count; i++) list.Add(this[i].Clone());
+         for (int i = 0; i < this.Count; i++) list.Add(UnwrapHelper(this[i].Clone()));
          return new DropboxResourceList(list, this.readOnly);
       }
 
