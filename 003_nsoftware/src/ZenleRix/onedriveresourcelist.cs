@@ -246,7 +246,7 @@ public sealed class OneDriveResourceList : ICloneable, IList<OneDriveResource>, 
 
 	// Deep copy: each element is cloned, and the new list keeps the same read-only setting.
 	for (int i = 0; i < Count; i++) {
-		list.Add(this[i].Clone());
+		list.Add(UnwrapHelper(this[i].Clone()));
 	}
 
     return new OneDriveResourceList(list, readOnly);
