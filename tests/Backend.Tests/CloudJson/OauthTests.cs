@@ -35,5 +35,11 @@ namespace Backend.Tests.CloudJson
 		{
 			Assert.Throws<ZenleRixOauthException>(() => Client("no-such-token").GetAuthorization());
 		}
+
+		[Fact]
+		public async System.Threading.Tasks.Task UnknownRefreshTokenFaultsTheAsyncCall()
+		{
+			await Assert.ThrowsAsync<ZenleRixOauthException>(() => Client("no-such-token").GetAuthorizationAsync());
+		}
 	}
 }
