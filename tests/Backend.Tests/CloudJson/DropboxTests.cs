@@ -42,6 +42,27 @@ namespace Backend.Tests.CloudJson
 		}
 
 		[Fact]
+		public void DownloadKeepsTheCallersOtherHeaders()
+		{
+			// ConnectorDropbox keeps the business path-root header in OtherHeaders; here the token rides there.
+			Dropbox dropbox = new Dropbox();
+			dropbox.OtherHeaders = "Authorization: " + CloudApi.Bearer("https://api.dropbox.com/oauth2/token") + "\r\n";
+			string folder = "/" + CloudApi.Unique("h");
+			dropbox.CreateFolder(folder);
+			dropbox.LocalFile = CloudApi.TempFile("headers");
+			dropbox.UploadFile(folder + "/h.txt");
+			string target = Path.GetTempFileName();
+			File.Delete(target);
+			dropbox.LocalFile = target;
+			dropbox.DownloadFile(folder + "/h.txt");
+			dropbox.LocalFile = "";
+			Assert.Equal("headers", File.ReadAllText(target));
+			dropbox.ListResources(folder);
+			Assert.Single(dropbox.Resources);
+			dropbox.DeleteResource(folder);
+		}
+
+		[Fact]
 		public void ChangesSinceMarker()
 		{
 			Dropbox dropbox = Client();
