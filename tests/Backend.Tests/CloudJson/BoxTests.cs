@@ -85,6 +85,41 @@ namespace Backend.Tests.CloudJson
 		}
 
 		[Fact]
+		public void DownloadKeepsTheCallersOtherHeaders()
+		{
+			Box box = Client();
+			string folder = box.CreateFolder(CloudApi.Unique("h"), "");
+			box.LocalFile = CloudApi.TempFile("headers");
+			string file = box.UploadFile("h.txt", folder);
+			box.LocalFile = "";
+			// the token now rides in OtherHeaders only, and must still be there after the download
+			string token = box.Authorization;
+			box.OtherHeaders = "Authorization: " + token + "\r\n";
+			box.Authorization = "";
+			Assert.Equal("headers", Download(box, file));
+			box.ListResources(folder);
+			Assert.Single(box.Resources);
+			box.Authorization = token; // a delete sends only its own headers
+			box.DeleteResource(folder);
+		}
+
+		[Fact]
+		public void ClonedResourceListFindsItsOwnItems()
+		{
+			Box box = Client();
+			string folder = box.CreateFolder(CloudApi.Unique("l"), "");
+			box.LocalFile = CloudApi.TempFile("x");
+			box.UploadFile("x.txt", folder);
+			box.LocalFile = "";
+			box.ListResources(folder);
+			BoxResourceList copy = (BoxResourceList)box.Resources.Clone();
+			Assert.Equal(0, copy.IndexOf(copy[0]));
+			Assert.True(copy.Remove(copy[0]));
+			Assert.Empty(copy);
+			box.DeleteResource(folder);
+		}
+
+		[Fact]
 		public void AccountInfo()
 		{
 			Box box = Client();
