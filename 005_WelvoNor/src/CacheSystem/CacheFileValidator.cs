@@ -138,15 +138,16 @@ namespace WelvoNor.CacheSystem
       Log.Debug($"Worker thread {workerId} for updating file started");
       while (true)
       {
+        string fileSpec = null;
         try
         {
-          string fileSpec = bcUpdate.Take(tokenSource.Token);
+          fileSpec = bcUpdate.Take(tokenSource.Token);
           Log.Info($"Updating stale cache file '{fileSpec}'");
           if (OnFileUpdate != null)
             OnFileUpdate(fileSpec);
 
-          // Cleared even when OnFileUpdate is null; if the handler throws, this is skipped and the
-          // file stays marked until restart.
+          // Cleared even when OnFileUpdate is null; if the handler throws, the catch below clears
+          // it.
           ValidationComplete(fileSpec);
         }
         catch (OperationCanceledException)
@@ -157,6 +158,8 @@ namespace WelvoNor.CacheSystem
         catch (Exception ex)
         {
           Log.Error($"Exception in Update file worker thread {workerId}", ex);
+          if (fileSpec != null)
+            ValidationComplete(fileSpec);
         }
       }
     }
