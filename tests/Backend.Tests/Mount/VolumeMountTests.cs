@@ -139,5 +139,35 @@ namespace Backend.Tests.Mount
                 volume.CleanupMount();
             }
         }
+
+        /// <summary>
+        /// A rename over a file that is still open leaves the pool keyed by the open target;
+        /// closing both must release each entry once.
+        /// </summary>
+        [Fact]
+        public void RenameOverAnOpenFileThenCloseReleasesBoth()
+        {
+            object fileSystem = typeof(Volume).GetField("_fileSystem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(volume);
+            var cb = (WDCB_CALLBACKS)fileSystem.GetType().GetField("_callbacks", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileSystem);
+            IntPtr name = Marshal.AllocHGlobal(520);
+            try
+            {
+                var fi = new WDCB_FILEINFO { FileName = name, MaxFileNameLength = 260 };
+                var hi = new WDCB_HANDLEINFO();
+                Assert.Equal(0, cb.OnCreateFile(IntPtr.Zero, "/c.txt", 2, 0x80, 0, ref fi, ref hi));
+                Assert.Equal(0, cb.OnCloseFile(IntPtr.Zero, ref fi, ref hi));
+                volume.GetCacheManager().WaitOnOpenFileHandles();
+                Assert.Equal(0, cb.OnOpenFile(IntPtr.Zero, "/docs/b.dat", 1, 0, 7, ref fi, ref hi));
+                Assert.Equal(0, cb.OnRenameOrMoveFile(IntPtr.Zero, "/c.txt", "/docs/b.dat"));
+                Assert.Equal(0, cb.OnCloseFile(IntPtr.Zero, ref fi, ref hi));
+                Assert.Equal(0, (int)Send(new PipeCommand { Command = "openfiles" })["OpenFileCount"]);
+                Assert.Equal("", File.ReadAllText(Path.Combine(root, "docs", "b.dat")));
+            }
+            finally
+            {
+                volume.UnMount();
+                volume.CleanupMount();
+            }
+        }
     }
 }
