@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -165,6 +167,51 @@ namespace Backend.Tests.Mount
             }
             finally
             {
+                volume.UnMount();
+                volume.CleanupMount();
+            }
+        }
+
+        /// <summary>
+        /// On a WebDAV mount whose folder goes away on the server, the upload at close fails; the
+        /// change must stay pending (SyncNeeded) in the cache, not be recorded as sent.
+        /// </summary>
+        [Fact]
+        public void FailedUploadAtCloseKeepsTheChangePending()
+        {
+            string folder = "http://127.0.0.1:8080/dav/mount-" + Guid.NewGuid().ToString("N") + "/";
+            using var http = new HttpClient();
+            http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.ASCII.GetBytes("wddav:wddav-pass")));
+            Assert.True(http.Send(new HttpRequestMessage(new HttpMethod("MKCOL"), folder)).IsSuccessStatusCode);
+            var dav = new SiteParams { SiteName = "MountDav" + Guid.NewGuid().ToString("N"), Guid = Guid.NewGuid().ToString(), ConnectorName = "WebDAV", ServerUrl = folder, UserName = "wddav", PassWord = "wddav-pass", DriveLetter = Path.Combine(work, "davdrive") };
+            dav.ValidateSettings();
+            var davVolume = new Volume(null, new UserParams { CacheFolder = Path.Combine(work, "davcache"), LogFolder = Path.Combine(work, "logs") });
+            Assert.True(davVolume.Mount(dav, dav.SiteName, true).Success);
+            object fileSystem = typeof(Volume).GetField("_fileSystem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(davVolume);
+            var cb = (WDCB_CALLBACKS)fileSystem.GetType().GetField("_callbacks", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileSystem);
+            IntPtr name = Marshal.AllocHGlobal(520), buf = Marshal.StringToHGlobalAnsi("draft");
+            try
+            {
+                var fi = new WDCB_FILEINFO { FileName = name, MaxFileNameLength = 260 };
+                var hi = new WDCB_HANDLEINFO();
+                int count = 0;
+                Assert.Equal(0, cb.OnCreateFile(IntPtr.Zero, "/new.txt", 2, 0x80, 0, ref fi, ref hi));
+                Assert.Equal(0, cb.OnWriteFile(IntPtr.Zero, ref fi, ref hi, 0, buf, 5, ref count));
+                Assert.True(http.Send(new HttpRequestMessage(HttpMethod.Delete, folder)).IsSuccessStatusCode);
+                Assert.Equal(0, cb.OnCloseFile(IntPtr.Zero, ref fi, ref hi));
+                davVolume.GetCacheManager().WaitOnOpenFileHandles();
+                using (var db = new SqliteConnection("Filename=" + Path.Combine(work, "davcache", dav.SiteName, "CacheDatabase.db") + ";Pooling=False"))
+                {
+                    db.Open();
+                    var cmd = db.CreateCommand();
+                    cmd.CommandText = "SELECT SynchNeeded FROM Files WHERE FileName='new.txt'";
+                    Assert.Equal(1L, (long)cmd.ExecuteScalar());
+                }
+            }
+            finally
+            {
+                davVolume.UnMount();
+                davVolume.CleanupMount();
                 volume.UnMount();
                 volume.CleanupMount();
             }
