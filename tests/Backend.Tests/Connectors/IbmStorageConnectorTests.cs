@@ -63,6 +63,20 @@ namespace Backend.Tests.Connectors
 		}
 
 		[Fact]
+		public void ListingStopsWhenTheListenerSaysStop()
+		{
+			var c = Connect(AmazonS3ConnectorTests.NewBucket("ibm"));
+			foreach (string name in new[] { "/a.txt", "/b.txt", "/c.txt" })
+				Assert.True(Put(c, name, "", "x"));
+			int seen = 0;
+			c.OnDirListWriteItem += (s, e) => { seen++; return false; };
+			c.RemoteFileInfo.Initialize();
+			c.RemoteFileInfo.FileSpec = "/";
+			c.DirectoryList();
+			Assert.Equal(1, seen);
+		}
+
+		[Fact]
 		public void UnknownAccessKeyIsRefused()
 		{
 			// With the region given, Connect asks the server nothing; the first command is refused.
