@@ -7,6 +7,7 @@ namespace WelvoNor.Connectors
     public class ConnectorAmazonS3 : ConnectorS3Base
     {
         nsoftware.ZenleRix.Amazons3 Client;
+        bool _stopDirList;
 
         protected override string ClientBucket {
             get { return Client.Bucket;  }
@@ -145,8 +146,10 @@ namespace WelvoNor.Connectors
             // from it stops the listing through Interrupt; otherwise the values are copied into
             // RemoteFileInfo for a single-object lookup.
             if (_enableListDirectoryEvent) {
-                if (!OnDirListHandler(dirListEventArgs))
+                if (!OnDirListHandler(dirListEventArgs)) {
                     Client.Interrupt();
+                    _stopDirList = true;
+                }
             }
             else {
                 RemoteFileInfo.FileSpec = dirListEventArgs.FileInfo.FileSpec;
@@ -338,6 +341,7 @@ namespace WelvoNor.Connectors
                 string dirName = GetRemoteFileSpec(false);
                 prefix = GetPrefixForPath(dirName);
                 Client.ObjectPrefix = prefix;
+                _stopDirList = false;
 
                 do {
                     Log.Info(String.Format("Listing directory '{0}' Prefix='{1}' Bucket='{2}' Region='{3}' Marker='{4}'", RemoteFileInfo.FileSpec, prefix, Client.Bucket, Client.Region,Client.ObjectMarker));
@@ -358,8 +362,10 @@ namespace WelvoNor.Connectors
                         // child.
                         if (item.Name != prefix)
                             ProcessObject(item);
+                        if (_stopDirList)
+                            break;
                     }
-                } while (!String.IsNullOrEmpty(Client.ObjectMarker));
+                } while (!_stopDirList && !String.IsNullOrEmpty(Client.ObjectMarker));
                 success = true;
             }
             catch(nsoftware.ZenleRix.ZenleRixException ex) {
@@ -368,6 +374,8 @@ namespace WelvoNor.Connectors
             finally {
                 Client.OnPrefixList -= new nsoftware.ZenleRix.Amazons3.OnPrefixListHandler(OnPrefixList);
                 Client.ObjectPrefix = null;
+                if (_stopDirList)
+                    Client.ObjectMarker = String.Empty;
             }
             return success;
         }
