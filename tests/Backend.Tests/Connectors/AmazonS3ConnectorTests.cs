@@ -75,6 +75,20 @@ namespace Backend.Tests.Connectors
 		}
 
 		[Fact]
+		public void ListingStopsWhenTheListenerSaysStop()
+		{
+			var c = Connect(NewBucket());
+			foreach (string name in new[] { "/a.txt", "/b.txt", "/c.txt" })
+				Assert.True(Put(c, name, "", "x"));
+			int seen = 0;
+			c.OnDirListWriteItem += (s, e) => { seen++; return false; };
+			c.RemoteFileInfo.Initialize();
+			c.RemoteFileInfo.FileSpec = "/";
+			c.DirectoryList();
+			Assert.Equal(1, seen);
+		}
+
+		[Fact]
 		public void UnknownAccessKeyFailsToConnect()
 		{
 			// (s3rver checks V2 signatures only, and this client signs V4, so a wrong secret passes there.)
