@@ -513,7 +513,6 @@ namespace WelvoNor.Connectors
             try {
                 ClearTransferParms();
                 string prefix = GetPrefixForPath(sourceFolder);
-                prefix = prefix.TrimEnd('/');
                 Client.ObjectPrefix = prefix;
 
                 // If we delimit on "/", the folder will not be listed.
