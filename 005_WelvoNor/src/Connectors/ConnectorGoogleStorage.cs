@@ -527,10 +527,10 @@ namespace WelvoNor.Connectors
                         return false;
 
                     foreach (var item in Client.Objects) {
-                        // Replace swaps every occurrence of sourceFolder in the key, not just the
-                        // leading one, so a key that repeats the folder name later in its path is
-                        // rewritten there too.
-                        string destFileSpec = item.Name.Replace(sourceFolder, destFolder);
+                        // Only the first occurrence of sourceFolder in the key is swapped, so a key
+                        // that repeats the folder name later in its path keeps it there.
+                        int idx = item.Name.IndexOf(sourceFolder, StringComparison.Ordinal);
+                        string destFileSpec = idx < 0 ? item.Name : item.Name.Substring(0, idx) + destFolder + item.Name.Substring(idx + sourceFolder.Length);
                         success = IssueCommand("Renaming Folder", () => {
                             Log.Debug(String.Format("renaming '{0}' to '{1}'", item.Name, destFileSpec));
                             string acl = null;
