@@ -12,6 +12,7 @@ namespace WelvoNor.Connectors
     public class ConnectorGoogleStorage : ConnectorS3Base
     {
         nsoftware.ZenleRix.Googlestorage Client;
+        bool _stopDirList;
         nsoftware.ZenleRix.Oauth oauth;
 
         protected override string ClientBucket {
@@ -157,8 +158,10 @@ namespace WelvoNor.Connectors
             // from it stops the listing through Interrupt; otherwise the values are copied into
             // RemoteFileInfo for a single-object lookup.
             if (_enableListDirectoryEvent) {
-                if (!OnDirListHandler(dirListEventArgs))
+                if (!OnDirListHandler(dirListEventArgs)) {
                     Client.Interrupt();
+                    _stopDirList = true;
+                }
             }
             else {
                 RemoteFileInfo.FileSpec = dirListEventArgs.FileInfo.FileSpec;
@@ -373,6 +376,7 @@ namespace WelvoNor.Connectors
                 string dirName = GetRemoteFileSpec(false);
                 prefix = GetPrefixForPath(dirName);
                 Client.ObjectPrefix = prefix;
+                _stopDirList = false;
 
                 do {
                     Log.Info(String.Format("Listing directory '{0}' Prefix='{1}' Bucket='{2}' Region='{3}' Marker='{4}'", RemoteFileInfo.FileSpec, prefix, Client.Bucket, Client.Region,Client.ObjectMarker));
@@ -393,8 +397,10 @@ namespace WelvoNor.Connectors
                         // child.
                         if (item.Name != prefix)
                             ProcessObject(item);
+                        if (_stopDirList)
+                            break;
                     }
-                } while (!String.IsNullOrEmpty(Client.ObjectMarker));
+                } while (!_stopDirList && !String.IsNullOrEmpty(Client.ObjectMarker));
                 success = true;
             }
             catch(nsoftware.ZenleRix.ZenleRixException ex) {
@@ -403,6 +409,8 @@ namespace WelvoNor.Connectors
             finally {
                 Client.OnPrefixList -= new nsoftware.ZenleRix.Googlestorage.OnPrefixListHandler(OnPrefixList);
                 Client.ObjectPrefix = null;
+                if (_stopDirList)
+                    Client.ObjectMarker = String.Empty;
             }
             return success;
         }
