@@ -78,6 +78,20 @@ namespace Backend.Tests.Connectors
 		}
 
 		[Fact]
+		public void ListingStopsWhenTheListenerSaysStop()
+		{
+			var c = Connect(NewBucket());
+			foreach (string name in new[] { "/a.txt", "/b.txt", "/c.txt" })
+				Assert.True(Put(c, name, "", "x"));
+			int seen = 0;
+			c.OnDirListWriteItem += (s, e) => { seen++; return false; };
+			c.RemoteFileInfo.Initialize();
+			c.RemoteFileInfo.FileSpec = "/";
+			c.DirectoryList();
+			Assert.Equal(1, seen);
+		}
+
+		[Fact]
 		public void WrongSecretFailsToConnect()
 		{
 			Assert.Null(Connect(NewBucket(), "wrong"));
