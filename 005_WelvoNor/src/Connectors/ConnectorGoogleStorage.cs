@@ -336,6 +336,8 @@ namespace WelvoNor.Connectors
                     });
                     if (siteParams.SupportLegacyBucketNames)
                         Client.QueryParams.Clear();
+                    if (!success)
+                        return false;
                     
                     foreach (var bi in Client.Buckets) {
                         HandleBucketDirListEvent(bi.Name, null, bi.CreationDate);
