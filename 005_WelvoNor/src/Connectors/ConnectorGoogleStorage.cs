@@ -528,6 +528,7 @@ namespace WelvoNor.Connectors
                 // If we delimit on "/", the folder will not be listed.
                 // We must list with no delimitor to find the folder object
                 Client.ObjectDelimiter = null;
+                bool allMoved = true;
                 do {
                     success = IssueCommand("RenameFolder List Objects", () => {
                         Client.ListObjects();
@@ -557,9 +558,11 @@ namespace WelvoNor.Connectors
                         });
                         if (!success) {
                             Log.Error(String.Format("Unable to rename '{0}' to '{1}'", item.Name, destFileSpec));
+                            allMoved = false;
                         }
                     }
                 } while (!String.IsNullOrEmpty(Client.ObjectMarker));
+                success = allMoved;
             }
             catch (nsoftware.ZenleRix.ZenleRixException ex) {
                 Log.Error("Exception: RenameFolder Code: " + ex.Code.ToString() + " Message: " + ex.Message);
