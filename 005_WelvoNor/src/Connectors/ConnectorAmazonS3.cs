@@ -343,6 +343,7 @@ namespace WelvoNor.Connectors
                 string dirName = GetRemoteFileSpec(false);
                 prefix = GetPrefixForPath(dirName);
                 Client.ObjectPrefix = prefix;
+                Client.ObjectMarker = String.Empty;
                 _stopDirList = false;
 
                 do {
@@ -489,6 +490,7 @@ namespace WelvoNor.Connectors
                 ClearTransferParms();
                 string prefix = GetPrefixForPath(sourceFolder);
                 Client.ObjectPrefix = prefix;
+                Client.ObjectMarker = String.Empty;
 
                 // If we delimit on "/", the folder will not be listed.
                 // We must list with no delimitor to find the folder object
