@@ -378,6 +378,7 @@ namespace WelvoNor.Connectors
                 string dirName = GetRemoteFileSpec(false);
                 prefix = GetPrefixForPath(dirName);
                 Client.ObjectPrefix = prefix;
+                Client.ObjectMarker = String.Empty;
                 _stopDirList = false;
 
                 do {
@@ -524,6 +525,7 @@ namespace WelvoNor.Connectors
                 ClearTransferParms();
                 string prefix = GetPrefixForPath(sourceFolder);
                 Client.ObjectPrefix = prefix;
+                Client.ObjectMarker = String.Empty;
 
                 // If we delimit on "/", the folder will not be listed.
                 // We must list with no delimitor to find the folder object
