@@ -433,6 +433,7 @@ namespace WelvoNor.Connectors
 
                     prefix = GetPrefixForPath(FileSpec);
                     Client.ObjectPrefix = prefix;
+                    Client.ObjectMarker = string.Empty;
                     _stopDirList = false;
 
                     do
@@ -632,6 +633,7 @@ namespace WelvoNor.Connectors
                 string sourcePrefix = GetPrefixForPath(sourceFolder);
                 // The trailing '/' is kept, so "a/b/" does not match keys under "a/bc/".
                 Client.ObjectPrefix = sourcePrefix;
+                Client.ObjectMarker = string.Empty;
                 Client.ObjectDelimiter = null;
                 bool allMoved = true;
 
