@@ -887,14 +887,14 @@ namespace WelvoNor.Connectors
             {
                 client.Config("XPath=/json/"+link);
                 string nextLink = client.Config("XText");
-                // The 6 below is the length of "token=". Single quotes around the token are
-                // stripped because the link may carry it as token='...'.
+                // The 6 below is the length of "token=". Single quotes and a closing parenthesis
+                // around the token are stripped because the link may carry it as (token='...').
                 int tokenMarker = nextLink.IndexOf("token=");
                 if (tokenMarker != -1)
                 {
                     token = nextLink.Substring(tokenMarker+6);
                     token = token.TrimStart('\'');
-                    token = token.TrimEnd('\'');
+                    token = token.TrimEnd(')').TrimEnd('\'');
                     ok = true;
                 }
             }
