@@ -546,6 +546,7 @@ namespace WelvoNor.Connectors
                 else
                 {
                     SetupRemoteId(true);
+                    client.ResourceMarker = string.Empty;
 
                     do
                     {
@@ -657,6 +658,7 @@ namespace WelvoNor.Connectors
 
             // The loop repeats while a drive page marker remains, so sites with many drives are
             // listed in full.
+            client.DriveMarker = string.Empty;
             do
             {
                 ok = IssueCommand("ListDrives", () =>
