@@ -76,6 +76,18 @@ namespace Backend.Tests.Connectors
 		}
 
 		[Fact]
+		public void BareIpv6AddressConnects()
+		{
+			var site = Site();
+			site.ServerUrl = "::ffff:127.0.0.1";
+			site.ServerPortEnable = true;
+			site.ServerPortNumber = "2222";
+			var c = Connect(site);
+			Assert.NotNull(c);
+			Assert.NotNull(List(c, "/"));
+		}
+
+		[Fact]
 		public void KeyLoginAndRefusals()
 		{
 			var site = Site();
