@@ -137,6 +137,17 @@ namespace Backend.Tests.BribeNex
         }
 
         [Fact]
+        public void Plus_sign_in_a_name_is_listed_as_is()
+        {
+            var c = Open();
+            Assert.True(c.Connect(), c.ErrorMessage);
+            Assert.True(Upload(c, Spec(_name + "+1.txt"), "x"));
+            Assert.Contains(List(c, "/"), e => e.FileSpec == _name + "+1.txt");
+            Target(c, Spec(_name + "+1.txt"), FileAttributes.Normal);
+            Assert.True(c.FileDelete());
+        }
+
+        [Fact]
         public void Refused_logon_and_missing_files_fail()
         {
             Assert.False(Open(password: "wrong").Connect());
