@@ -324,7 +324,8 @@ namespace WelvoNor.Connectors
 
                 if (bucketListMode == BucketListMode.SpecificBucketList) {
                     foreach(var bi in Buckets) {
-                        HandleBucketDirListEvent(bi.Name, null, null);
+                        if (!HandleBucketDirListEvent(bi.Name, null, null))
+                            break;
                     }
                 }
                 else  {
@@ -340,7 +341,8 @@ namespace WelvoNor.Connectors
                         return false;
                     
                     foreach (var bi in Client.Buckets) {
-                        HandleBucketDirListEvent(bi.Name, null, bi.CreationDate);
+                        if (!HandleBucketDirListEvent(bi.Name, null, bi.CreationDate))
+                            break;
                     }
                 }
                 success = true;
