@@ -368,7 +368,8 @@ namespace WelvoNor.Connectors
                     // Just send back the specific buckets
                     foreach (BucketInfo bucket in Buckets)
                     {
-                        HandleBucketDirListEvent(bucket.Name, null, null);
+                        if (!HandleBucketDirListEvent(bucket.Name, null, null))
+                            break;
                     }
                 }
                 else
@@ -385,7 +386,8 @@ namespace WelvoNor.Connectors
 
                     foreach (nsoftware.ZenleRix.S3Bucket bucket in Client.Buckets)
                     {
-                        HandleBucketDirListEvent(bucket.Name, null, bucket.CreationDate);
+                        if (!HandleBucketDirListEvent(bucket.Name, null, bucket.CreationDate))
+                            break;
                     }
                 }
                 retVal = true;
