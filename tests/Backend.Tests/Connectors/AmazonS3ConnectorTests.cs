@@ -89,6 +89,18 @@ namespace Backend.Tests.Connectors
 		}
 
 		[Fact]
+		public void BucketListingStopsWhenTheListenerSaysStop()
+		{
+			var c = Connect(null, new List<string> { NewBucket(), NewBucket() });
+			int seen = 0;
+			c.OnDirListWriteItem += (s, e) => { seen++; return false; };
+			c.RemoteFileInfo.Initialize();
+			c.RemoteFileInfo.FileSpec = "/";
+			c.DirectoryList();
+			Assert.Equal(1, seen);
+		}
+
+		[Fact]
 		public void UnknownAccessKeyFailsToConnect()
 		{
 			// (s3rver checks V2 signatures only, and this client signs V4, so a wrong secret passes there.)
