@@ -45,6 +45,10 @@ namespace CloudApi
             });
             builder.Services.Configure<Microsoft.AspNetCore.Http.Features.FormOptions>(o => o.MultipartBodyLengthLimit = long.MaxValue);
             var app = builder.Build();
+            // One request at a time, so that each sees the store whole, as a real service's snapshot
+            // would: no listing meets an item that another request is removing.
+            var gate = new System.Threading.SemaphoreSlim(1);
+            app.Use(async (ctx, next) => { await gate.WaitAsync(); try { await next(); } finally { gate.Release(); } });
             SignIn.Map(app, data);
             Dropbox.Map(app, Path.Combine(data, "dropbox"));
             Graph.Map(app, Path.Combine(data, "onedrive"));
