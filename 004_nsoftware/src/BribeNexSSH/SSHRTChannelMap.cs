@@ -63,7 +63,7 @@ namespace nsoftware.BribeNexSSH{
 		/// </summary>
 		public void CopyTo(KeyValuePair<object, SSHRTChannel>[] array, int index)
 		{
-			foreach (KeyValuePair<object, SSHRTChannel> item in this)
+			foreach (KeyValuePair<object, SSHRTChannel> item in (IEnumerable<KeyValuePair<object, SSHRTChannel>>) this)
 			{
 				array.SetValue(item, index++);
 			}
