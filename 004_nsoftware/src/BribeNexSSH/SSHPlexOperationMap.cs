@@ -51,7 +51,7 @@ public sealed class SSHPlexOperationMap : ICloneable, IDictionary<object, SSHPle
 	/// Has no capacity check; a short array makes SetValue throw partway through.
 	/// </summary>
 	public void CopyTo(KeyValuePair<object, SSHPlexOperation>[] array, int index) {
-		foreach (KeyValuePair<object, SSHPlexOperation> e in this) {
+		foreach (KeyValuePair<object, SSHPlexOperation> e in (System.Collections.Generic.IEnumerable<KeyValuePair<object, SSHPlexOperation>>) this) {
 			array.SetValue(e, index++);
 		}
 	}
