@@ -55,7 +55,7 @@ public sealed class SSHConnectionMap : ICloneable, IDictionary<object, SSHConnec
 	/// throws.
 	/// </summary>
 	public void CopyTo(KeyValuePair<object, SSHConnection>[] array, int index) {
-		foreach (KeyValuePair<object, SSHConnection> e in this) {
+		foreach (KeyValuePair<object, SSHConnection> e in (System.Collections.Generic.IEnumerable<KeyValuePair<object, SSHConnection>>) this) {
 			array.SetValue(e, index++);
 		}
 	}
