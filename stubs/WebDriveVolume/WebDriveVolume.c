@@ -2,7 +2,7 @@
  * WebDriveVolume stand-in.
  *
  * Stands in for the native drive driver library that 005_WelvoNor loads through the DllImports
- * of WebDriveDll (Volume.2.cs). The real library hosts a drive in the operating system's file
+ * of WebDriveDll (VolumeStatus.cs). The real library hosts a drive in the operating system's file
  * system driver; these machines have no such host, so this plain stand-in only keeps the
  * callbacks it is handed, reports the mount and dismount through them and shows no drive to the
  * system. Exports, with the DllImport signatures: WDCB_New, WDCB_Destroy, WDCB_Mount,
