@@ -638,7 +638,7 @@ namespace WelvoNor.Connectors
                  
                     e.FileSpec = RemoteFileInfo.FileSpec;
                     TimeSpan transferTime = DateTime.UtcNow - transferEventArgs.StartTime;
-                    double elapsed = (double)transferTime.TotalMilliseconds / 1000.00;
+                    double elapsed = transferTime.TotalMilliseconds / 1000.00;
                     e.TransferSpeed = (int)(e.BytesTransferred / elapsed);
                     e.TimeLastUpdated = DateTime.Now;
                     e.TotalBytes = transferEventArgs.FileLength;
@@ -676,7 +676,7 @@ namespace WelvoNor.Connectors
             if ( transferCompleted ) transferEventArgs.BytesTransferred = transferEventArgs.FileLength; 
 
             TimeSpan transferTime = DateTime.UtcNow - transferEventArgs.StartTime;
-            double elapsed = (double)transferTime.TotalMilliseconds / 1000.00;
+            double elapsed = transferTime.TotalMilliseconds / 1000.00;
             transferEventArgs.TransferSpeed = (int)(transferEventArgs.BytesTransferred / elapsed);
             
             if ( OnTransferEnd != null ) OnTransferEnd.Invoke(this, transferEventArgs);
