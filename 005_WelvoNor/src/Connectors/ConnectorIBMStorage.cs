@@ -52,7 +52,7 @@ namespace WelvoNor.Connectors
             // the line.
             if (IsMainConnection)
             {
-                string buildInfo = (string)Client.Config("BuildInfo");
+                string buildInfo = Client.Config("BuildInfo");
                 Log.Info("bribeNex: " + buildInfo);
             }
 
