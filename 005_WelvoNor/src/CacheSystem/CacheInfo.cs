@@ -114,8 +114,8 @@ namespace WelvoNor.CacheSystem
     /// Bit flags: 1 means the local copy is valid, 2 means stale.
     /// </summary>
     private volatile int _state = 0;
-    public bool IsValid { get { return Utility.IsFlagSet(State, 1); } }
-    public bool IsStale { get { return Utility.IsFlagSet(State, 2); } }
+    public bool IsValid { get { return Utility.IsFlagSet(State, CacheState.Valid); } }
+    public bool IsStale { get { return Utility.IsFlagSet(State, CacheState.Stale); } }
 
     public int State { get { int _localState; lock (myLock) { _localState = _state; } return _localState; } }
     public int ChangeState(int flags, bool setState = true)
@@ -154,7 +154,7 @@ namespace WelvoNor.CacheSystem
     /// </summary>
     public void Invalidate()
     {
-      ChangeState(1 | 2, false);
+      ChangeState(CacheState.Valid | CacheState.Stale, false);
     }
     #endregion State
 
