@@ -111,7 +111,7 @@ namespace WelvoNor.CacheSystem
           OnFileDownloaded?.Invoke(cacheInfo);
         }
         // The whole state is overwritten, so a failed download also clears the stale flag.
-        cacheInfo.SetState(success ? 1 : 0);
+        cacheInfo.SetState(success ? CacheState.Valid : CacheState.Invalid);
       }
       finally 
       {
