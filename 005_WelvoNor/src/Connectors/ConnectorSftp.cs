@@ -231,8 +231,8 @@ namespace WelvoNor.Connectors
 
                 // Flags 32 and 16 are tested here alongside a nonzero time. Either one is enough
                 // for that time to be used, otherwise the previous value stays.
-                if ((sa.Flags & 32) != 0 || sa.ModifiedTime != 0) dirListEventArgs.FileInfo.LastModifiedTime = Utility.UnixTimeToDateTime(sa.ModifiedTime);
-                if ((sa.Flags & 16) != 0 || sa.CreationTime != 0) dirListEventArgs.FileInfo.CreationTime = Utility.UnixTimeToDateTime(sa.CreationTime);
+                if ((sa.Flags & SftpSchema.SSH_FILEXFER_ATTR_MODIFYTIME) != 0 || sa.ModifiedTime != 0) dirListEventArgs.FileInfo.LastModifiedTime = Utility.UnixTimeToDateTime(sa.ModifiedTime);
+                if ((sa.Flags & SftpSchema.SSH_FILEXFER_ATTR_CREATETIME) != 0 || sa.CreationTime != 0) dirListEventArgs.FileInfo.CreationTime = Utility.UnixTimeToDateTime(sa.CreationTime);
                 OnDirListHandler(dirListEventArgs);
             }
             catch(Exception ex)
@@ -459,8 +459,8 @@ namespace WelvoNor.Connectors
                     RemoteFileInfo.FileSpec, sa.Size, sa.ModifiedTime, sa.Flags, sa.AttributeBitsValid, sa.AttributeBits));
 
                 RemoteFileInfo.FileLength = sa.Size;
-                if ((sa.Flags & 32) != 0 || sa.ModifiedTime != 0) RemoteFileInfo.LastModifiedTime = Utility.UnixTimeToDateTime(sa.ModifiedTime);
-                if ((sa.Flags & 16) != 0 || sa.CreationTime != 0) RemoteFileInfo.CreationTime = Utility.UnixTimeToDateTime(sa.CreationTime);
+                if ((sa.Flags & SftpSchema.SSH_FILEXFER_ATTR_MODIFYTIME) != 0 || sa.ModifiedTime != 0) RemoteFileInfo.LastModifiedTime = Utility.UnixTimeToDateTime(sa.ModifiedTime);
+                if ((sa.Flags & SftpSchema.SSH_FILEXFER_ATTR_CREATETIME) != 0 || sa.CreationTime != 0) RemoteFileInfo.CreationTime = Utility.UnixTimeToDateTime(sa.CreationTime);
 
                 return true;
             });
@@ -476,7 +476,7 @@ namespace WelvoNor.Connectors
                 SetRemoteFile();
                 SFTPFileAttributes sa = client.FileAttributes;
                 // Flags 8, 16 and 32 are set together before the three times are assigned.
-                sa.Flags = 8|16|32;
+                sa.Flags = SftpSchema.SSH_FILEXFER_ATTR_ACCESSTIME|SftpSchema.SSH_FILEXFER_ATTR_CREATETIME|SftpSchema.SSH_FILEXFER_ATTR_MODIFYTIME;
                 sa.ModifiedTime = Utility.DateTimeToUnixTime(mt, true);
                 sa.CreationTime = Utility.DateTimeToUnixTime(RemoteFileInfo.CreationTime, true);
                 // Access time is set equal to the modified time.
