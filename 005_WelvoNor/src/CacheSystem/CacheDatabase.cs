@@ -651,8 +651,7 @@ namespace WelvoNor.CacheSystem
 
         public CacheDatabaseEnumeration OpenEnumeration(DatabaseEnumerationOptions enumOptions = null)
         {
-            CacheDatabaseEnumeration enumerator = new CacheDatabaseEnumeration(this, Log,enumOptions);
-            return enumerator;
+            return new CacheDatabaseEnumeration(this, Log,enumOptions);
         }
 
         public bool OnListCacheItems(List<CacheInfo> items,ref long lastRowId,ref long lastUsedTime,int maxItemsToCache,DatabaseEnumerationOptions enumOptions)
