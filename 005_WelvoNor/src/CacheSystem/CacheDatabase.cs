@@ -623,7 +623,7 @@ namespace WelvoNor.CacheSystem
             // previous match. If a segment is missing, info keeps the last matched ancestor and
             // the method returns false. An empty path or a path made only of separators returns
             // true with FileId 1 and nothing else loaded.
-            info.FileId = 1;
+            info.FileId = CacheManager.RootFolderFileId;
             foreach(var fileName in tokens)
             {
                 using (SqliteCommand command = context.Connection.CreateCommand())
