@@ -421,24 +421,24 @@ namespace WelvoNor.CacheSystem
 
         public bool FileFindOrCreate(string fileName,ref CacheInfo info,ref bool created)
         {
-            bool created2 = false;
+            bool foundOrCreated = false;
 
             using (CacheDatabaseContext context = GetDatabaseContext())
             {
                 // The find result is reused as the return value. The method returns true both when
                 // the entry was found and when it was created. The ref created flag is only set on
                 // the create path; when the entry is found, it keeps the caller's value.
-                created2 = FileFindByName(fileName,ref info,context);
+                foundOrCreated = FileFindByName(fileName,ref info,context);
 
-                if (!created2)
+                if (!foundOrCreated)
                 {
                     // The create runs on a second pooled connection while this context is still
                     // held. info must already carry the ParentFileId and FileInfo to insert.
-                    created2 =  FileCreate(info);
-                    created = created2;
+                    foundOrCreated =  FileCreate(info);
+                    created = foundOrCreated;
                 }
             }
-            return created2;
+            return foundOrCreated;
         }
 
         /// <summary>
