@@ -796,8 +796,7 @@ namespace WelvoNor.CacheSystem
             // For performance, set the new writable file state now (1 = in use and modified, 0 = in use and unmodified), otherwise if we called
             // OpenSetWritable on this file, changing the state requires a db open/update/close
             infoClone.SetState( (creatingFile) ? 1 : 0);
-            bool ret = FileOpenByParentId( infoClone, out file, openOptions);
-            return ret;
+            return FileOpenByParentId( infoClone, out file, openOptions);
         }      
 
         private WDResult OpenFileByDirWalk(string filePath, out CacheFile openedFile, OpenOptions openOptions = OpenOptions.None)
