@@ -1132,11 +1132,11 @@ namespace WelvoNor.CacheSystem
 
         public void OnAddFilesToListing(object sender, AddFilesToListingEventArgs e)
         {
-            CacheDatabase.DatabaseEnumerationOptions cdbEOptions = new CacheDatabase.DatabaseEnumerationOptions(CacheDatabase.EnumerationType.ListFilesInFolder);
-            cdbEOptions.ParentId = e.FolderId;
+            CacheDatabase.DatabaseEnumerationOptions enumOptions = new CacheDatabase.DatabaseEnumerationOptions(CacheDatabase.EnumerationType.ListFilesInFolder);
+            enumOptions.ParentId = e.FolderId;
             Log.Info($"Adding cached files to folder listing parentId='{e.FolderId}'");
 
-            CacheDatabaseEnumeration fileItemEnumerator = CacheDatabase.OpenEnumeration(cdbEOptions);
+            CacheDatabaseEnumeration fileItemEnumerator = CacheDatabase.OpenEnumeration(enumOptions);
             CacheInfo cacheInfo;
             while ((cacheInfo = fileItemEnumerator.ReadItem()) != null)
             {
