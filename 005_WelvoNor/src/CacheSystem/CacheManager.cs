@@ -1810,7 +1810,7 @@ namespace WelvoNor.CacheSystem
 
         public CacheContents GetStateOfCache()
         {
-            CacheContents conentsResult = new CacheContents();
+            CacheContents contentsResult = new CacheContents();
 
             Log.Info("Scanning cache files to determine state of cache");
             try
@@ -1825,19 +1825,19 @@ namespace WelvoNor.CacheSystem
                     if (IsCancelled)
                     {
                         Log.Info($"Aborting scan cache files due to cancellation");
-                        return conentsResult; 
+                        return contentsResult; 
                     }
 
                     long length = info.FileInfo.FileLength;
                     if ( info.FileInfo.IsFile)
                     {
-                        conentsResult.FileCount++;
-                        conentsResult.TotalFileBytes += length;
+                        contentsResult.FileCount++;
+                        contentsResult.TotalFileBytes += length;
                     }
                     else
                     {
-                        conentsResult.DirectoryCount++;
-                        conentsResult.TotalDirectoryBytes += length;
+                        contentsResult.DirectoryCount++;
+                        contentsResult.TotalDirectoryBytes += length;
                     }
                 }
             }
@@ -1848,9 +1848,9 @@ namespace WelvoNor.CacheSystem
 
             // The total is computed even after an error or cancellation, so a partial scan still
             // gives a consistent sum.
-            conentsResult.TotalCacheBytes = conentsResult.TotalFileBytes + conentsResult.TotalDirectoryBytes;
-            LogCacheState( conentsResult);
-            return conentsResult;
+            contentsResult.TotalCacheBytes = contentsResult.TotalFileBytes + contentsResult.TotalDirectoryBytes;
+            LogCacheState( contentsResult);
+            return contentsResult;
         }
 
         public void LogCacheState( CacheContents cacheContents, bool debugLog = false)
