@@ -365,8 +365,7 @@ namespace WelvoNor.Connectors
         {
             oneDriveServerId.Drive = client.Drive;
             oneDriveServerId.ServerFileId = id;
-            string ret = oneDriveServerId.BuildId();
-            return ret;
+            return oneDriveServerId.BuildId();
         }
 
         /// <summary>
