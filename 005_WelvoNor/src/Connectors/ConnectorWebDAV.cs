@@ -148,8 +148,7 @@ namespace WelvoNor.Connectors
         DateTime GetDateProperty(string propName)
         {
             var sdate = GetProperty(propName);
-            var d = Utility.ParseTimeISO8601(sdate, false);
-            return d;
+            return Utility.ParseTimeISO8601(sdate, false);
         }
 
         /// <summary>
