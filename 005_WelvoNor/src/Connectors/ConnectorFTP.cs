@@ -1106,13 +1106,13 @@ namespace WelvoNor.Connectors
                         client.RemotePath = remotePath;
 
                         // set the modification time with MFMT if supported, otherwise MDTM
-                        string mODecmd = HasFeature("MFMT") ? "MFMT" : "MDTM";
+                        string modTimeCommand = HasFeature("MFMT") ? "MFMT" : "MDTM";
                         // The timestamp is built as yyyyMMddHHmmss from the stored modified time
                         // followed by the bare file name, so the working directory must already be
                         // the parent folder. For example 9 March 2021 at 14:05:07 gives "MFMT
                         // 20210309140507 report.txt". No time zone conversion is applied here, so
                         // the value is sent exactly as held in LastModifiedTime.
-                        string cmd = $"{mODecmd} {modifiedTime.Year}{modifiedTime.Month:00}{modifiedTime.Day:00}{modifiedTime.Hour:00}{modifiedTime.Minute:00}{modifiedTime.Second:00} {fileName}";
+                        string cmd = $"{modTimeCommand} {modifiedTime.Year}{modifiedTime.Month:00}{modifiedTime.Day:00}{modifiedTime.Hour:00}{modifiedTime.Minute:00}{modifiedTime.Second:00} {fileName}";
                         client.Command = cmd;
                         return true;
                     });
