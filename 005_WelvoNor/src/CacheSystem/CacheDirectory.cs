@@ -84,12 +84,12 @@ namespace WelvoNor.CacheSystem
         private void Initialize()
         {
             if (pool == null) pool = new ObjectPool<SqliteConnection>(() => ConnectionFactory());
-            using (CacheDatabaseContext gdbc = GetDatabaseContext())
+            using (CacheDatabaseContext context = GetDatabaseContext())
             {
-                CreateTable("Files", gdbc.Connection);
+                CreateTable("Files", context.Connection);
                 // Lookups, renames and deletes all search by FileNameUpperCase, which makes name
                 // matching case-insensitive through Utility.UpperCaseFileSpec.
-                gdbc.Connection.ExecuteNonQuery(@"CREATE INDEX IF NOT EXISTS IdxFileName ON Files(FileNameUpperCase);");
+                context.Connection.ExecuteNonQuery(@"CREATE INDEX IF NOT EXISTS IdxFileName ON Files(FileNameUpperCase);");
             }
         }
 
@@ -271,11 +271,11 @@ namespace WelvoNor.CacheSystem
             // Takes the token before listing starts. If it differs at swap time, a local add,
             // update or delete happened in between.
             string ctStart = changeToken;
-            using (CacheDatabaseContext gdbc = GetDatabaseContext())
+            using (CacheDatabaseContext context = GetDatabaseContext())
             {
-                CreateTable("FilesAsync", gdbc.Connection);
+                CreateTable("FilesAsync", context.Connection);
                 // Clears rows left by an earlier run that stopped before its swap.
-                gdbc.Connection.ExecuteNonQuery(@"DELETE FROM FilesAsync;");
+                context.Connection.ExecuteNonQuery(@"DELETE FROM FilesAsync;");
             }
             using (ConnectorContext ctx = new ConnectorContext(connectorManager))
             {
@@ -315,17 +315,17 @@ namespace WelvoNor.CacheSystem
                                 Log.Info(string.Format("Directory '{0}' was modified during download, discarding listing", CacheInfo.FileSpec));
                                 return false;
                             }
-                            using (CacheDatabaseContext gdbc = GetDatabaseContext())
+                            using (CacheDatabaseContext context = GetDatabaseContext())
                             {
-                                using (SqliteTransaction myTransaction = gdbc.Connection.BeginTransaction())
+                                using (SqliteTransaction myTransaction = context.Connection.BeginTransaction())
                                 {
-                                    gdbc.Transaction = myTransaction;
+                                    context.Transaction = myTransaction;
                                     // Dropping the table drops its index too. The explicit DROP
                                     // INDEX then lets the index name be created again on the
                                     // renamed table.
-                                    gdbc.Connection.ExecuteNonQuery(@"DROP TABLE IF EXISTS Files;DROP INDEX IF EXISTS IdxFileName;");
-                                    gdbc.Connection.ExecuteNonQuery(@"ALTER TABLE FilesAsync RENAME TO Files;");
-                                    gdbc.Connection.ExecuteNonQuery(@"CREATE INDEX IF NOT EXISTS IdxFileName ON Files(FileNameUpperCase);");
+                                    context.Connection.ExecuteNonQuery(@"DROP TABLE IF EXISTS Files;DROP INDEX IF EXISTS IdxFileName;");
+                                    context.Connection.ExecuteNonQuery(@"ALTER TABLE FilesAsync RENAME TO Files;");
+                                    context.Connection.ExecuteNonQuery(@"CREATE INDEX IF NOT EXISTS IdxFileName ON Files(FileNameUpperCase);");
                                     myTransaction.Commit();
                                     Log.Info("Renamed async directory table to Files table for " + CacheInfo.FileSpec);
                                 }
@@ -452,11 +452,11 @@ namespace WelvoNor.CacheSystem
         public bool OnListItems(List<WebDriveFileInfo> items, ref long lastRowId, int maxItemsToCache, string querySpec)
         {
             items.Clear();
-            using (CacheDatabaseContext gdbc = GetDatabaseContext())
+            using (CacheDatabaseContext context = GetDatabaseContext())
             {
                 // Query in batches up to maxItems
                 string sql = string.Format(@"SELECT * FROM Files WHERE ROWID > {0} ORDER BY ROWID LIMIT {1};", lastRowId, maxItemsToCache);
-                using (DbDataReader reader = gdbc.Connection.ExecuteReader(sql))
+                using (DbDataReader reader = context.Connection.ExecuteReader(sql))
                 {
                     if (reader == null) return false;
                     while (reader.Read())
@@ -497,12 +497,12 @@ namespace WelvoNor.CacheSystem
         /// </summary>
         public bool OnWriteItems(string TableName, List<WebDriveFileInfo> items, ref long lastRowId)
         {
-            using (CacheDatabaseContext gdbc = GetDatabaseContext())
+            using (CacheDatabaseContext context = GetDatabaseContext())
             {
-                using (SqliteTransaction myTransaction = gdbc.Connection.BeginTransaction())
+                using (SqliteTransaction myTransaction = context.Connection.BeginTransaction())
                 {
                     foreach(WebDriveFileInfo info in items)
-                        FileAddNoLock(info, gdbc.Connection, myTransaction, TableName, FileAddMode.Insert);
+                        FileAddNoLock(info, context.Connection, myTransaction, TableName, FileAddMode.Insert);
                     myTransaction.Commit();
                     if(ItemWritten != null)
                         ItemWritten(0);
@@ -523,9 +523,9 @@ namespace WelvoNor.CacheSystem
         
         public void Overwrite()
         {
-            using (CacheDatabaseContext gdbc = GetDatabaseContext())
+            using (CacheDatabaseContext context = GetDatabaseContext())
             {
-                gdbc.Connection.ExecuteNonQuery(@"DELETE FROM Files;");
+                context.Connection.ExecuteNonQuery(@"DELETE FROM Files;");
             }
         }
 
@@ -548,9 +548,9 @@ namespace WelvoNor.CacheSystem
             cacheLock.EnterWriteLock();
             try
             {
-                using (CacheDatabaseContext gdbc = GetDatabaseContext())
+                using (CacheDatabaseContext context = GetDatabaseContext())
                 {
-                    using (SqliteCommand selectCommand = gdbc.Connection.CreateCommand())
+                    using (SqliteCommand selectCommand = context.Connection.CreateCommand())
                     {
                         selectCommand.CommandText = string.Format(@"DELETE FROM Files WHERE FileNameUpperCase=$FileNameUpperCase;");
                         selectCommand.Parameters.AddWithValue("$FileNameUpperCase", Utility.UpperCaseFileSpec(fileName));
@@ -577,9 +577,9 @@ namespace WelvoNor.CacheSystem
             cacheLock.EnterWriteLock();
             try
             {
-                using (CacheDatabaseContext gdbc = GetDatabaseContext())
+                using (CacheDatabaseContext context = GetDatabaseContext())
                 {
-                    success = FileAddNoLock(info, gdbc.Connection, null, "Files", fileAddMode);
+                    success = FileAddNoLock(info, context.Connection, null, "Files", fileAddMode);
                 }
             }
             finally
@@ -603,9 +603,9 @@ namespace WelvoNor.CacheSystem
             cacheLock.EnterWriteLock();
             try
             {
-                using (CacheDatabaseContext gdbc = GetDatabaseContext())
+                using (CacheDatabaseContext context = GetDatabaseContext())
                 {
-                    using (SqliteCommand selectCommand = gdbc.Connection.CreateCommand())
+                    using (SqliteCommand selectCommand = context.Connection.CreateCommand())
                     {
                         // Update the file name in the directory
                         selectCommand.CommandText = "UPDATE Files SET FileName=$FileName,FileNameUpperCase=$FileNameUpperCase,ServerFileId=$ServerFileId,CreationDate=$CreationDate,ModifiedDate=$ModifiedDate,LastAccessDate=$LastAccessDate,FileAttributes=$FileAttributes,FileLength=$FileLength,Flags=$Flags,Metadata=$Metadata WHERE FileNameUpperCase=$OldFileNameUpperCase;";
@@ -712,9 +712,9 @@ namespace WelvoNor.CacheSystem
             bool success = false;
             try
             {
-                using (CacheDatabaseContext gdbc = GetDatabaseContext())
+                using (CacheDatabaseContext context = GetDatabaseContext())
                 {
-                    success = FileAddNoLock(info, gdbc.Connection, null, tableName, fileAddMode);
+                    success = FileAddNoLock(info, context.Connection, null, tableName, fileAddMode);
                 }
 
             }
@@ -739,9 +739,9 @@ namespace WelvoNor.CacheSystem
             try
             {
                 WaitForDownloadToComplete();
-                using (CacheDatabaseContext gdbc = GetDatabaseContext())
+                using (CacheDatabaseContext context = GetDatabaseContext())
                 {
-                    using (SqliteCommand selectCommand = gdbc.Connection.CreateCommand())
+                    using (SqliteCommand selectCommand = context.Connection.CreateCommand())
                     {
                         selectCommand.CommandText = string.Format(@"SELECT * FROM Files WHERE FileNameUpperCase=$FileNameUpperCase;");
 						selectCommand.Parameters.AddWithValue("$FileNameUpperCase", Utility.UpperCaseFileSpec(fileName));
@@ -769,9 +769,9 @@ namespace WelvoNor.CacheSystem
         private void DumpAllFilesToLog()
         {
             Log.Info("===> DUMP OF FILES FOR " + CacheInfo.FileSpec);
-            using (CacheDatabaseContext gdbc = GetDatabaseContext())
+            using (CacheDatabaseContext context = GetDatabaseContext())
             {
-                using (SqliteCommand selectCommand = gdbc.Connection.CreateCommand())
+                using (SqliteCommand selectCommand = context.Connection.CreateCommand())
                 {
                     selectCommand.CommandText = string.Format(@"SELECT * FROM Files;");
                     using (SqliteDataReader reader = selectCommand.ExecuteReader())
