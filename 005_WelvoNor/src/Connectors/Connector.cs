@@ -884,7 +884,7 @@ namespace WelvoNor.Connectors
                 ServerCertificateInfo.ValidTo = cert.ExpirationDate;
             }
             catch ( Exception e ) { Log.Error( "Error processing server SSL certificate", e );  }
-            SubErrorCode = 20017u;
+            SubErrorCode = (uint)WDErrorCode.CerfificateDoesNotMatch;
             return false;
         }
 
@@ -925,7 +925,7 @@ namespace WelvoNor.Connectors
                 string msg = Utility.LimitStringToLength(e.Message, 256);
                 Log.Error(string.Format("OAuth exception code {0} Message: {1}", e.Code, msg), e);
                 SetError(string.Format("Authorization failed Code: {0} Message: '{1}'", e.Code, msg), e);
-                SubErrorCode = 20019;
+                SubErrorCode = (uint)WDErrorCode.AuthenticationFailed;
                 return false;
             }
         }
