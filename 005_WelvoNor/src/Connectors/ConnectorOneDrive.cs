@@ -179,7 +179,7 @@ namespace WelvoNor.Connectors
                 Log.Error(string.Format("OAuth exception code {0} Message: {1}", e.Code, msg), e);
                 SetError(string.Format("Authorization failed Code: {0} Message: '{1}'", e.Code, msg), e);
                 // A fixed sub-code marks authorization failure for callers of the base connector.
-                SubErrorCode = 20019;
+                SubErrorCode = (uint)WDErrorCode.AuthenticationFailed;
             }
             return ok;
         }
