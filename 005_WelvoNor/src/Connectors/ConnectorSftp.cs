@@ -283,7 +283,7 @@ namespace WelvoNor.Connectors
                 ServerHostKeyInfo = new HostKeyInfo();
                 ServerHostKeyInfo.Algorithm = e.KeyAlgorithm;
                 ServerHostKeyInfo.Fingerprint = e.Fingerprint;
-                SubErrorCode = 20018u;
+                SubErrorCode = (uint)WDErrorCode.HostKeyDoesNotMatch;
             }
         }
 
