@@ -142,12 +142,12 @@ namespace WelvoNor.Connectors {
 		/// </summary>
 		protected string ParseRemoteFileSpec(string remoteFileSpec, bool isDirectory, out string bucket, out string region)
 		{
-			string m_remoteFileSpec = FormatRemoteFile(remoteFileSpec);
+			string key = FormatRemoteFile(remoteFileSpec);
 			bucket = string.Empty;
 			region = string.Empty;
 			if (bucketListMode != BucketListMode.SingleBucket)
 			{
-				string rootFolder = Utility.GetRootFolder(m_remoteFileSpec);
+				string rootFolder = Utility.GetRootFolder(key);
 				bucket = rootFolder;
 				// Buckets must be populated before any path is parsed in multi-bucket modes.
 				// Otherwise Find is called on null.
@@ -157,20 +157,20 @@ namespace WelvoNor.Connectors {
 				// The prefix match has no trailing slash. A path equal to "/bucket" reduces to an
 				// empty key, which means the bucket root.
 				string bucketPrefix = "/" + bucket;
-				if (m_remoteFileSpec.StartsWith(bucketPrefix))
-					m_remoteFileSpec = m_remoteFileSpec.Substring(bucketPrefix.Length);
-				m_remoteFileSpec = m_remoteFileSpec.TrimStart('/');
+				if (key.StartsWith(bucketPrefix))
+					key = key.Substring(bucketPrefix.Length);
+				key = key.TrimStart('/');
 			}
 			else
 			{
-				m_remoteFileSpec = m_remoteFileSpec.TrimStart('/');
+				key = key.TrimStart('/');
 			}
 			// Directory keys need a trailing slash so they match the form of prefix-style folder
 			// keys.
 			if (isDirectory)
-				if (m_remoteFileSpec.Length > 0 && !m_remoteFileSpec.EndsWith('/'))
-					m_remoteFileSpec += "/";
-			return m_remoteFileSpec;
+				if (key.Length > 0 && !key.EndsWith('/'))
+					key += "/";
+			return key;
 		}
 	}
 }
