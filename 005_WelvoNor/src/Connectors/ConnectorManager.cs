@@ -18,7 +18,7 @@ namespace WelvoNor.Connectors
 
         private SiteParams siteParams;
         private UserParams userParams;
-        private BlockingCollection<Connector> bc;
+        private BlockingCollection<Connector> pool;
         Logger _logger;
         
         public event OnTransferHandler OnTransfer;
@@ -39,7 +39,7 @@ namespace WelvoNor.Connectors
             _logger = logger;
 
             // Create the queue to store the connectors
-            bc = new BlockingCollection<Connector>(new ConcurrentStack<Connector>());
+            pool = new BlockingCollection<Connector>(new ConcurrentStack<Connector>());
         }
 
         // Does a test connect and fills the pool
@@ -71,11 +71,11 @@ namespace WelvoNor.Connectors
                 {
                     // Clones get ids "C1", "C2" and so on, and copy state from main through
                     // OnCloneConnector.
-                    bc.Add(AllocateConnector(conn, String.Format("C{0}", i + 1)));
+                    pool.Add(AllocateConnector(conn, String.Format("C{0}", i + 1)));
                 }
 
                 // Add our main connector to the queue
-                bc.Add(conn);
+                pool.Add(conn);
             }
             else
             {
@@ -107,7 +107,7 @@ namespace WelvoNor.Connectors
                 conn.Disconnect();
             }
 
-            bc.Dispose();
+            pool.Dispose();
         }
 
         /// <summary>
@@ -121,13 +121,13 @@ namespace WelvoNor.Connectors
             conn = null;
             if (wait)
             {
-                conn = bc.Take(cts.Token);
+                conn = pool.Take(cts.Token);
                 retVal = true;
             }
             else
             {
                 // Non-blocking version
-                if (bc.TryTake(out conn))
+                if (pool.TryTake(out conn))
                     retVal = true;
             }
 
@@ -150,7 +150,7 @@ namespace WelvoNor.Connectors
             // After shutdown starts, returned connectors are dropped, not added to a disposed
             // collection.
             if(!shuttingDown)
-                bc.Add(conn);
+                pool.Add(conn);
         }
 
         /// <summary>
