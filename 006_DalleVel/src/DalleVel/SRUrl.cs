@@ -44,9 +44,9 @@ namespace DalleVel
 
       public static bool UrlsMatch(string url1, string url2)
       {
-         string path2 = GetPathFromUrl(url1);
-         string path1 = GetPathFromUrl(url2);
-         return path1.Equals(path2, StringComparison.OrdinalIgnoreCase);
+         string path1 = GetPathFromUrl(url1);
+         string path2 = GetPathFromUrl(url2);
+         return path2.Equals(path1, StringComparison.OrdinalIgnoreCase);
       }
    }
 }
