@@ -17,8 +17,7 @@ namespace DalleVel
             bytes = memoryStream.ToArray();
          }
 
-         string base64 = System.Convert.ToBase64String(bytes);
-         return base64;
+         return System.Convert.ToBase64String(bytes);
       }
 
         public static System.Guid FromBaseGuid(string baseGuid, int index)
