@@ -507,10 +507,7 @@ namespace WelvoNor.Connectors
                         return false;
 
                     foreach (var item in Client.Objects) {
-                        // Only the first occurrence of sourceFolder in the key is swapped, so a key
-                        // that repeats the folder name later in its path keeps it there.
-                        int idx = item.Name.IndexOf(sourceFolder, StringComparison.Ordinal);
-                        string destFileSpec = idx < 0 ? item.Name : item.Name.Substring(0, idx) + destFolder + item.Name.Substring(idx + sourceFolder.Length);
+                        string destFileSpec = RenamedKey(item.Name, sourceFolder, destFolder);
                         success = IssueCommand("Renaming Folder", () => {
                             Log.Debug(String.Format("renaming '{0}' to '{1}'", item.Name, destFileSpec));
                             string acl = null;

@@ -652,8 +652,7 @@ namespace WelvoNor.Connectors
 
                     foreach (nsoftware.ZenleRix.S3Object item in Client.Objects)
                     {
-                        int matchIndex = item.Name.IndexOf(sourceFolder, StringComparison.Ordinal);
-                        string destFileSpec = matchIndex < 0 ? item.Name : item.Name.Substring(0, matchIndex) + destFolder + item.Name.Substring(matchIndex + sourceFolder.Length);
+                        string destFileSpec = RenamedKey(item.Name, sourceFolder, destFolder);
                         retVal = IssueCommand("Renaming Folder", () =>
                         {
                             Log.Debug(string.Format("renaming '{0}' to '{1}'", item.Name, destFileSpec));

@@ -109,6 +109,15 @@ namespace WelvoNor.Connectors {
 				prefix += "/";
 			return prefix;
 		}
+		/// <summary>
+		/// The key an object gets when its folder is renamed: only the first occurrence of
+		/// sourceFolder is swapped, so a key that repeats the folder name later keeps it there.
+		/// </summary>
+		protected static string RenamedKey(string key, string sourceFolder, string destFolder)
+		{
+			int index = key.IndexOf(sourceFolder, StringComparison.Ordinal);
+			return index < 0 ? key : key.Substring(0, index) + destFolder + key.Substring(index + sourceFolder.Length);
+		}
 		protected string NormalizePath(string fileSpec)
 		{
 			return fileSpec.Replace('\\', '/');
