@@ -867,11 +867,8 @@ namespace WelvoNor.Connectors
                 // parse response token from deltalink
                 client.Config("XPath=/json/@odata.deltaLink");
                 string token = client.Config("XText");
-                // trim up to token=, and strip the quotes and parenthesis when the link carries
-                // (token='...')
-                int tokenStart = token.IndexOf("token=");
-                string newToken = token.Substring(tokenStart + 6).TrimEnd(')').Trim('\'');
-                source.ChangeToken = newToken;
+                // trim up to token=
+                source.ChangeToken = TokenAfter(token, token.IndexOf("token="));
                 return true;
             });
             return ret;
@@ -888,14 +885,10 @@ namespace WelvoNor.Connectors
             {
                 client.Config("XPath=/json/"+link);
                 string nextLink = client.Config("XText");
-                // The 6 below is the length of "token=". Single quotes and a closing parenthesis
-                // around the token are stripped because the link may carry it as (token='...').
                 int tokenMarker = nextLink.IndexOf("token=");
                 if (tokenMarker != -1)
                 {
-                    token = nextLink.Substring(tokenMarker+6);
-                    token = token.TrimStart('\'');
-                    token = token.TrimEnd(')').TrimEnd('\'');
+                    token = TokenAfter(nextLink, tokenMarker);
                     ok = true;
                 }
             }
@@ -903,6 +896,16 @@ namespace WelvoNor.Connectors
             {
             }
             return ok;
+        }
+
+        /// <summary>
+        /// The token of a link, from the "token=" found at tokenMarker (6 is its length). Single
+        /// quotes and a closing parenthesis around it are stripped, because the link may carry it
+        /// as (token='...').
+        /// </summary>
+        private static string TokenAfter(string link, int tokenMarker)
+        {
+            return link.Substring(tokenMarker + 6).TrimStart('\'').TrimEnd(')').TrimEnd('\'');
         }
 
         /// <summary>
