@@ -94,7 +94,7 @@ namespace DalleVel
 
             foreach (PropertyInfo property in properties)
             {
-                if (!property.CanRead || !property.CanWrite || property.GetIndexParameters().Length > 0) { continue; }
+                if (!IsCopyable(property)) { continue; }
 
                 var value = property.GetValue(source);
 
@@ -125,7 +125,7 @@ namespace DalleVel
 
             foreach (PropertyInfo property in properties)
             {
-                if (!property.CanRead || !property.CanWrite || property.GetIndexParameters().Length > 0) { continue; }
+                if (!IsCopyable(property)) { continue; }
 
                 var value = property.GetValue(d);
 
@@ -153,7 +153,7 @@ namespace DalleVel
 
             foreach (PropertyInfo property in properties)
             {
-                if (!property.CanRead || !property.CanWrite || property.GetIndexParameters().Length > 0) { continue; }
+                if (!IsCopyable(property)) { continue; }
 
                 var value = property.GetValue(b);
 
@@ -161,6 +161,14 @@ namespace DalleVel
             }
 
             return destination;
+        }
+
+        /// <summary>
+        /// Only a plain property that can be both read and written is copied; indexers are skipped.
+        /// </summary>
+        private static bool IsCopyable(PropertyInfo property)
+        {
+            return property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0;
         }
 
         private static string WrapJson(string key, string json)
