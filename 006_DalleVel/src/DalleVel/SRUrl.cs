@@ -46,7 +46,7 @@ namespace DalleVel
       {
          string path1 = GetPathFromUrl(url1);
          string path2 = GetPathFromUrl(url2);
-         return path2.Equals(path1, StringComparison.OrdinalIgnoreCase);
+         return path1.Equals(path2, StringComparison.OrdinalIgnoreCase);
       }
    }
 }
