@@ -7,7 +7,6 @@ namespace WelvoNor.Connectors
     public class ConnectorAmazonS3 : ConnectorS3Base
     {
         nsoftware.ZenleRix.Amazons3 Client;
-        bool _stopDirList;
 
         protected override string ClientBucket {
             get { return Client.Bucket;  }

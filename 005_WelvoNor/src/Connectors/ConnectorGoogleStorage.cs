@@ -12,7 +12,6 @@ namespace WelvoNor.Connectors
     public class ConnectorGoogleStorage : ConnectorS3Base
     {
         nsoftware.ZenleRix.Googlestorage Client;
-        bool _stopDirList;
         nsoftware.ZenleRix.Oauth oauth;
 
         protected override string ClientBucket {

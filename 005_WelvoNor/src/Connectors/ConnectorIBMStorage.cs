@@ -12,7 +12,6 @@ namespace WelvoNor.Connectors
     public class ConnectorIBMStorage : ConnectorS3Base
     {
         nsoftware.ZenleRix.Ibmstorage Client;
-        bool _stopDirList;
 
         /// <summary>
         /// Lets the shared S3 base read and switch the bucket on this connector's client without

@@ -13,6 +13,8 @@ namespace WelvoNor.Connectors {
 		public enum BucketListMode { SingleBucket, AllBuckets, SpecificBucketList };
 		protected BucketListMode bucketListMode = BucketListMode.AllBuckets;
 		protected bool _enableListDirectoryEvent = true;
+		// Set when the listener says stop, so the listing ends after the current object.
+		protected bool _stopDirList;
 		protected string rootDir = "/";
 
 		public List<BucketInfo> Buckets;
