@@ -647,7 +647,7 @@ namespace nsoftware.core
 			for (int i = 0; i < namespaces.ad(); i++)
 			{
 				ipw200lg ns = (ipw200lg)namespaces.e(i);
-                sb.c("");
+                sb.c(" xmlns");
 				if (!ns.b().Equals(xmlnsPrefix))
 				{
 					sb.c(":");
