@@ -67,13 +67,13 @@ namespace nsoftware.Sys.Internal.Public
         }
         internal unsafe static byte[] EncryptMessage(byte[] algorithmOid, byte[] content, IntPtr[] recipientCerts, int keyBitLength, nsoftware.Sys.Internal.Public.SMIMECryptProv cryptProv)
         {
-            // The caller's handles are copied into a pointer array so they can be pinned as one
-            // contiguous array for the native call.
+            // The caller's handles are duplicated into a pointer array so they can be pinned as one
+            // contiguous array for the native call; only these duplicates are freed here.
             CERT_CONTEXT*[] certs = new CERT_CONTEXT*[recipientCerts.Length];
             int index;
             for (index = 0; index < recipientCerts.Length; index++)
             {
-                certs[index] = (CERT_CONTEXT*)(void*)recipientCerts[index];
+                certs[index] = nsoftware.Sys.Internal.Private.ipw200ay.CertDuplicateCertificateContext((CERT_CONTEXT*)(void*)recipientCerts[index]);
             }
             Private.ipw200au encryptPara;
             CRYPT_ALGORITHM_IDENTIFIER algorithm = default(CRYPT_ALGORITHM_IDENTIFIER);
@@ -147,10 +147,9 @@ namespace nsoftware.Sys.Internal.Public
                 {
                     if (certs[t] != null)
                     {
-                        // Each non-null entry is freed through both release paths. Setting the
-                        // entry to null afterwards prevents a second release if this loop runs
-                        // again.
-                        WinSSL.CertFreeCertificateContext(recipientCerts[t]);
+                        // Each non-null duplicate is freed once; the caller's handles stay
+                        // valid. Setting the entry to null afterwards prevents a second release
+                        // if this loop runs again.
                         nsoftware.Sys.Internal.Private.ipw200ay.CertFreeCertificateContext(certs[t]);
                         certs[t] = null;
                     }
