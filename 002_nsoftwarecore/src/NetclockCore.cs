@@ -51,11 +51,11 @@ namespace nsoftware.core {
 
         
         public void GetTime(){
-        	GetTime(2);
+        	GetTime(1);
         }
         
         public void SetTime(){
-        	GetTime(1);
+        	GetTime(2);
         }
         
         #endregion
