@@ -749,7 +749,7 @@ internal class ipw200g8 : ipw200kb, IXmlpEvents {
         case '\x0004':
           plainText.a(' ');
           lastWasSpace = true;
-          htmlText.a("");
+          htmlText.a("&nbsp;");
           continue;
         case '\x0005':
           plainText.a('"');
@@ -882,7 +882,7 @@ internal class ipw200g8 : ipw200kb, IXmlpEvents {
                 htmlText.a("&amp;");
                 continue;
               case '\x0004':
-                htmlText.a("");
+                htmlText.a("&nbsp;");
                 continue;
               case '\x0005':
                 htmlText.a("&quot;");
