@@ -210,7 +210,8 @@ internal class ipw200g8 : ipw200kb, IXmlpEvents {
             byte[] data = g(i).c();
             if (data != null && data.Length != 0) {
               message.a(part, ((ipw200g7) images.d(i)).c());
-              message.b(part, "image/bmp");
+              String imageType = ((ipw200g9) images.d(i)).f();
+              message.b(part, ipw200pz.c(imageType) ? "image/bmp" : imageType);
             }
             else {
               CheckFileExists(fileName);
