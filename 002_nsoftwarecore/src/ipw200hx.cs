@@ -2177,7 +2177,7 @@ namespace nsoftware.core {
                       fc();
                       greetingRead = true;
                       ed(1, byt);
-                      sendCommand("");
+                      sendCommand("STARTTLS");
                       @do();
                     }
                   break;
