@@ -137,7 +137,7 @@ namespace nsoftware.core.j2cs
                 {
                     text += ", ";
                 }
-                text += this[i].ToString();
+                text += this[i] == null ? "null" : this[i].ToString();
             }
             return text + "]";
         }
