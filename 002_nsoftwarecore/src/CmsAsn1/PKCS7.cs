@@ -680,10 +680,6 @@ namespace CmsAsn1
 			subject.Encode(inner);
 			subjectPublicKeyInfo.Encode(inner);
 
-			// The SEQUENCE header is closed before the optional fields are added. Any optional
-			// field written after this point ends up outside the TBS sequence.
-			inner._2Pc(_t9b);
-
 			if (issuerUniqueId._zlC())
 			{
 				issuerUniqueId._Jfc(161);
@@ -700,6 +696,9 @@ namespace CmsAsn1
 				extensions.Encode(inner);
 			}
 
+			// The SEQUENCE header is closed only after the optional fields are added, so they
+			// stay inside the TBS sequence.
+			inner._2Pc(_t9b);
 			writer._qsA(inner._XDB());
 
 		} // Encode
