@@ -911,7 +911,7 @@ namespace nsoftware.core
             for (int i = 0; i < namespaces.Size(); i++)
             {
                 ipw200lg ns = (ipw200lg)namespaces.Get(i);
-                output.c("");
+                output.c(" xmlns");
                 if (!ns.b().Equals("xmlns"))
                 {
                     output.c(":");
