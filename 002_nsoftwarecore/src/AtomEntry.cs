@@ -936,7 +936,7 @@ namespace nsoftware.core
                 {
                     ipw200lb attribute = (ipw200lb)child.drl.ElementAt(j);
                     string name = (attribute.c().Length > 0) ? attribute.c() + ":" + attribute.a() : attribute.a();
-                    output.c(" " + name + "=\"" + attribute.d() + "\"");
+                    output.c(" " + name + "=\"" + AtomEntry.EscapeXml(attribute.d(), true) + "\"");
                 }
                 if (child.f() == 0 && child.n().Length == 0)
                 {
