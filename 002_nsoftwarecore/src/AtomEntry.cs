@@ -963,7 +963,7 @@ namespace nsoftware.core
         {
             if (FindAttribute(element.drl, "type") == null)
             {
-                output.c(element.n());
+                output.c(AtomEntry.EscapeXml(element.n(), false));
                 return;
             }
             string typeName = FindAttribute(element.drl, "type").d();

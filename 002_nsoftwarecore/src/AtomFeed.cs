@@ -720,7 +720,7 @@ namespace nsoftware.core
         {
             if (FindAttribute(element.drl, "type") == null)
             {
-                output.c(element.n());
+                output.c(AtomFeed.EscapeXml(element.n(), false));
                 return;
             }
             string typeName = FindAttribute(element.drl, "type").d();
