@@ -161,7 +161,7 @@ namespace nsoftware.core
 			if (((openFlags & 8) == 0) && !target.d()) {
 			  	return 2;
 			}
-			if (((openFlags & 16) != 0) && (target.d())) {
+			if (((openFlags & 16) != 0) && ((openFlags & 32) == 0) && (target.d())) {
 			  	target.e();
 			}
 			if (((openFlags & 32) != 0) && (target.d())) {
