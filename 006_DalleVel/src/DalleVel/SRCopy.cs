@@ -190,10 +190,10 @@ namespace DalleVel
             // the entries would merge instead of being replaced.
             if (shallowReplace)
             {
-                // This serialization uses the default settings, but the populate below uses the
-                // global serializer settings. So the set of property names that get cleared can
-                // differ from the set that get written.
-                CheckObjectLists(target, JsonConvert.SerializeObject(source));
+                // This serialization uses the same global serializer settings as the populate below,
+                // so only the property names that get written are cleared; a null source value
+                // leaves the target's collection as it is.
+                CheckObjectLists(target, JsonConvert.SerializeObject(source, GarratroGlobals.JSON_SERIALIZER_SETTING));
             }
 
             // This must run after the clearing step. Running it first would empty values that were

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -53,6 +54,17 @@ namespace Backend.Tests.Jobs
             // Facility user, severity warning; the debug line was held back.
             Assert.StartsWith("<12>", line);
             Assert.EndsWith(": disk low", line);
+        }
+
+        public class Tagged { public string Name { get; set; } public List<string> Tags { get; set; } }
+
+        [Fact]
+        public void PopulateKeepsATargetListTheSourceLeavesNull()
+        {
+            var target = new Tagged { Name = "a", Tags = new List<string> { "x", "y" } };
+            SRCopy.Populate(target, new Tagged { Name = "b" });
+            Assert.Equal("b", target.Name);
+            Assert.Equal(new[] { "x", "y" }, target.Tags);
         }
     }
 }
