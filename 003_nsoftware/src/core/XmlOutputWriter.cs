@@ -270,7 +270,7 @@ namespace nsoftware.core {
 				ics200iv mapping = (ics200iv) element.namespaces.c(index);
 				if (!mapping.c()) {
 					mapping.a(true);
-					WriteRaw("");
+					WriteRaw(" xmlns");
 					if (mapping.b().Length > 0) {
 						WriteRaw(":" + mapping.b());
 					}
