@@ -1586,9 +1586,10 @@ namespace nsoftware.core
 
 		private void ReadResource(string path, ics200n8 resource)
 		{
+			// Kept as the server sends it: WriteResourceMetadata sends the same field back unchanged.
 			if (q(path, "/copyRequiresWriterPermission"))
 			{
-				resource.a(!bb());
+				resource.a(bb());
 			}
 			if (q(path, "/createdTime"))
 			{

@@ -42,5 +42,20 @@ namespace Backend.Tests.CloudJson
 			drive.DeleteResource(other);
 			Assert.Throws<ZenleRixGoogledriveException>(() => drive.GetResourceInfo(file));
 		}
+
+		[Fact]
+		public void ListedFileKeepsTheCopyFlagItWasUploadedWith()
+		{
+			// ContentAccessible is sent as copyRequiresWriterPermission, so a listed file must read it back as sent.
+			Googledrive drive = Client();
+			string folder = drive.CreateFolder(CloudApi.Unique("g"), "");
+			drive.LocalFile = CloudApi.TempFile("flag");
+			drive.Resources.Add(new GDriveResource { ParentIds = folder, ContentAccessible = false });
+			drive.UploadFile("a.txt", "");
+			drive.ListChildren(folder);
+			bool listed = drive.Children.Single().ContentAccessible;
+			drive.DeleteResource(folder);
+			Assert.False(listed);
+		}
 	}
 }
