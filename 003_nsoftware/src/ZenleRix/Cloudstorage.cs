@@ -968,10 +968,9 @@ namespace nsoftware.ZenleRix{
 				throw new System.InvalidOperationException("The previous call to '" + asyncMethodName + "' has not yet completed.");
 			}
 			this.asyncMethodName = "DeleteFileAsync";
-			// The work runs on a thread-pool thread. Errors from the worker are not thrown into
-			// the returned task. They reach the caller only through the completion event's error
-			// code and description. A caller that awaits the task without handling
-			// DeleteFileCompleted sees success even when the call failed.
+			// The work runs on a thread-pool thread. With a DeleteFileCompleted handler attached,
+			// errors from the worker reach the caller only through that event's error code and
+			// description; with none, they fault the returned task.
 			return System.Threading.Tasks.Task.Run(() => {
 				nsoftware.core.ics200ee __ce = null;
 				try {
@@ -979,14 +978,14 @@ namespace nsoftware.ZenleRix{
 				}
 				catch (nsoftware.core.ics200ee __ex) {
 					__ce = __ex;
+					if (DeleteFileCompleted == null) throw new ZenleRixCloudstorageException(__ex);
 				}
 				finally {
 					// The name is cleared before the completion event fires. A handler may
 					// therefore start the next asynchronous call from inside the event without
 					// getting InvalidOperationException.
 					this.asyncMethodName = "";
-					// If no handler is attached, the outcome of the call is lost, including any
-					// error.
+					// If no handler is attached, an error has faulted the task above.
 					if (DeleteFileCompleted != null) {
 						CloudstorageAsyncCompletedEventArgs e = new CloudstorageAsyncCompletedEventArgs();
 						if (__ce != null) {
