@@ -1121,7 +1121,7 @@ namespace nsoftware.core {
     }
     else if (codeChallengeMethod == 2) {
       System.String value = "";
-      try { value = ics200ec.k(System.Security.Cryptography.HashAlgorithm.Create("SHA256").ComputeHash(ics200ec.g(codeVerifier))); }
+      try { value = ics200ec.d(ics200ec.a(14, System.Security.Cryptography.HashAlgorithm.Create("SHA256").ComputeHash(ics200ec.g(codeVerifier)))); }
       catch (System.Exception) { }
       return value;
     }

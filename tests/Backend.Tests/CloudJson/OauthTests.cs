@@ -41,5 +41,19 @@ namespace Backend.Tests.CloudJson
 		{
 			await Assert.ThrowsAsync<ZenleRixOauthException>(() => Client("no-such-token").GetAuthorizationAsync());
 		}
+
+		[Fact]
+		public void S256CodeChallengeIsUnpaddedBase64Url()
+		{
+			Oauth oauth = new Oauth();
+			oauth.ClientProfile = OauthClientProfiles.cfWebServer;
+			oauth.ClientId = "test";
+			oauth.ServerAuthURL = "https://login.microsoftonline.com/common/oauth2/v2.0/authorize";
+			oauth.ReturnURL = "http://localhost/done";
+			oauth.Config("CodeChallengeMethod=2");
+			string url = oauth.GetAuthorizationURL();
+			// SHA-256 is 32 bytes: 43 base64url characters, no padding.
+			Assert.Matches("[?&]code_challenge=[A-Za-z0-9_-]{43}&", url + "&");
+		}
 	}
 }
