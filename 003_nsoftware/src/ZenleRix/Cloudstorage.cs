@@ -1031,6 +1031,7 @@ namespace nsoftware.ZenleRix{
 				}
 				catch (nsoftware.core.ics200ee __ex) {
 					__ce = __ex;
+					if (DownloadCompleted == null) throw new ZenleRixCloudstorageException(__ex);
 				}
 				finally {
 					this.asyncMethodName = "";
@@ -1095,6 +1096,7 @@ namespace nsoftware.ZenleRix{
 				}
 				catch (nsoftware.core.ics200ee __ex) {
 					__ce = __ex;
+					if (ListDirectoryCompleted == null) throw new ZenleRixCloudstorageException(__ex);
 				}
 				finally {
 					this.asyncMethodName = "";
@@ -1141,6 +1143,7 @@ namespace nsoftware.ZenleRix{
 				}
 				catch (nsoftware.core.ics200ee __ex) {
 					__ce = __ex;
+					if (MakeDirectoryCompleted == null) throw new ZenleRixCloudstorageException(__ex);
 				}
 				finally {
 					this.asyncMethodName = "";
@@ -1187,6 +1190,7 @@ namespace nsoftware.ZenleRix{
 				}
 				catch (nsoftware.core.ics200ee __ex) {
 					__ce = __ex;
+					if (RemoveDirectoryCompleted == null) throw new ZenleRixCloudstorageException(__ex);
 				}
 				finally {
 					this.asyncMethodName = "";
@@ -1235,6 +1239,7 @@ namespace nsoftware.ZenleRix{
 				}
 				catch (nsoftware.core.ics200ee __ex) {
 					__ce = __ex;
+					if (RenameFileCompleted == null) throw new ZenleRixCloudstorageException(__ex);
 				}
 				finally {
 					this.asyncMethodName = "";
@@ -1338,6 +1343,7 @@ namespace nsoftware.ZenleRix{
 				}
 				catch (nsoftware.core.ics200ee __ex) {
 					__ce = __ex;
+					if (UploadCompleted == null) throw new ZenleRixCloudstorageException(__ex);
 				}
 				finally {
 					this.asyncMethodName = "";
