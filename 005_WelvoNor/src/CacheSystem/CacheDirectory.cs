@@ -399,9 +399,9 @@ namespace WelvoNor.CacheSystem
                         {
                             if (connector.DirectoryList())
                             {
-                                success = true;
                                 writer.FlushItems();
                                 if (!AddCacheFilesToListing(writer)) return false;
+                                success = true;
                                 // This perform a "change detection", i.e. it gets file info on the folder/directory to find out if it has changed on the server.
                                 if (connector.siteParams.CacheParams.Directory.ValidateMode == ValidationMode.Compare && !connector.siteParams.CacheParams.ServerChangeListEnable && !this.CacheInfo.FileInfo.IsSharedWithMe)
                                 {

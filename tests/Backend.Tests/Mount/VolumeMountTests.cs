@@ -143,6 +143,31 @@ namespace Backend.Tests.Mount
         }
 
         /// <summary>
+        /// A listing that a subscriber vetoes counts as failed, so the folder stays stale.
+        /// </summary>
+        [Fact]
+        public void ListingVetoedBySubscriberLeavesTheFolderStale()
+        {
+            CacheManager cache = volume.GetCacheManager();
+            try
+            {
+                Assert.True(cache.FileOpen("/docs", out CacheFile folder).Success);
+                CacheDirectory listing = folder.GetDirectory();
+                listing.WaitForDownloadToComplete();
+                listing.OnAddFilesToListing += (sender, e) => e.Cancel = true;
+                folder.CacheInfo.SetStateFlags(CacheState.Stale);
+                Assert.False(listing.DownloadDirectory(cache.ConnectorManager, folder.CacheInfo));
+                Assert.True(folder.CacheInfo.IsStale);
+                cache.FileClose(folder);
+            }
+            finally
+            {
+                volume.UnMount();
+                volume.CleanupMount();
+            }
+        }
+
+        /// <summary>
         /// A rename over a file that is still open leaves the pool keyed by the open target;
         /// closing both must release each entry once.
         /// </summary>
