@@ -21,8 +21,8 @@ namespace WelvoNor.CacheSystem
     private const int DOWNLOADINPROGRESS = 1;
     private const int DOWNLOADIDLE = 0;
     /// <summary>
-    /// 0 or 1; moved only by CompareExchange in EnsureFileIsValid, so one thread wins the download.
-    /// Nothing shown sets it back to 0, so a later invalidation reaches only the wait path.
+    /// 0 or 1; set by CompareExchange in EnsureFileIsValid, so one thread wins the download, and
+    /// set back to 0 when that download ends.
     /// </summary>
     private int _downloadState = DOWNLOADIDLE;
     public string StreamName { get; set; }
@@ -167,7 +167,15 @@ namespace WelvoNor.CacheSystem
         { 
         // We are the first one to realize this file needs to be downloaded. So, we will download it from web drive first. 
         // Any other thread trying to access the cache file will wait until download is over.
-        success = DownloadFile();
+        try
+        {
+          success = DownloadFile();
+        }
+        finally
+        {
+          // Back to idle, so a failed download or a later invalidation downloads again.
+          _downloadState = DOWNLOADIDLE;
+        }
       }
       else
       {

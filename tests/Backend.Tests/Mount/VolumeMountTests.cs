@@ -168,6 +168,37 @@ namespace Backend.Tests.Mount
         }
 
         /// <summary>
+        /// A read while the server file is missing fails; once it is back, a read on the same open
+        /// file downloads it.
+        /// </summary>
+        [Fact]
+        public void ReadAfterAFailedDownloadDownloadsAgain()
+        {
+            object fileSystem = typeof(Volume).GetField("_fileSystem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(volume);
+            var cb = (WDCB_CALLBACKS)fileSystem.GetType().GetField("_callbacks", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileSystem);
+            IntPtr name = Marshal.AllocHGlobal(520), buf = Marshal.AllocHGlobal(100);
+            string server = Path.Combine(root, "docs", "a.txt");
+            try
+            {
+                var fi = new WDCB_FILEINFO { FileName = name, MaxFileNameLength = 260 };
+                var hi = new WDCB_HANDLEINFO();
+                int count = 0;
+                Assert.Equal(0, cb.OnOpenFile(IntPtr.Zero, "/docs/a.txt", 1, 0, 7, ref fi, ref hi));
+                File.Move(server, server + ".away");
+                Assert.NotEqual(0, cb.OnReadFile(IntPtr.Zero, ref fi, 0, buf, 100, ref count));
+                File.Move(server + ".away", server);
+                Assert.Equal(0, cb.OnReadFile(IntPtr.Zero, ref fi, 0, buf, 100, ref count));
+                Assert.Equal("hello", Marshal.PtrToStringAnsi(buf, count));
+                Assert.Equal(0, cb.OnCloseFile(IntPtr.Zero, ref fi, ref hi));
+            }
+            finally
+            {
+                volume.UnMount();
+                volume.CleanupMount();
+            }
+        }
+
+        /// <summary>
         /// A rename over a file that is still open leaves the pool keyed by the open target;
         /// closing both must release each entry once.
         /// </summary>
