@@ -92,6 +92,9 @@ namespace WelvoNor.CacheSystem
 
         public void Shutdown()
         {
+            // Stops the server change monitor and the purge and flush loops. Shutdown is final:
+            // the pool is not made again, so the token is not renewed.
+            cancelTokenSource.Cancel();
             // The file pool is disposed before the validator and offline sync stop. Background
             // handlers that call FileOpen after this point depend on how the pool behaves once
             // disposed.

@@ -199,6 +199,19 @@ namespace Backend.Tests.Mount
         }
 
         /// <summary>
+        /// Shutting the cache down cancels its token, which the change monitor and purge loops watch.
+        /// </summary>
+        [Fact]
+        public void CacheShutdownCancelsItsWork()
+        {
+            volume.UnMount();
+            volume.CleanupMount();
+            CacheManager cache = volume.GetCacheManager();
+            cache.Shutdown();
+            Assert.True(cache.IsCancelled);
+        }
+
+        /// <summary>
         /// A rename over a file that is still open leaves the pool keyed by the open target;
         /// closing both must release each entry once.
         /// </summary>
