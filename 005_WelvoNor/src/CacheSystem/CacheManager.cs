@@ -2067,9 +2067,11 @@ namespace WelvoNor.CacheSystem
                     // again while it is held here.
                     StopOfflineSync(); // stop if running and wait
 
+                    // Loaded here, under offlineLock, so the sync task never waits on the lock
+                    // that StopOfflineSync holds while it waits for the task.
+                    OfflineFilesLoad();
                     _taskOfflineSync = Task.Run( () =>
                     {
-                        OfflineFilesLoad();
                         CacheAllOfflineFiles();
                         Log.Info("Exiting offline sync task");
                     });
