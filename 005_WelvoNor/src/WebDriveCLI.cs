@@ -299,6 +299,7 @@ namespace WelvoNor
                 {
                     _parentFolderIds.Pop();
                     _currentFolder = Utility.GetParentDirectory(_currentFolder);
+                    listing.Clear();
                 }
 
                 Console.WriteLine(_currentFolder);
@@ -317,6 +318,7 @@ namespace WelvoNor
 
             _currentFolderInfo = entry;
             _parentFolderIds.Push(entry.ServerFileId);
+            listing.Clear();
             // A separator is added only below the root, so "\" plus "a" gives "\a", not "\\a".
             if (!Utility.IsRootFolder(_currentFolder))
                 _currentFolder += Path.DirectorySeparatorChar.ToString();

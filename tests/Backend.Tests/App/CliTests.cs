@@ -130,6 +130,21 @@ namespace Backend.Tests.App
             Assert.Contains("File " + file + " not found in current directory", outs[notFound]);
             Assert.Contains("Unrecognized command.", outs[unknown]);
         }
+
+        [Fact]
+        public void NamesAfterCdAreLookedUpInTheNewFolderOnly()
+        {
+            string folder = "d" + _tag, top = "g" + _tag + ".txt";
+            File.WriteAllText(Path.Combine(_dir, top), "top");
+            var cmds = new List<string>(StartCommands) { "mkdir " + folder, "put " + Path.Combine(_dir, top), "dir", "cd " + folder };
+            int delete = cmds.Count;
+            cmds.AddRange(new[] { "delete " + top, "cd ..", "dir", "delete " + top, "rmdir " + folder });
+            var outs = Run(cmds);
+
+            // The root's listing does not stand for the folder, so its entry is neither found nor deleted.
+            Assert.Contains("File " + top + " not found in current directory", outs[delete]);
+            Assert.Contains(" " + top, outs[delete + 2]);
+        }
     }
 
     public class FileSystemCliTests : CliTests
