@@ -67,7 +67,8 @@ namespace WelvoNor
         /// <summary>
         /// Command words are matched ignoring case, and arguments are read by position. Every
         /// command except quit, loglevel, open and pwd uses _connector, which is null until a
-        /// connect succeeds.
+        /// site profile has been opened; until then dir, mkdir, put and changes say so, and the
+        /// others find no name in the empty listing.
         /// </summary>
         public bool ExecuteCommand( string commandLine )
         {
@@ -127,6 +128,12 @@ namespace WelvoNor
 
         public void ListChanges()
         {
+            if (_connector == null)
+            {
+                Console.WriteLine("No site is open.");
+                return;
+            }
+
             // Changes is read only after ListChanges reports success, because on failure its
             // contents are not defined here.
             if (_connector.ListChanges())
@@ -145,6 +152,12 @@ namespace WelvoNor
 
         public void UploadFile()
         {
+            if (_connector == null)
+            {
+                Console.WriteLine("No site is open.");
+                return;
+            }
+
             var sourceFile = cmdLine.GetArg(1);
             // The remote name is the local file name without its local folders. For example,
             // "C:\x\a.txt" in folder "\docs" becomes a.txt under "\docs".
@@ -195,6 +208,12 @@ namespace WelvoNor
 
         public void CreateDirectory()
         {
+            if (_connector == null)
+            {
+                Console.WriteLine("No site is open.");
+                return;
+            }
+
             var newFolder = cmdLine.GetArg(1);
             _connector.RemoteFileInfo.ServerParentFileId = GetParentFolderId();
             _connector.RemoteFileInfo.FileSpec = Utility.Combine(_currentFolder, newFolder, false);
@@ -406,6 +425,12 @@ namespace WelvoNor
 
         public void ListFiles(string findSpec)
         {
+            if (_connector == null)
+            {
+                Console.WriteLine("No site is open.");
+                return;
+            }
+
             // The listing is cleared before the request. Entries are added again one at a time by
             // _connector_OnDirListWriteItem, so a failed list leaves it empty. findSpec is not
             // used.

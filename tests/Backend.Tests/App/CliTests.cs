@@ -32,11 +32,11 @@ namespace Backend.Tests.App
 
         public void Dispose() { Directory.Delete(_dir, true); }
 
-        List<string> Run(List<string> commands)
+        protected List<string> Run(List<string> commands, string siteName = "site")
         {
             Directory.CreateDirectory(Path.GetDirectoryName(Profile));
             File.WriteAllText(Profile, "{ \"SiteName\": \"site\", " + ProfileFields + " }");
-            var psi = new ProcessStartInfo("dotnet", "\"" + typeof(Utility).Assembly.Location + "\" --sitename site")
+            var psi = new ProcessStartInfo("dotnet", "\"" + typeof(Utility).Assembly.Location + "\" --sitename " + siteName)
             {
                 RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false, WorkingDirectory = _dir,
             };
@@ -152,6 +152,16 @@ namespace Backend.Tests.App
         protected override string ProfileFields
         {
             get { Directory.CreateDirectory(Path.Combine(_dir, "root")); return "\"ConnectorName\": \"FileSystem\", \"ServerUrl\": \"" + Path.Combine(_dir, "root") + "\", \"PassWord\": \"secret\""; }
+        }
+
+        [Fact]
+        public void CommandsBeforeASiteIsOpenSaySoAndTheCliGoesOn()
+        {
+            File.WriteAllText(Path.Combine(_dir, "a.txt"), "a");
+            var outs = Run(new List<string> { "dir", "mkdir x", "put " + Path.Combine(_dir, "a.txt"), "changes", "pwd" }, "nosuchsite");
+
+            Assert.All(outs.Take(4), o => Assert.Contains("No site is open.", o));
+            Assert.Equal(Path.DirectorySeparatorChar.ToString(), outs[4].Trim());
         }
     }
 
