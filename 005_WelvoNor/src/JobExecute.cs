@@ -574,9 +574,9 @@ namespace WelvoNor
             TransferItems.Add(item);
         }
         /// <summary>
-        /// Adds items for a single file, or for a folder and everything below it. rootFileSpec
-        /// stays fixed through the recursion so relative paths are measured from the top. Returns
-        /// false if the path no longer exists.
+        /// Adds items for a single file, or for a folder and, when its entry includes
+        /// subdirectories, everything below it. rootFileSpec stays fixed through the recursion so
+        /// relative paths are measured from the top. Returns false if the path no longer exists.
         /// </summary>
         private bool ScanFile(JobSourceFileItem fileInfo, string rootFileSpec)
         {
@@ -629,6 +629,10 @@ namespace WelvoNor
                 // Add all the folders with all the files in the folders
                 foreach (var directory in source.EnumerateDirectories())
                 {
+                    // A folder entry without its subdirectories stops at its own files.
+                    if (!fileInfo.IncludeSubDirectories)
+                        break;
+
                     var transferItem = new JobTransferItem();
                     var jobFileInfo = new JobFileInfo();
 
@@ -645,8 +649,7 @@ namespace WelvoNor
                     var folderItem = new JobSourceFileItem();
                     folderItem.FileSpec = jobFileInfo.FileSpec;
                     folderItem.IsFolder = true;
-                    // Subfolders are always scanned recursively; IncludeSubDirectories is not
-                    // consulted.
+                    folderItem.IncludeSubDirectories = true;
                     ScanFile(folderItem, rootFileSpec);
                 }
             }

@@ -66,6 +66,20 @@ namespace Backend.Tests.Jobs
         }
 
         [Fact]
+        public void CopyJobWithoutSubdirectoriesLeavesTheSubfoldersOut()
+        {
+            File.WriteAllText(Path.Combine(src, "a.txt"), "a");
+            File.WriteAllText(Path.Combine(src, "sub", "b.txt"), "b");
+            var job = Job(JobType.Copy);
+            job.DestinationPath = dst;
+            job.SourceFiles.Add(new JobSourceFileItem { FileSpec = src, IsFolder = true, IncludeSubDirectories = false });
+
+            Assert.True(Run(job));
+            Assert.Equal("a", File.ReadAllText(Path.Combine(dst, "src", "a.txt")));
+            Assert.False(Directory.Exists(Path.Combine(dst, "src", "sub")));
+        }
+
+        [Fact]
         public void SyncJobMakesBothFoldersAlike()
         {
             File.WriteAllText(Path.Combine(src, "new.txt"), "source");
