@@ -174,7 +174,8 @@ namespace WelvoNor
             _connector.RemoteFileInfo.LastModifiedTime = info.LastWriteTimeUtc;
             _connector.RemoteFileInfo.CreationTime = info.CreationTimeUtc;
 
-            _connector.FileUpload(sourceFile);
+            if (!_connector.FileUpload(sourceFile))
+                Console.WriteLine("Failed to upload file");
         }
 
         public void DownloadFile()
@@ -203,7 +204,8 @@ namespace WelvoNor
             _connector.RemoteFileInfo.FileAttributes = entry.FileAttributes;
             _connector.LocalFile = destinationFile;
 
-            _connector.FileDownload(null);
+            if (!_connector.FileDownload(null))
+                Console.WriteLine("Failed to download file");
         }
 
         public void CreateDirectory()

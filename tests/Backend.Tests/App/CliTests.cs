@@ -168,6 +168,16 @@ namespace Backend.Tests.App
     public class SftpCliTests : CliTests
     {
         protected override string ProfileFields => "\"ConnectorName\": \"SFTP\", \"ServerUrl\": \"sftp://127.0.0.1:2222\", \"UserName\": \"wdtest\", \"PassWord\": \"wdtest-pass\", \"ServerHostKeyAutoAccept\": true, \"RootFolderEnable\": true, \"RootFolder\": \"/home/wdtest\"";
+
+        [Fact]
+        public void GetOfAFileGoneSinceTheListingSaysItFailed()
+        {
+            string file = "f" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt";
+            File.WriteAllText(Path.Combine(_dir, file), "gone");
+            var outs = Run(new List<string> { "put " + Path.Combine(_dir, file), "dir", "delete " + file, "get " + file + " " + Path.Combine(_dir, "down.txt") });
+
+            Assert.Contains("Failed to download file", outs[3]);
+        }
     }
 
     public class FtpCliTests : CliTests
