@@ -80,9 +80,12 @@ namespace WelvoNor
                 _done = true;
             else if (args.Equals("loglevel", StringComparison.CurrentCultureIgnoreCase))
             {
-                // Throws on a missing or non-numeric argument. Any integer is accepted, even one
-                // that names no defined level.
-                Log.Level = (Logger.LogLevel)int.Parse(cmdLine.GetArg(1));
+                // A missing or non-numeric argument leaves the level as it was. Any integer is
+                // accepted, even one that names no defined level.
+                if (int.TryParse(cmdLine.GetArg(1), out var level))
+                    Log.Level = (Logger.LogLevel)level;
+                else
+                    Console.WriteLine("Unrecognized log level.");
             }
             else if (args.Equals("open", StringComparison.CurrentCultureIgnoreCase))
                 Connect(cmdLine.GetArg(1), cmdLine);

@@ -163,6 +163,16 @@ namespace Backend.Tests.App
             Assert.All(outs.Take(4), o => Assert.Contains("No site is open.", o));
             Assert.Equal(Path.DirectorySeparatorChar.ToString(), outs[4].Trim());
         }
+
+        [Fact]
+        public void LoglevelWithoutANumberLeavesTheCliRunning()
+        {
+            var outs = Run(new List<string> { "loglevel", "loglevel debug", "loglevel 2", "pwd" });
+
+            Assert.Contains("Unrecognized log level.", outs[0]);
+            Assert.Contains("Unrecognized log level.", outs[1]);
+            Assert.Equal(Path.DirectorySeparatorChar.ToString(), outs[3].Trim());
+        }
     }
 
     public class SftpCliTests : CliTests
