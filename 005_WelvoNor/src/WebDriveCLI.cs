@@ -162,6 +162,12 @@ namespace WelvoNor
             }
 
             var sourceFile = cmdLine.GetArg(1);
+            if (!File.Exists(sourceFile))
+            {
+                Console.WriteLine($"Local file {sourceFile} not found");
+                return;
+            }
+
             // The remote name is the local file name without its local folders. For example,
             // "C:\x\a.txt" in folder "\docs" becomes a.txt under "\docs".
             var destination = Utility.Combine(_currentFolder, Path.GetFileName(sourceFile), false);

@@ -173,6 +173,17 @@ namespace Backend.Tests.App
             Assert.Contains("Unrecognized log level.", outs[1]);
             Assert.Equal(Path.DirectorySeparatorChar.ToString(), outs[3].Trim());
         }
+
+        [Fact]
+        public void PutOfAMissingLocalFileSaysSoAndSendsNothing()
+        {
+            string missing = Path.Combine(_dir, "missing.txt");
+            var outs = Run(new List<string> { "put", "put " + missing, "dir" });
+
+            Assert.Contains("Local file  not found", outs[0]);
+            Assert.Contains("Local file " + missing + " not found", outs[1]);
+            Assert.DoesNotContain("missing.txt", outs[2]);
+        }
     }
 
     public class SftpCliTests : CliTests
