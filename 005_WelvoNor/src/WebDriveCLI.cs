@@ -129,13 +129,19 @@ namespace WelvoNor
             return true;
         }
 
-        public void ListChanges()
+        /// <summary>
+        /// Says so when no site profile has been opened yet, so a command that needs _connector can stop.
+        /// </summary>
+        private bool NoSiteOpen()
         {
             if (_connector == null)
-            {
                 Console.WriteLine("No site is open.");
-                return;
-            }
+            return _connector == null;
+        }
+
+        public void ListChanges()
+        {
+            if (NoSiteOpen()) return;
 
             // Changes is read only after ListChanges reports success, because on failure its
             // contents are not defined here.
@@ -155,11 +161,7 @@ namespace WelvoNor
 
         public void UploadFile()
         {
-            if (_connector == null)
-            {
-                Console.WriteLine("No site is open.");
-                return;
-            }
+            if (NoSiteOpen()) return;
 
             var sourceFile = cmdLine.GetArg(1);
             if (!File.Exists(sourceFile))
@@ -219,11 +221,7 @@ namespace WelvoNor
 
         public void CreateDirectory()
         {
-            if (_connector == null)
-            {
-                Console.WriteLine("No site is open.");
-                return;
-            }
+            if (NoSiteOpen()) return;
 
             var newFolder = cmdLine.GetArg(1);
             _connector.RemoteFileInfo.ServerParentFileId = GetParentFolderId();
@@ -436,11 +434,7 @@ namespace WelvoNor
 
         public void ListFiles(string findSpec)
         {
-            if (_connector == null)
-            {
-                Console.WriteLine("No site is open.");
-                return;
-            }
+            if (NoSiteOpen()) return;
 
             // The listing is cleared before the request. Entries are added again one at a time by
             // _connector_OnDirListWriteItem, so a failed list leaves it empty. findSpec is not
