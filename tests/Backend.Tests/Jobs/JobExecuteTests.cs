@@ -37,14 +37,21 @@ namespace Backend.Tests.Jobs
             Destination = new JobConnector { Type = JobConnectorType.Local },
         };
 
-        [Fact]
-        public void CopyJobCopiesTheSelectedFolderUnderTheDestination()
+        /// <summary>A copy job of the folder src (a.txt, sub/b.txt) into dst.</summary>
+        TransferJob CopyOfSrc(bool includeSubDirectories)
         {
             File.WriteAllText(Path.Combine(src, "a.txt"), "a");
             File.WriteAllText(Path.Combine(src, "sub", "b.txt"), "b");
             var job = Job(JobType.Copy);
             job.DestinationPath = dst;
-            job.SourceFiles.Add(new JobSourceFileItem { FileSpec = src, IsFolder = true, IncludeSubDirectories = true });
+            job.SourceFiles.Add(new JobSourceFileItem { FileSpec = src, IsFolder = true, IncludeSubDirectories = includeSubDirectories });
+            return job;
+        }
+
+        [Fact]
+        public void CopyJobCopiesTheSelectedFolderUnderTheDestination()
+        {
+            var job = CopyOfSrc(includeSubDirectories: true);
 
             Assert.True(Run(job));
             Assert.Equal("a", File.ReadAllText(Path.Combine(dst, "src", "a.txt")));
@@ -68,11 +75,7 @@ namespace Backend.Tests.Jobs
         [Fact]
         public void CopyJobWithoutSubdirectoriesLeavesTheSubfoldersOut()
         {
-            File.WriteAllText(Path.Combine(src, "a.txt"), "a");
-            File.WriteAllText(Path.Combine(src, "sub", "b.txt"), "b");
-            var job = Job(JobType.Copy);
-            job.DestinationPath = dst;
-            job.SourceFiles.Add(new JobSourceFileItem { FileSpec = src, IsFolder = true, IncludeSubDirectories = false });
+            var job = CopyOfSrc(includeSubDirectories: false);
 
             Assert.True(Run(job));
             Assert.Equal("a", File.ReadAllText(Path.Combine(dst, "src", "a.txt")));

@@ -85,14 +85,20 @@ namespace Backend.Tests.Mount
             Assert.False(Utility.SendIPCCommand(site.SiteName, new PipeCommand { Command = "openfiles" }, out _));
         }
 
+        /// <summary>The callback table a volume's FileSystem hands the driver.</summary>
+        static WDCB_CALLBACKS Callbacks(Volume mounted)
+        {
+            object fileSystem = typeof(Volume).GetField("_fileSystem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mounted);
+            return (WDCB_CALLBACKS)fileSystem.GetType().GetField("_callbacks", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileSystem);
+        }
+
         /// <summary>
         /// The driver reaches the volume only through the callback table FileSystem hands it.
         /// </summary>
         [Fact]
         public void DriverCallbacksReadWriteAndListThroughTheCache()
         {
-            object fileSystem = typeof(Volume).GetField("_fileSystem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(volume);
-            var cb = (WDCB_CALLBACKS)fileSystem.GetType().GetField("_callbacks", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileSystem);
+            var cb = Callbacks(volume);
             IntPtr name = Marshal.AllocHGlobal(520), buf = Marshal.AllocHGlobal(100), mask = Marshal.StringToHGlobalUni("*.txt");
             try
             {
@@ -174,8 +180,7 @@ namespace Backend.Tests.Mount
         [Fact]
         public void ReadAfterAFailedDownloadDownloadsAgain()
         {
-            object fileSystem = typeof(Volume).GetField("_fileSystem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(volume);
-            var cb = (WDCB_CALLBACKS)fileSystem.GetType().GetField("_callbacks", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileSystem);
+            var cb = Callbacks(volume);
             IntPtr name = Marshal.AllocHGlobal(520), buf = Marshal.AllocHGlobal(100);
             string server = Path.Combine(root, "docs", "a.txt");
             try
@@ -218,8 +223,7 @@ namespace Backend.Tests.Mount
         [Fact]
         public void RenameOverAnOpenFileThenCloseReleasesBoth()
         {
-            object fileSystem = typeof(Volume).GetField("_fileSystem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(volume);
-            var cb = (WDCB_CALLBACKS)fileSystem.GetType().GetField("_callbacks", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileSystem);
+            var cb = Callbacks(volume);
             IntPtr name = Marshal.AllocHGlobal(520);
             try
             {
@@ -256,8 +260,7 @@ namespace Backend.Tests.Mount
             dav.ValidateSettings();
             var davVolume = new Volume(null, new UserParams { CacheFolder = Path.Combine(work, "davcache"), LogFolder = Path.Combine(work, "logs") });
             Assert.True(davVolume.Mount(dav, dav.SiteName, true).Success);
-            object fileSystem = typeof(Volume).GetField("_fileSystem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(davVolume);
-            var cb = (WDCB_CALLBACKS)fileSystem.GetType().GetField("_callbacks", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileSystem);
+            var cb = Callbacks(davVolume);
             IntPtr name = Marshal.AllocHGlobal(520), buf = Marshal.StringToHGlobalAnsi("draft");
             try
             {
