@@ -415,7 +415,10 @@ namespace nsoftware.core
       else
         RunNativeEcho(r);
       if (r.g != null)
+      {
+        ipw200oy.a(ref r.e);
         throw r.g;
+      }
 
       long vCurrPos = (long)(System.IntPtr)(r.e);
       long itemSize = ipw200oy.b();
@@ -455,6 +458,7 @@ namespace nsoftware.core
             echostatus = 3;
             break;
           case 11010: //Request Timed Out
+            ipw200oy.a(ref r.e);
             return;
           case 11013: //Time Exceeded
           case 11014: //Parameter Problem
