@@ -1196,10 +1196,11 @@ public class Oauth : System.ComponentModel.Component, nsoftware.core.IOauthEvent
 obj.d(paramName, paramValue);
 }
 catch (nsoftware.core.ics200ee _ex) {
-	// The error is captured rather than rethrown, so the returned Task still completes normally.
-	// Callers learn of the failure only through the ErrorCode and Description on the Completed
-	// event args. Errors that are not of this core exception type still escape and fault the Task.
+	// With an AddParamCompleted handler the error is captured and reported through the ErrorCode
+	// and Description on its event args; with none the Task faults. Errors that are not of this
+	// core exception type always escape and fault the Task.
 	_lastError = _ex;
+	if (AddParamCompleted == null) throw new ZenleRixOauthException(_ex);
 }
 finally {
 	// This field is cleared in finally, before the completion event is raised. A Completed handler
@@ -1358,7 +1359,7 @@ return retval;
 retval = obj.a2();
 }
 catch (nsoftware.core.ics200ee _ex) {
-	_lastError = _ex;
+	_lastError = _ex;	if (GetAuthorizationURLCompleted == null) throw new ZenleRixOauthException(_ex);
 }
 finally {
 	asyncMethodName = "";
@@ -1371,7 +1372,8 @@ finally {
 		GetAuthorizationURLCompleted(this, _args);
 	}
 }
-// Here a failure yields null rather than a faulted Task.
+// On failure with no GetAuthorizationURLCompleted handler the task faults above; with a handler
+// this value is still null and the error goes to that handler.
 return retval;
 });
 }
@@ -1451,7 +1453,7 @@ return retval;
 obj.a3();
 }
 catch (nsoftware.core.ics200ee _ex) {
-	_lastError = _ex;
+	_lastError = _ex;	if (StartWebServerCompleted == null) throw new ZenleRixOauthException(_ex);
 }
 finally {
 	asyncMethodName = "";
@@ -1504,7 +1506,7 @@ finally {
 obj.a4();
 }
 catch (nsoftware.core.ics200ee _ex) {
-	_lastError = _ex;
+	_lastError = _ex;	if (StopWebServerCompleted == null) throw new ZenleRixOauthException(_ex);
 }
 finally {
 	asyncMethodName = "";
