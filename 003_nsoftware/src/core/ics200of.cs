@@ -1433,7 +1433,7 @@ namespace nsoftware.core
 			{
 				childResources.Clear();
 			}
-			else if (!cub || resourceMarker.d() == 0)
+			else if (!children && (!cub || resourceMarker.d() == 0))
 			{
 				resources.Clear();
 			}
