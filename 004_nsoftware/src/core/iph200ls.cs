@@ -186,10 +186,14 @@ namespace nsoftware.core
       else
       {
         // Blocks setup until output matches the shell prompt; a prompt that never appears keeps
-        // this loop running.
+        // this loop running, but a dropped connection raises error 1001.
         while (!(p()))
         {
           base.f.eg();
+          if (!(p()) && !base.f.c2())
+          {
+            throw new iph200kq(1001, "Shell setup failed: server disconnected before the shell prompt appeared.");
+          }
         }
       }
 
