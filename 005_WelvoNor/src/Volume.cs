@@ -218,12 +218,12 @@ namespace WelvoNor
             catch(Exception ex)
             {
                 Log.Error("Caught Exception: in UnMount()", ex);
+                result.SetError(WDErrorCode.DriverInitializationFailed, "Dismount failed: " + ex.Message);
             }
             finally
             {
-                // Resources are freed and waiters signalled only on success. An exception is only
-                // logged here, so result keeps whatever state it had when the exception was
-                // thrown.
+                // Resources are freed and waiters signalled only on success. An exception sets an
+                // error, so the volume stays up and the dismount can be asked for again.
                 if (result.IsSuccess)
                 {
                      _pipeServer.Shutdown(false);
