@@ -250,6 +250,8 @@ namespace WelvoNor.CacheSystem
                 args.StreamWriter = writer;
                 args.Directory = this;
                 OnAddFilesToListing(CacheInfo.FileId, args);
+                // Writes the last partial batch of what the subscribers wrote through the writer.
+                writer.FlushItems();
                 if (args.Cancel)
                     return false;
 

@@ -149,10 +149,11 @@ namespace Backend.Tests.Mount
         }
 
         /// <summary>
-        /// A listing that a subscriber vetoes counts as failed, so the folder stays stale.
+        /// An entry that a subscriber writes through the listing's writer is stored with the
+        /// listing. A listing that a subscriber vetoes counts as failed, so the folder stays stale.
         /// </summary>
         [Fact]
-        public void ListingVetoedBySubscriberLeavesTheFolderStale()
+        public void ListingSubscribersAddEntriesOrVetoIt()
         {
             CacheManager cache = volume.GetCacheManager();
             try
@@ -160,6 +161,10 @@ namespace Backend.Tests.Mount
                 Assert.True(cache.FileOpen("/docs", out CacheFile folder).Success);
                 CacheDirectory listing = folder.GetDirectory();
                 listing.WaitForDownloadToComplete();
+                listing.OnAddFilesToListing += (sender, e) => e.StreamWriter.WriteItem(new WebDriveFileInfo { FileName = "extra.txt" });
+                Assert.True(listing.DownloadDirectory(cache.ConnectorManager, folder.CacheInfo));
+                Assert.True(listing.FileFind("extra.txt", out _));
+
                 listing.OnAddFilesToListing += (sender, e) => e.Cancel = true;
                 folder.CacheInfo.SetStateFlags(CacheState.Stale);
                 Assert.False(listing.DownloadDirectory(cache.ConnectorManager, folder.CacheInfo));
