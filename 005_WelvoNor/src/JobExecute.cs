@@ -91,14 +91,27 @@ namespace WelvoNor
         /// </summary>
         public bool Run()
         {
-            // Run always sets the state back to ready, even when ExecuteJob fails early, so the
-            // job does not stay marked as running.
-            bool result = ExecuteJob();
+            // Run always sets the state back to ready, even when ExecuteJob fails early or throws,
+            // so the job does not stay marked as running. A throw also dismounts what the job
+            // mounted.
+            bool result = false;
+            try
+            {
+                result = ExecuteJob();
+            }
+            catch
+            {
+                DismountConnection(job.Source);
+                DismountConnection(job.Destination);
+                throw;
+            }
+            finally
+            {
+                Log.Info($"Job completed at {DateTime.Now}");
 
-            Log.Info($"Job completed at {DateTime.Now}");
-
-            jobStatus.JobState = JobStatus.JobStateReady;
-            volumeStatus.UpdateJobStatus(jobStatus);
+                jobStatus.JobState = JobStatus.JobStateReady;
+                volumeStatus.UpdateJobStatus(jobStatus);
+            }
             return result;
         }
 
