@@ -602,6 +602,19 @@ namespace WelvoNor.Connectors
 
 
         /// <summary>
+        /// Reads a DQTA size at the start of text: a number, then a unit (B, KB, MB, GB or TB, in
+        /// steps of 1024) or none for bytes. "2.00 GB Used:" gives 2147483648.
+        /// </summary>
+        private static bool TryParseQuotaSize(string text, out long bytes)
+        {
+            string[] parts = text.TrimStart().Split(' ');
+            int unit = parts.Length > 1 ? Array.IndexOf(new[] { "B", "KB", "MB", "GB", "TB" }, parts[1].ToUpperInvariant()) : -1;
+            bool ok = double.TryParse(parts[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double size);
+            bytes = (long)(size * Math.Pow(1024, Math.Max(unit, 0)));
+            return ok;
+        }
+
+        /// <summary>
         /// get storage quota of remote server if the service supports response to DQTA command
         /// </summary>
         /// <returns></returns>
@@ -623,27 +636,19 @@ namespace WelvoNor.Connectors
                             if (index == -1)
                                 return false;
 
-                            // The number is taken from the text after "Quota:" or "Used:", up to
-                            // the next space. If there is a leading space the substring is empty
-                            // and TryParse fails. Values such as "2.00" with a unit also fail to
-                            // parse as Int64, so only plain integer replies are accepted.
+                            // The size is read from the text after "Quota:" or "Used:", as a
+                            // number and an optional unit ("2.00 GB", or a plain byte count).
                             string quotaSize = serverResponse.Substring(index + 6);
-                            index = quotaSize.IndexOf(' ');
-                            if (index != -1)
-                                quotaSize = quotaSize.Substring(0, index);
 
-                            if (!Int64.TryParse(quotaSize, out long totalSpace))
+                            if (!TryParseQuotaSize(quotaSize, out long totalSpace))
                                 return false;
 
                             index = serverResponse.IndexOf("Used:");
                             if (index == -1)
                                 return false;
                             string usedSpace = serverResponse.Substring(index + 5);
-                            index = usedSpace.IndexOf(' ');
-                            if (index != -1)
-                                usedSpace = usedSpace.Substring(0, index);
 
-                            if (!Int64.TryParse(usedSpace, out long numUsed))
+                            if (!TryParseQuotaSize(usedSpace, out long numUsed))
                                 return false;
 
                             Log.Info($"DQTA Response: '{serverResponse}' Quota: {totalSpace} Used: {numUsed}");
