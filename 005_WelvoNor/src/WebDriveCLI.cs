@@ -469,6 +469,12 @@ namespace WelvoNor
             // Each successful "open" allocates a new connector and hooks its events. The old
             // connector is replaced but not disconnected here.
             _connector = ConnectorUtils.AllocateConnector(site, user, Log, "");
+            // The new connector starts at its site's root.
+            _parentFolderIds.Clear();
+            _parentFolderIds.Push("");
+            _currentFolder = Path.DirectorySeparatorChar.ToString();
+            _currentFolderInfo = new ConnectorFileInfo();
+            listing.Clear();
             _connector.OnDirListWriteItem += _connector_OnDirListWriteItem;
             _connector.OnTransfer += OnFileTransfer;
 

@@ -165,6 +165,15 @@ namespace Backend.Tests.App
         }
 
         [Fact]
+        public void OpeningASiteStartsAtItsRoot()
+        {
+            var outs = Run(new List<string> { "mkdir x", "dir", "cd x", "open site", "pwd", "dir" });
+
+            Assert.Equal(Path.DirectorySeparatorChar.ToString(), outs[4].Trim());
+            Assert.Matches(@"<DIR>\s+x", outs[5]);
+        }
+
+        [Fact]
         public void LoglevelWithoutANumberLeavesTheCliRunning()
         {
             var outs = Run(new List<string> { "loglevel", "loglevel debug", "loglevel 2", "pwd" });
