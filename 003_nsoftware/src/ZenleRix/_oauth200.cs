@@ -1359,7 +1359,8 @@ return retval;
 retval = obj.a2();
 }
 catch (nsoftware.core.ics200ee _ex) {
-	_lastError = _ex;	if (GetAuthorizationURLCompleted == null) throw new ZenleRixOauthException(_ex);
+	_lastError = _ex;
+	if (GetAuthorizationURLCompleted == null) throw new ZenleRixOauthException(_ex);
 }
 finally {
 	asyncMethodName = "";
@@ -1453,7 +1454,8 @@ return retval;
 obj.a3();
 }
 catch (nsoftware.core.ics200ee _ex) {
-	_lastError = _ex;	if (StartWebServerCompleted == null) throw new ZenleRixOauthException(_ex);
+	_lastError = _ex;
+	if (StartWebServerCompleted == null) throw new ZenleRixOauthException(_ex);
 }
 finally {
 	asyncMethodName = "";
@@ -1506,7 +1508,8 @@ finally {
 obj.a4();
 }
 catch (nsoftware.core.ics200ee _ex) {
-	_lastError = _ex;	if (StopWebServerCompleted == null) throw new ZenleRixOauthException(_ex);
+	_lastError = _ex;
+	if (StopWebServerCompleted == null) throw new ZenleRixOauthException(_ex);
 }
 finally {
 	asyncMethodName = "";
